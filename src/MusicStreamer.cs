@@ -1,0 +1,248 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+using Array = UnityScript.Lang.Array;
+
+[Serializable]
+[RequireComponent(typeof(AudioSource))]
+public class MusicStreamer : MonoBehaviour
+{
+	public Array downloadPath;
+
+	public Array downloadPathMenu;
+
+	public Array songNames;
+
+	private bool showIt;
+
+	private AudioClip[] downloadedClips;
+
+	private Array playedSongs;
+
+	private bool menuSongLoaded;
+
+	private bool gameSongLoaded;
+
+	private int songPlaying;
+
+	private int labelWidth;
+
+	public MusicStreamer()
+	{
+		downloadPath = new Array();
+		downloadPathMenu = new Array();
+		songNames = new Array();
+		playedSongs = new Array();
+		// -1 means no game track has been picked yet; GetSongName then shows the menu title.
+		songPlaying = -1;
+		labelWidth = 350;
+	}
+
+	public virtual void Start()
+	{
+		downloadPath.Add((object)"http://www.music-host.example/games/roids/music/A_Sub_Bass_Fracture.ogg");
+		downloadPath.Add((object)"http://www.music-host.example/games/roids/music/Pod_7.ogg");
+		downloadPathMenu.Add((object)"http://www.music-host.example/games/roids/music/menu-song.ogg");
+		songNames.Add((object)"Unofficial Records - A Sub Bass Fracture");
+		songNames.Add((object)"Unofficial Records - Pod 7");
+		songNames.Add((object)"Artist Unknown - Ambient Space Music");
+		// One slot per game track; the menu loop also writes into this array, so it must be at
+		// least as long as the menu list.
+		downloadedClips = new AudioClip[downloadPath.length];
+		DownloadAll();
+		StartCoroutine_Auto(StartPlaying());
+	}
+
+	public virtual void OnGUI()
+	{
+		if (showIt)
+		{
+			object obj = "Unofficial Records - Pod 7";
+			obj = GetSongName();
+			GUI.Label(new Rect(Screen.width / 2 - labelWidth / 2, 0, labelWidth, 20), "Song:  " + (string) obj);
+		}
+	}
+
+	/// <summary>
+	/// Returns the banner text and, as a side effect, narrows labelWidth to fit that title. Indexes
+	/// 0 and 1 map to the game tracks, -1 to the menu track at songNames[2].
+	/// </summary>
+	public virtual string GetSongName()
+	{
+		if (audio.clip != null)
+		{
+			if (songPlaying == -1)
+			{
+				labelWidth = 260;
+				return (string) songNames[2];
+			}
+			if (songPlaying == 0)
+			{
+				labelWidth = 267;
+				return (string) songNames[0];
+			}
+			if (songPlaying == 1)
+			{
+				labelWidth = 187;
+				return (string) songNames[1];
+			}
+			// Any other index falls back to the clip's own asset name.
+			return audio.clip.name;
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Level 0 loads only the menu list, any other level only the game list. A clip is stored even
+	/// if not ready yet; the loaded flags are set regardless of success.
+	/// </summary>
+	public virtual void DownloadAll()
+	{
+		if (Application.loadedLevel.Equals(0))
+		{
+			for (int i = 0; i < downloadPathMenu.length; i++)
+			{
+				object @object = downloadPathMenu[i];
+				WWW wWW = (WWW) new WWW((string) @object);
+				menuSongLoaded = true;
+				downloadedClips[i] = wWW.audioClip;
+				if (downloadedClips[i] == null)
+				{
+					Debug.Log(RuntimeServices.op_Addition("Failed audio download ", @object.ToString()));
+				}
+			}
+		}
+		else
+		{
+			for (int j = 0; j < downloadPath.length; j++)
+			{
+				object object2 = downloadPath[j];
+				WWW wWW2 = (WWW) new WWW((string) object2);
+				gameSongLoaded = true;
+				downloadedClips[j] = wWW2.audioClip;
+				if (downloadedClips[j] == null)
+				{
+					Debug.Log(RuntimeServices.op_Addition("Failed audio download ", object2.ToString()));
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Retries PlaySongs every 2 seconds until the source is playing, so clips that finish
+	/// streaming late still start.
+	/// </summary>
+	public virtual System.Collections.IEnumerator StartPlaying()
+	{
+		StartCoroutine_Auto(PlaySongs());
+		while (!audio.isPlaying)
+		{
+			yield return new WaitForSeconds(2);
+			StartCoroutine_Auto(PlaySongs());
+		}
+		yield return null;
+	}
+
+	/// <summary>
+	/// Returns the first non-null slot, which on level 0 is the menu track.
+	/// </summary>
+	public virtual AudioClip PickMenuSong()
+	{
+		for (int i = 0; i < downloadedClips.Length; i++)
+		{
+			if (downloadedClips[i] != null)
+			{
+				return downloadedClips[i];
+			}
+		}
+		Debug.Log("Did not find menu song");
+		return null;
+	}
+
+	/// <summary>
+	/// Picks an unplayed track at random. Once every available track has been played the history is
+	/// cleared, so a two-track list alternates in random pairs.
+	/// </summary>
+	public virtual AudioClip PickRandomSong()
+	{
+		Array array = new Array();
+		for (int i = 0; i < downloadedClips.Length; i++)
+		{
+			if (downloadedClips[i] != null)
+			{
+				array.Add(i);
+			}
+		}
+		if (array.length == 0)
+		{
+			return null;
+		}
+		// Clearing before removing played indexes keeps the candidate list from ending up empty.
+		if (array.length == playedSongs.length)
+		{
+			((System.Collections.CollectionBase) playedSongs).Clear();
+		}
+		for (int j = 0; j < playedSongs.length; j++)
+		{
+			array.Remove((object)playedSongs[j]);
+		}
+		if (array.length != 0)
+		{
+			int num = (int) array[UnityEngine.Random.Range(0, array.length)];
+			playedSongs.Add((object)num);
+			songPlaying = num;
+			return downloadedClips[num];
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Does nothing while music is already playing, so repeated calls from StartPlaying never
+	/// restart a track.
+	/// </summary>
+	public virtual System.Collections.IEnumerator PlaySongs()
+	{
+		AudioClip clip = null;
+		if (!audio.isPlaying)
+		{
+			if (Application.loadedLevel.Equals(0) && menuSongLoaded)
+			{
+				clip = DownloadMenuSong(clip);
+			}
+			else if (gameSongLoaded)
+			{
+				clip = PickRandomSong();
+			}
+			if (clip != null)
+			{
+				audio.clip = clip;
+			}
+			if (clip != null && !audio.isPlaying)
+			{
+				audio.Play();
+			}
+			if (audio.isPlaying)
+			{
+				StartCoroutine_Auto(ShowSongNameOrNot());
+			}
+		}
+		yield return null;
+	}
+
+	/// <summary>
+	/// Shows the title banner for 10 seconds after a track starts.
+	/// </summary>
+	public virtual System.Collections.IEnumerator ShowSongNameOrNot()
+	{
+		showIt = true;
+		yield return new WaitForSeconds(10);
+		showIt = false;
+	}
+
+	public virtual AudioClip DownloadMenuSong(AudioClip clip)
+	{
+		clip = PickMenuSong();
+		return clip;
+	}
+}

@@ -1,0 +1,111 @@
+[System.Serializable]
+public class shieldGUIAlertCircle : UnityEngine.MonoBehaviour {
+    private object innerPart;
+    private object outerPart;
+    public bool doBlue;
+    public bool doRed;
+    private object flasher;
+    /// <summary>
+    /// Alpha of the red colours, 1 when red is on and the GUI is shown, else 0.
+    /// </summary>
+    public int ar;
+    /// <summary>
+    /// Alpha of the blue colours, set by the same rule for blue.
+    /// </summary>
+    public int ab;
+    private bool showGUI;
+    public shieldGUIAlertCircle() {
+        this.showGUI = true;
+    }
+    public virtual void Start() {
+        innerPart = ((UnityEngine.Component)this).transform.Find("innerPart");
+        outerPart = ((UnityEngine.Component)this).transform.Find("outerPart");
+        // The FadeInAndOut component on the ring or a child; the flashing is passed on to it.
+        flasher = ((UnityEngine.Component)this).GetComponentInChildren(typeof(FadeInAndOut));
+        // Starts with red off, which also sets every colour's alpha to 0 so the ring begins
+        // hidden.
+        showRed(false);
+    }
+    /// <summary>
+    /// Red and blue shut each other out: turning red on clears doBlue. Turning red off does not
+    /// turn blue back on.
+    /// </summary>
+    public virtual void showRed(bool doItr) {
+        doRed = doItr;
+        if (doItr) doBlue = false;
+        // While the GUI is disabled the alpha stays 0, so the ring stays hidden even though doRed
+        // is stored.
+        if (doRed && showGUI) ar = 1; else ar = 0;
+        // Emission, specular and main colour all get the same colour and alpha, on both the inner
+        // and the outer part.
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color((float)1, (float)0, (float)0, (float)ar)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color((float)1, (float)0, (float)0, (float)ar)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color((float)1, (float)0, (float)0, (float)ar)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color((float)1, (float)0, (float)0, (float)ar)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color((float)1, (float)0, (float)0, (float)ar)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color((float)1, (float)0, (float)0, (float)ar)}, typeof(UnityEngine.MonoBehaviour));
+        // Red flashes at speed 4, twice the blue speed, and the flashing stops when doRed is
+        // false.
+        UnityScript.Lang.UnityRuntimeServices.Invoke(flasher, "setFadeSpeed", new object[]{4}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke(flasher, "fadeInAndOut", new object[]{doRed}, typeof(UnityEngine.MonoBehaviour));
+    }
+    public virtual bool getShowRed() => doRed;
+    /// <summary>
+    /// Mirrors showRed for blue: turning blue on clears doRed, and blue flashes at speed 2.
+    /// </summary>
+    public virtual void showBlue(bool doItb) {
+        doBlue = doItb;
+        if (doItb) doRed = false;
+        if (doBlue && showGUI) ab = 1; else ab = 0;
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color((float)0, (float)0, (float)1, (float)ab)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color((float)0, (float)0, (float)1, (float)ab)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color((float)0, (float)0, (float)1, (float)ab)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color((float)0, (float)0, (float)1, (float)ab)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color((float)0, (float)0, (float)1, (float)ab)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color((float)0, (float)0, (float)1, (float)ab)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke(flasher, "setFadeSpeed", new object[]{2}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke(flasher, "fadeInAndOut", new object[]{doBlue}, typeof(UnityEngine.MonoBehaviour));
+    }
+    public virtual bool getShowBlue() => doBlue;
+    /// <summary>
+    /// Hides both parts; the stored red and blue state remains, so enableGUI can bring it back.
+    /// </summary>
+    public virtual void disableGUI() {
+        showGUI = false;
+        {
+            object innerRenderer = UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer");
+            // The renderer is written back to its part in the next step in the same way as
+            // value-type changes, although a renderer is a reference.
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(innerRenderer, "enabled", (object)false);
+            UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(innerPart, "renderer", innerRenderer)});
+        }
+        {
+            object outerRenderer = UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer");
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(outerRenderer, "enabled", (object)false);
+            UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(outerPart, "renderer", outerRenderer)});
+        }
+    }
+    /// <summary>
+    /// Turns the renderers back on and restores ar or ab, but the materials keep their old colours
+    /// until showRed or showBlue runs again.
+    /// </summary>
+    public virtual void enableGUI() {
+        showGUI = true;
+        {
+            object innerRenderer = UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer");
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(innerRenderer, "enabled", (object)true);
+            UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(innerPart, "renderer", innerRenderer)});
+        }
+        {
+            object outerRenderer = UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer");
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(outerRenderer, "enabled", (object)true);
+            UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(outerPart, "renderer", outerRenderer)});
+        }
+        // Only the fields change here; no SetColor call follows, so a colour shown as alpha 0
+        // while hidden stays at 0.
+        if (doBlue) ab = 1;
+        if (doRed) ar = 1;
+    }
+    public virtual void Main() {
+    }
+}
