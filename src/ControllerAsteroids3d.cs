@@ -48,7 +48,7 @@ public class ControllerAsteroids3d:MonoBehaviour {
 		shieldClockGUI = GameObject.Find("shieldClock").GetComponent("shieldClockGUI");
 		generateAsteroids(1);
 		var mine = ((resourceHolder)GameObject.Find("resourceGameObject").GetComponent("resourceHolder")).getResource("disruptorroid");
-		((enemyManager)GameObject.Find("enemyManager").GetComponent("enemyManager")).spawnEnemy(mine);
+		((enemyManager)GameObject.Find("enemyManager").GetComponent("enemyManager")).spawnEnemy((GameObject)mine);
 		// Only the first two LaserFunction components are stored; CheckDisableLaser casts both, so
 		// the ship needs at least two.
 		object laser=GameObject.Find("shipobj").GetComponents(typeof(LaserFunction));
@@ -158,7 +158,7 @@ public class ControllerAsteroids3d:MonoBehaviour {
 		((beatHighscoreGUI)GameObject.Find("beatHighscoreGUI").GetComponent("beatHighscoreGUI")).disableGUI();
 		((enemyBalancing)GameObject.Find("enemyBalancing").GetComponent(typeof(enemyBalancing))).disable();
 		((shieldClockGUI)shieldClockGUI).deactivate();
-		((di)GameObject.Find("weaponClocks").GetComponent(typeof(di))).hideClocks();
+		((hideRoid)GameObject.Find("weaponClocks").GetComponent(typeof(hideRoid))).hideClocks();
 		((weaponGUI)GameObject.Find("weaponGUI").GetComponent("weaponGUI")).resetShowTime();
 		((weaponController)GameObject.Find("weaponController").GetComponent("weaponController")).resetTimes();
 	}
@@ -180,7 +180,7 @@ public class ControllerAsteroids3d:MonoBehaviour {
 		((enemyBalancing)GameObject.Find("enemyBalancing").GetComponent(typeof(enemyBalancing))).enable();
 		((shieldClockGUI)shieldClockGUI).activate();
 		((ComboSystem)GameObject.Find("ComboSystem").GetComponent("ComboSystem")).activate();
-		((di)GameObject.Find("weaponClocks").GetComponent(typeof(di))).showClocks();
+		((hideRoid)GameObject.Find("weaponClocks").GetComponent(typeof(hideRoid))).showClocks();
 	}
 	/// <summary>
 	/// Plasma path: applies one hitPoints hit first, then only destroys and drops credits if the
@@ -287,7 +287,7 @@ public class ControllerAsteroids3d:MonoBehaviour {
 	public virtual void weaponGUISelectWeapon(int weapon) { ((weaponGUI)this.weaponGUI.GetComponent("weaponGUI")).selectWeapon(weapon); }
 	public virtual void unlockWeapon(int which) { ((weaponGUI)this.weaponGUI.GetComponent("weaponGUI")).unlockWeapon(which); }
 	public virtual void buyAmmo(int which) { ((weaponController)this.weaponController.GetComponent("weaponController")).addAmmo(which); }
-	public virtual object getAmmo(int which) { return (((weaponController)this.weaponController.GetComponent("weaponController")).getAmmo(which)); }
+	public virtual int getAmmo(int which) { return (((weaponController)this.weaponController.GetComponent("weaponController")).getAmmo(which)); }
 	public virtual object getWeaponInUse() { return (((weaponGUI)this.weaponGUI.GetComponent("weaponGUI")).getWeaponInUse()); }
 	public virtual void fireSpecial() { ((weaponController)this.weaponController.GetComponent("weaponController")).fireSpecial(); }
 	/// <summary>

@@ -9,7 +9,7 @@ public class countAsteroids : MonoBehaviour
 {
 	private UnityScript.Lang.Array asteroidArray;
 
-	private bool check;
+	public bool check;
 
 	private int activeAsteroids;
 

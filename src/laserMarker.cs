@@ -71,7 +71,7 @@ public class laserMarker : MonoBehaviour {
 	/// Also overwrites the stored target, so the caller need not assign it.
 	/// </summary>
 	public virtual GameObject getNewTarget () {
-		target = ((GameObject)laserMarkerController).GetComponent<laserMarkerController>().getNewTarget();
+		target = (GameObject)((GameObject)laserMarkerController).GetComponent<laserMarkerController>().getNewTarget();
 		return target;
 	}
 

@@ -86,8 +86,8 @@ public class tutorialController : MonoBehaviour
 		}
 		UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("mineAmmo").GetComponent("ammoGUI"), "updateAmmo", new object[]{RuntimeServices.Invoke(controller, "getAmmo", new object[]{1})}, typeof(UnityEngine.MonoBehaviour));
 		
-		UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("weaponClocks").GetComponent("hideClocks"), "hideClocks", new object[]{}, typeof(UnityEngine.MonoBehaviour));
-	    UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("weaponClocks").GetComponent("hideClocks"), "showClocks", new object[]{}, typeof(UnityEngine.MonoBehaviour));
+		UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("weaponClocks").GetComponent("hideRoid"), "hideClocks", new object[]{}, typeof(UnityEngine.MonoBehaviour));
+	    UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("weaponClocks").GetComponent("hideRoid"), "showClocks", new object[]{}, typeof(UnityEngine.MonoBehaviour));
 		
 		playerPressedSkip = true;
 	}	
