@@ -23,15 +23,4 @@ public static partial class Scenes {
 	internal static Texture2D Tex(string name, int width = 64, int height = 64) { return new Texture2D(name, width, height); }
 	internal static AudioClip Clip(string name, float length = 1) { return new AudioClip(name, length); }
 	internal static GUISkin Skin(string name, params string[] styles) { return new GUISkin(name, styles); }
-
-	static void Menu() {
-		GameObject cam = Obj("Main Camera", typeof(Camera));
-		cam.tag = "MainCamera";
-	}
-
-	static void Level() {
-		GameObject cam = Obj("Main Camera", typeof(Camera));
-		cam.tag = "MainCamera";
-		Get<versionAndRoidsGUI>(Obj("versionAndRoidsGUI", typeof(versionAndRoidsGUI))).skin = Skin("asteroidsSkin");
-	}
 }
