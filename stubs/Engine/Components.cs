@@ -49,6 +49,7 @@ public class LineRenderer : Renderer {
 	internal Vector3[] positions = new Vector3[2];
 	public void SetVertexCount(int count) { System.Array.Resize(ref positions, count); }
 	public void SetPosition(int index, Vector3 position) { positions[index] = position; }
+	internal override Component CloneComponent() { LineRenderer r = (LineRenderer)base.CloneComponent(); r.positions = (Vector3[])positions.Clone(); return r; }
 }
 
 public class TextMesh : Component { public string text { get; set; } = ""; }

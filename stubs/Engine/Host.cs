@@ -246,7 +246,7 @@ public static class Engine {
 		GameObject copy;
 		try {
 			copy = CloneTree(src, null, map);
-			foreach (var pair in map.ToArray()) if (pair.Value is Component) Remap(pair.Key, (Component)pair.Value, map);
+			foreach (var pair in map.ToArray()) if (pair.Value is MonoBehaviour) Remap(pair.Key, (Component)pair.Value, map);
 		} finally { building--; }
 		copy.name = src.name + "(Clone)";
 		FlushAwake();
@@ -271,7 +271,7 @@ public static class Engine {
 	static void Remap(UnityEngine.Object from, Component to, Dictionary<UnityEngine.Object, UnityEngine.Object> map) {
 		for (Type t = to.GetType(); t != null && t != typeof(Component); t = t.BaseType)
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly)) {
-				if (f.DeclaringType.Namespace == "UnityEngine" && (f.Name == "go" || f.Name == "children" || f.Name == "parentT" || f.Name == "awoken" || f.Name == "started")) continue;
+				if (f.DeclaringType.Namespace == "UnityEngine" && (f.Name == "go" || f.Name == "awoken" || f.Name == "started")) continue;
 				bool script = to is MonoBehaviour && f.DeclaringType.Assembly != typeof(Engine).Assembly;
 				if (script && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 				if (script && f.IsNotSerialized) continue;
