@@ -17,6 +17,6 @@ public class cutLaserCheck : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider collision)
 	{
 		// Every object entering the trigger is passed to the controller, with no filtering here.
-		controller.call(collision.gameObject);
+		controller.StartCoroutine(controller.call(collision.gameObject));
 	}
 }

@@ -48,10 +48,10 @@ public class laserCheck : MonoBehaviour {
         if (!collision.gameObject.name.Contains("drainSphere")) {
 
             if (collision.tag != "Laser" && !collision.name.Contains("MouseDetector") && collision.tag != "draggable" && !collision.name.Contains("ronroid")) {
-                controller.GetComponent<ControllerAsteroids3d>().callPlasmaGun(collision.gameObject);
+                controller.GetComponent<ControllerAsteroids3d>().StartCoroutine(controller.GetComponent<ControllerAsteroids3d>().callPlasmaGun(collision.gameObject));
 
                 // Spawned even when the audio check below fails, so a hit always shows particles.
-                object par = Instantiate((ParticleSystem)controller.GetComponent<ControllerAsteroids3d>().getParticleSystem("laserHit"), gameObject.transform.position - gameObject.transform.forward * impactMove, gameObject.transform.rotation);
+                object par = Instantiate((GameObject)controller.GetComponent<ControllerAsteroids3d>().getParticleSystem("laserHit"), gameObject.transform.position - gameObject.transform.forward * impactMove, gameObject.transform.rotation);
 
                 // Only a laser whose sound is still playing is stripped and flagged; Update then
                 // destroys it once the sound ends, so the shot sound is not cut off.
@@ -111,9 +111,9 @@ public class laserCheck : MonoBehaviour {
     /// teardown as a normal hit.
     /// </summary>
     public virtual void ironroidHit(GameObject roid) {
-        controller.GetComponent<ControllerAsteroids3d>().callPlasmaGun(roid);
+        controller.GetComponent<ControllerAsteroids3d>().StartCoroutine(controller.GetComponent<ControllerAsteroids3d>().callPlasmaGun(roid));
 
-        object par = Instantiate((ParticleSystem)controller.GetComponent<ControllerAsteroids3d>().getParticleSystem("laserHit"), gameObject.transform.position - gameObject.transform.forward * impactMove, gameObject.transform.rotation);
+        object par = Instantiate((GameObject)controller.GetComponent<ControllerAsteroids3d>().getParticleSystem("laserHit"), gameObject.transform.position - gameObject.transform.forward * impactMove, gameObject.transform.rotation);
 
         if (GetComponent<AudioSource>().isPlaying) {
             //must destroy existing children before ship then will be gone AND can see explosion animation
@@ -139,7 +139,7 @@ public class laserCheck : MonoBehaviour {
     /// </summary>
     public virtual void shipHit() {
        
-        object par = Instantiate((ParticleSystem)controller.GetComponent<ControllerAsteroids3d>().getParticleSystem("laserHit"), gameObject.transform.position - gameObject.transform.forward * impactMove, gameObject.transform.rotation);
+        object par = Instantiate((GameObject)controller.GetComponent<ControllerAsteroids3d>().getParticleSystem("laserHit"), gameObject.transform.position - gameObject.transform.forward * impactMove, gameObject.transform.rotation);
         controller.GetComponent<ControllerAsteroids3d>().hitByLaser();
 
         if (GetComponent<AudioSource>().isPlaying) {

@@ -189,7 +189,7 @@ public class lightningStorm : MonoBehaviour
 
         foreach (GameObject target in targets)
         {
-            controller.call(target);
+            controller.StartCoroutine(controller.call(target));
             yield return new WaitForSeconds(0.11f);
 
         }

@@ -53,11 +53,11 @@ public class mineCheck : MonoBehaviour {
 
     public virtual void destroy(){
 
-        object mineParticles = Instantiate((ParticleSystem)((GameObject)controller).GetComponent<ControllerAsteroids3d>().getParticleSystem("mineHit"), gameObject.transform.position, gameObject.transform.rotation);
+        object mineParticles = Instantiate((GameObject)((GameObject)controller).GetComponent<ControllerAsteroids3d>().getParticleSystem("mineHit"), gameObject.transform.position, gameObject.transform.rotation);
         object shockwave = Instantiate((GameObject)((GameObject)controller).GetComponent<ControllerAsteroids3d>().getResource("mineShockwave"), gameObject.transform.position, gameObject.transform.rotation);
         // The hit object is passed to the controller only if its collider still exists.
         if (collisionObject)
-            ((GameObject)controller).GetComponent<ControllerAsteroids3d>().call(collisionObject.gameObject);
+            ((GameObject)controller).GetComponent<ControllerAsteroids3d>().StartCoroutine(((GameObject)controller).GetComponent<ControllerAsteroids3d>().call(collisionObject.gameObject));
 
         // Removes the parent, so this script must sit on a child of the mine.
         Destroy(transform.parent.gameObject);

@@ -48,7 +48,7 @@ public class mineCheckBig : MonoBehaviour {
 		AudioSource.PlayClipAtPoint(controller.getResource("mineBigShockwaveSound"), Camera.main.transform.position, controller.getMainVolume());
 		// collisionObject is never assigned in this class, so this call only runs if something
 		// else sets it.
-		if(collisionObject != null) controller.GetComponent("ControllerAsteroids3d").call(collisionObject.gameObject);
+		if(collisionObject != null) controller.StartCoroutine(controller.call(collisionObject.gameObject));
 		// Destroys the parent, which also removes this script and the drift force in Update.
 		Destroy(transform.parent.gameObject);
 	}

@@ -27,7 +27,7 @@ public class mineShockwave : MonoBehaviour {
 			// Apply explosion force if this game object has a rigidbody
 			if (hit.rigidbody && hit != null) {
 				hit.rigidbody.AddExplosionForce(explosionPower, transform.position, explosionRadius);
-				controller.callFromExplosion(hit.gameObject);
+				controller.StartCoroutine(controller.callFromExplosion(hit.gameObject));
 				// Waits a hundredth of a second after each body hit, so large sets are processed
 				// over several frames.
 				yield return new WaitForSeconds(0.01f);
