@@ -52,7 +52,7 @@ public class beatHighscoreGUI : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		highScoreManager = GameObject.Find("highscoreManager").GetComponent("HighScoreManager");
+		highScoreManager = GameObject.Find("highScoreManager").GetComponent("HighScoreManager");
 		
 		//Do a refresh
 		loadScores();

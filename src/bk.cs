@@ -40,7 +40,7 @@ public class bk : MonoBehaviour {
     // null and the GetComponent call or later draws fail.
     controller = GameObject.Find("Controller").GetComponent("ControllerAsteroids3d");
     ship = GameObject.Find("shipobj");
-    showItem = GetComponent("levelChangeGUI-1,1-ShowItems");
+    showItem = GetComponent("bj");
   }
 
   

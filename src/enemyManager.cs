@@ -49,13 +49,13 @@ public class enemyManager : MonoBehaviour
 		switch (whichEnemy)
 		{
 		case 0:
-			obj = this.controller.getResource("drainRoid");
+			obj = this.controller.getResource("drainroid");
 			break;
 		case 1:
-			obj = this.controller.getResource("ironRoid");
+			obj = this.controller.getResource("ironroid");
 			break;
 		case 2:
-			obj = this.controller.getResource("disruptorRoid");
+			obj = this.controller.getResource("disruptorroid");
 			break;
 		case 3:
 			obj = this.controller.getResource("hunter");
