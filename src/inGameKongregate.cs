@@ -78,7 +78,7 @@ public class inGameKongregate : MonoBehaviour {
 			object obj = this.controller;
 			UnityScript.Lang.UnityRuntimeServices.Invoke(obj, "SetUserId", new object[]
 			{
-				this.userId
+				id
 			}, typeof(MonoBehaviour));
 			this.userId = id;
 		}
