@@ -97,7 +97,7 @@ public static class GUI {
 	public static void Box(Rect position, string text, GUIStyle style) { Box(position, text); }
 	public static string TextArea(Rect position, string text) {
 		Record("TextArea", position, text, null);
-		if (Gui.typed != null && textFields++ == Gui.lastTextFields - 1) { text = Gui.typed; Gui.typed = null; }
+		if (textFields++ == Gui.lastTextFields - 1 && Gui.typed != null) { text = Gui.typed; Gui.typed = null; }
 		return text;
 	}
 	// A click inside the slider moves it to that point.
