@@ -110,6 +110,18 @@ public class gameOverGUI : MonoBehaviour {
                             points3dText.renderer.enabled = true;
                             moved= true;
                         }
+						// The name goes to the web scores and the local highscores once; a forbidden
+						// name (or the placeholder "Name") is refused.
+						if (!submitted)
+						{
+							submittedString = GUI.TextArea(new Rect(200, 0, 200, 20), submittedString);
+							if (GUI.Button(new Rect(410, 0, 150, 20), "Submit score") && !containsForbiddenWords(submittedString))
+							{
+								call(controller, "submitScore", int.Parse(points), submittedString);
+								call(GameObject.Find("highScoreManager").GetComponent("HighScoreManager"), "AddScore", int.Parse(points), submittedString);
+								submitted = true;
+							}
+						}
 				
 				if (GUILayout.Button("Restart game"))
 				{
