@@ -116,13 +116,16 @@ public class AnimationClip : Object {
 // Plays its clip in game time and sends each event's method to its object when the time passes.
 public class Animation : Behaviour, ITicking {
 	public AnimationClip clip;
+	public bool playAutomatically;
 	float t;
 	int next;
-	internal bool playing;
-	public bool Play() { playing = clip != null; t = 0; next = 0; return playing; }
+	internal bool playing, begun;
+	public bool isPlaying { get { return playing; } }
+	public bool Play() { playing = clip != null; begun = true; t = 0; next = 0; return playing; }
 	public void Stop() { playing = false; }
 	public void Rewind() { t = 0; next = 0; }
 	void ITicking.Tick() {
+		if (playAutomatically && !begun) Play();
 		if (!playing || !enabled) return;
 		t += Time.deltaTime;
 		while (playing && next < clip.events.Count && clip.events[next].time <= t + 1e-4f) gameObject.SendMessage(clip.events[next++].functionName);
