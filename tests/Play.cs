@@ -15,6 +15,8 @@ public static class Play {
 	// Loads the scene from nothing (nothing kept from an earlier test), then runs the commands.
 	public static void Start(string scene, string commands = "") {
 		Engine.Reset();
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "asteroids-test-playerprefs"));
+		PlayerPrefs.Clear();
 		UnityEngine.Random.seed = 1;
 		Log.Clear();
 		Engine.Output = Log.Add;
