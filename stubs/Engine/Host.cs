@@ -31,7 +31,8 @@ public static class Engine {
 	public static bool Quitting { get { return quit; } }
 
 	internal static void Print(string s) { Output(s); }
-	internal static IEnumerable<GameObject> Live() { return objects.Where(g => g.activeInHierarchy).ToArray(); }
+	// Active objects, the scene's own before those kept from an earlier scene.
+	internal static IEnumerable<GameObject> Live() { return objects.Where(g => g.activeInHierarchy).OrderBy(g => g.transform.root.gameObject.keep).ToArray(); }
 
 	// Forgets every object, scene, coroutine and input, for a start from nothing.
 	public static void Reset() {
