@@ -91,7 +91,7 @@ public class AudioSource : Behaviour {
 	public AudioClip clip { get; set; }
 	public float volume { get; set; } = 1;
 	public float pitch { get; set; } = 1;
-	public bool loop;
+	public bool loop, playOnAwake;
 	public bool isPlaying { get { return clip != null && (Time.unscaled < startedAt + clip.length / Mathf.Abs(pitch) || (loop && startedAt > float.NegativeInfinity)); } }
 	public void Play() { startedAt = Time.unscaled; }
 	public void Stop() { startedAt = float.NegativeInfinity; }

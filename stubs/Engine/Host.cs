@@ -74,6 +74,7 @@ public static class Engine {
 		var ready = pendingAwake.Where(b => b.gameObject.activeInHierarchy && !b.destroyed).ToList();
 		pendingAwake.RemoveAll(ready.Contains);
 		foreach (Behaviour b in ready) { b.awoken = true; Call(b, "Awake", null); }
+		foreach (Behaviour b in ready) if ((b as AudioSource)?.playOnAwake == true) ((AudioSource)b).Play();
 		foreach (Behaviour b in ready) Call(b, "Main", null);
 	}
 
@@ -215,6 +216,7 @@ public static class Engine {
 		foreach (Component c in g.components.Where(x => x is MonoBehaviour))
 			lines.Add("  " + c.GetType().Name + ": " + string.Join(", ", c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
 				.Select(f => f.Name + " = " + Show(f.GetValue(c)))));
+		foreach (TextMesh t in g.components.OfType<TextMesh>()) lines.Add("  TextMesh: text = " + t.text);
 		return string.Join("\n", lines);
 	}
 	static string Show(object v) {
