@@ -73,7 +73,7 @@ public static partial class Scenes {
 
 	// A crystal or core: pushed by shots, pulled by the tractor beam, picked up by the ship.
 	static GameObject Mineral(string name, AudioClip pickUp) {
-		GameObject g = Lv.Body(Lv.Model(name, null, Vector3.zero, name, typeof(dropCollide), typeof(wrapScene)), 1, 2);
+		GameObject g = Lv.Body(Lv.Model(name, null, Vector3.zero, name, typeof(dropCollide)), 1, 2);
 		Lv.Sound(g, pickUp);
 		g.tag = "draggable";
 		return Engine.Prefab(g);

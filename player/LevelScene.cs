@@ -90,7 +90,7 @@ public static partial class Scenes {
 
 		// The ship, its shield and the play field
 		GameObject ship = Lv.Body(Lv.Model("shipobj", null, new Vector3(113, 0, 90), "ship", typeof(ControlShip), typeof(LaserFunction), typeof(LaserFunction),
-			typeof(laserProperties), typeof(fireWeapon), typeof(destroyPlayerShip), typeof(registerPlayerShip)), 100, 3);
+			typeof(laserProperties), typeof(fireWeapon), typeof(destroyPlayerShip), typeof(registerPlayerShip)), 100, 2);
 		Lv.Sound(ship, null);
 		LaserFunction[] guns = (LaserFunction[])ship.GetComponents(typeof(LaserFunction));
 		for (int i = 0; i < 2; i++) {
@@ -104,7 +104,7 @@ public static partial class Scenes {
 		Lv.Model("afterburn", ship.transform, new Vector3(113, 0, 86), "afterburn");
 		Lv.Model("FBLeft", ship.transform, new Vector3(111, 0, 93), "firebreaker");
 		Lv.Model("FBRight", ship.transform, new Vector3(115, 0, 93), "firebreaker");
-		GameObject shield = Lv.Body(Lv.Model("Force field", null, ship.transform.position, "forceField", typeof(forceField)), 1, 6);
+		GameObject shield = Lv.Body(Lv.Model("Force field", null, ship.transform.position, "forceField", typeof(forceField)), 1, 7);
 		shield.rigidbody.isKinematic = true;
 		Get<forceField>(shield).ignoreCollision = ship;
 		Obj("spawnPointTopLeft").transform.position = new Vector3(-28, 0, 195);
