@@ -20,7 +20,13 @@ public class LevelTests {
 		Play.Run("mouse " + At(p) + "\nhold \"Fire Laser\" 0.02\nwait 0.7");
 	}
 	static void Kill(GameObject target) { for (int n = 0; n < 20 && target; n++) ShootAt(target); }
-	static void ClearWave() { for (int n = 0; n < 120 && Nearest("asteroid", "killable"); n++) ShootAt(Nearest("asteroid", "killable")); }
+	// Shoots the rocks down, and pulls in the crystals and cores they drop with the tractor beam, if asked.
+	static void ClearWave(bool collect = false) {
+		for (int n = 0; n < 120 && Nearest("asteroid", "killable"); n++) {
+			ShootAt(Nearest("asteroid", "killable"));
+			if (collect && Nearest("draggable")) Play.Run("hold \"Tractor Beam\" 1\nwait 1");
+		}
+	}
 	// The tutorial's roid sits where the first plasma shot has to go; then the tutorial is skipped.
 	static void ShootTutorialRoidAndSkip() {
 		Play.Start("1", "wait 1");
@@ -88,15 +94,18 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void FlyingIntoACrystalGivesItsKredits() {
-		Play.Start("1", "wait 1");
-		Kill(GameObject.Find("Asteroid Liten"));
+	public void FlyingIntoACrystalOrCoreGivesItsKredits() {
+		ShootTutorialRoidAndSkip();
+		Play.Run("wait 2");
+		for (int n = 0; n < 60 && !Nearest("draggable") && Nearest("asteroid", "killable"); n++) ShootAt(Nearest("asteroid", "killable"));
 		GameObject crystal = Nearest("draggable");
-		string color = crystal.name.Split(' ')[0];
-		int amount = color == "blue" ? 10 : color == "green" ? 15 : 20;
+		string color = new[] { "blue", "green", "red" }.First(crystal.name.Contains);
+		int amount = (crystal.name.StartsWith("big") ? new[] { 50, 60, 75 } : new[] { 10, 15, 20 })[Array.IndexOf(new[] { "blue", "green", "red" }, color)];
+		int kredits = Play.Script<marketGUI>("levelChangeGUI").kredits;
 		FlyInto(crystal);
 		Play.Run("wait 0.1");
-		Assert.Contains("Label [100,46 256x20] \"" + amount + "\"", Play.Screen());
+		Assert.Equal(kredits + amount, Play.Script<marketGUI>("levelChangeGUI").kredits);
+		Assert.Contains("Label [100,46 256x20] \"" + (kredits + amount) + "\"", Play.Screen());
 		Assert.Equal("+" + amount, Text(color + "MineralText(Clone)"));
 		Assert.Empty(Engine.errors);
 	}
@@ -104,10 +113,14 @@ public class LevelTests {
 	[Fact]
 	public void KillsWithoutAHitRaiseTheComboLaserPowerAndFireRate() {
 		ShootTutorialRoidAndSkip();
-		Play.Run("wait 2");
-		ClearWave();
+		// Rocks that hit the shield reset the combo, so the waves go on until ten kills come in a row.
+		for (int n = 0; n < 300 && Text("multiplierText(Clone)") != "x3"; n++) {
+			if (Nearest("asteroid", "killable")) ShootAt(Nearest("asteroid", "killable"));
+			else Play.Run("wait 0.5\nclick DONE\nwait 0.1");
+		}
 		laserProperties laser = Play.Script<laserProperties>("shipobj");
 		Assert.Equal("x3", Text("multiplierText(Clone)"));
+		Play.Run("wait 0.3");
 		Assert.True(GameObject.Find("multiplierText(Clone)").renderer.material.color.a >= 1, "the multiplier text has faded in");
 		Assert.Equal(2, laser.GetPowerLevel());
 		Assert.Equal(2.5f, laser.GetFirerate());
@@ -118,7 +131,7 @@ public class LevelTests {
 	public void ClearedWaveOpensTheShopWhereKreditsBuyAndDoneStartsTheNextWave() {
 		ShootTutorialRoidAndSkip();
 		Play.Run("wait 2");
-		ClearWave();
+		ClearWave(true);
 		Assert.DoesNotContain("DONE", Play.Screen());
 		Play.Run("wait 2.1");
 		Assert.Contains("\"Wave 1  survived!\"", Play.Screen());
@@ -136,7 +149,7 @@ public class LevelTests {
 		Assert.Equal(2, controller.getLevel());
 		Play.Run("wait 4");
 		Assert.Equal(2, GameObject.FindGameObjectsWithTag("asteroid").Length);
-		ClearWave();
+		ClearWave(true);
 		Play.Run("wait 2.1\nhold \"Tractor Beam\" 1.5\nwait 2");
 		Assert.Contains("\"Wave 2  survived!\"", Play.Screen());
 		kredits = market.kredits;
