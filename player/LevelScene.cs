@@ -104,7 +104,7 @@ public static partial class Scenes {
 		Lv.Model("afterburn", ship.transform, new Vector3(113, 0, 86), "afterburn");
 		Lv.Model("FBLeft", ship.transform, new Vector3(111, 0, 93), "firebreaker");
 		Lv.Model("FBRight", ship.transform, new Vector3(115, 0, 93), "firebreaker");
-		GameObject shield = Lv.Body(Lv.Model("Force field", null, ship.transform.position, "forceField", typeof(forceField)), 1, 7);
+		GameObject shield = Lv.Body(Lv.Model("Force field", ship.transform, ship.transform.position, "forceField", typeof(forceField)), 1, 7);
 		shield.rigidbody.isKinematic = true;
 		Get<forceField>(shield).ignoreCollision = ship;
 		Obj("spawnPointTopLeft").transform.position = new Vector3(-28, 0, 195);
@@ -212,6 +212,7 @@ public static partial class Scenes {
 		Get<inGameMenu>(Obj("inGameMenu", typeof(inGameMenu))).asteroidsSkin = skin;
 		gameOverGUI gameOver = Get<gameOverGUI>(Obj("gameOverGUI", typeof(gameOverGUI)));
 		gameOver.GUISkinToUse = skin;
+		gameOver.labelSize = new Vector2(600, 450);
 		gameOver.points3dText = Lv.Model("points3dText", null, new Vector3(113, 0, 110), "font", typeof(TextMesh));
 		gameOver.points3dText.renderer.enabled = false;
 
