@@ -75,9 +75,9 @@ public class gameOverGUI : MonoBehaviour {
 	{
 		foreach (string word in forbiddenWords)
 		{
-			// This compares whole strings only, so a name that merely contains a listed word does
-			// not match.
-			if (word.Equals(submittedString))
+			// A name that contains a listed word is refused too: the local highscores part their rows
+			// and columns with these words.
+			if (((string)submittedString).Contains(word))
 				return true;
 		}
 		return false;

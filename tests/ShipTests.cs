@@ -108,7 +108,7 @@ public class ShipTests : IDisposable {
 		Die();
 		string points = Play.Script<ControllerAsteroids3d>("Controller").getPoints().ToString();
 		HighScoreManager local = Play.Script<HighScoreManager>("highScoreManager");
-		foreach (string refused in new[] { "Name", "-row-", "-column-" }) {
+		foreach (string refused in new[] { "Name", "-row-", "-column-", "ann-row-bo" }) {
 			Play.Run("type " + refused + "\nwait 0.02\nclick \"Submit score\"\nwait 0.1");
 			Assert.Empty(local.GetAllTimeScores());
 			Assert.Contains("TextArea [420,221 200x20] \"" + refused + "\"", Play.Screen());
