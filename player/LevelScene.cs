@@ -161,7 +161,7 @@ public static partial class Scenes {
 		ComboSystem combo = Get<ComboSystem>(Obj("ComboSystem", typeof(ComboSystem)));
 		combo.multiplierTextPrefab = multiplierText; combo.comboTextPrefab = pointsText;
 		combo.multiplierPos = new Vector3(0, 0, 175);
-		Get<beatHighscoreGUI>(Obj("beatHighscoreGUI", typeof(beatHighscoreGUI))).comboMultiplierTextPrefab = multiplierText;
+		Get<beatHighscoreGUI>(Obj("beatHighscoreGUI", typeof(beatHighscoreGUI))).comboMultiplierTextPrefab = Lv.Text("congratsText", false);
 
 		// The HUD
 		pointsAndKreditsGUI points = Get<pointsAndKreditsGUI>(Obj("pointsAndKreditsGUI", typeof(pointsAndKreditsGUI)));

@@ -133,10 +133,10 @@ public class ShipTests : IDisposable {
 		HighScoreManager local = Play.Script<HighScoreManager>("highScoreManager");
 		local.AddScore(300, "ann");
 		local.AddScore(10, "cat");
-		Func<string> text = () => UnityEngine.Object.FindObjectsOfType(typeof(TextMesh)).Cast<TextMesh>().Select(t => t.text).FirstOrDefault(t => t != null && t.StartsWith("Congratulations"));
+		Func<string> text = () => GameObject.Find("congratsText(Clone)").GetComponent<TextMesh>().text;
 		for (int n = 0; n < 20 && GameObject.Find("Asteroid Liten"); n++) Shoot(GameObject.Find("Asteroid Liten"));
 		Assert.Equal("20", Play.Script<pointsAndKreditsGUI>("pointsAndKreditsGUI").getPoints().ToString());
-		Assert.Null(text());
+		Assert.True(string.IsNullOrEmpty(text()), "no congratulation in the tutorial");
 		Play.Run("wait 1\nclick \"Skip Tutorial\"\nwait 2.5");
 		GameObject big = Roid;
 		for (int n = 0; n < 20 && big; n++) Shoot(big);
