@@ -151,8 +151,12 @@ public static partial class Scenes {
 		Obj("metricsManager", typeof(metricsManager), typeof(inGameMetricsCollection));
 		Type highScores = Engine.TypeNamed("HighScoreManager");
 		Obj("highScoreManager", highScores == null ? new Type[0] : new[] { highScores });
-		GameObject kongregate = Obj("KongregateAPI", typeof(KongregateAPI), typeof(inGameKongregate));
-		Get<KongregateAPI>(kongregate).debug = false;
+		// KongregateAPI and StartupMetricsManager come kept from the menu; built here only when the level starts alone.
+		GameObject kongregate = GameObject.Find("KongregateAPI");
+		if (kongregate == null) Get<KongregateAPI>(kongregate = Obj("KongregateAPI", typeof(KongregateAPI))).debug = false;
+		if (!kongregate.GetComponent("inGameKongregate")) kongregate.AddComponent(typeof(inGameKongregate));
+		if (GameObject.Find("StartupMetricsManager") == null) Obj("StartupMetricsManager", typeof(startupMetricsManager));
+		Obj("gameStartupMetricsSignal", typeof(gameStartupMetricsSignal));
 		Lv.Sound(Obj("MusicStreamer", typeof(MusicStreamer)), null).volume = 0.8f;
 		mineralTextController mineralTexts = Get<mineralTextController>(Obj("mineralTextController", typeof(mineralTextController)));
 		mineralTexts.blueMineralText = Lv.Text("blueMineralText", true);

@@ -65,7 +65,7 @@ public class ControlShip : MonoBehaviour {
 			thrustSpeed = 8000;
 		}
 		
-		if (Input.GetButton("Bullet Time")) {
+		if (Input.GetButtonDown("Bullet Time")) {
 			if (!isBulletTime) {
 				controller.Invoke("setBulletTime",new System.Object[1] {true});
 						

@@ -59,7 +59,7 @@ public class enemyBalancing : MonoBehaviour
 		else if (level >= 21 && !endlessStarted)
 		{
 			endlessStarted = true;
-			// Here enemies is still null, so this loop receives no enemy list.
+			enemies = new string[3] { "drainroid", "disruptorroid", "ironroid" };
 			StartEnemySpawnLoop((string[])enemies, 3, checked(120 + level), -1);
 		}
 	}
