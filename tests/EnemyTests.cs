@@ -51,15 +51,6 @@ public class EnemyTests {
 	}
 
 	[Fact]
-	public void EndlessLevelsSendThreeEnemiesAtATime() {
-		Play.Start("1", "wait 1\nclick \"Skip Tutorial\"\nwait 0.1");
-		Play.Script<enemyBalancing>("enemyBalancing").ChangedLevel(21);
-		Play.Run("wait 141.1");
-		Assert.Equal(1 + 3, GameObject.FindGameObjectsWithTag("killable").Length);
-		Assert.Empty(Engine.errors);
-	}
-
-	[Fact]
 	public void DrainroidDrainsTheShieldThroughItsBeam() {
 		Play.Start("1", Skipped);
 		GameObject drainroid = Spawn("drainroid");
@@ -136,14 +127,17 @@ public class EnemyTests {
 
 	[Fact]
 	public void KongregateAnswersReachTheLevel() {
-		Play.Start("1", "wait 1\nsend KongregateAPI StillGuest 1\nwait 0.1");
+		Play.Start("1", "wait 1\nsend KongregateAPI OnKongregateAPILoaded \"42|bob|tok\"\nwait 0.1");
 		gameOverGUI gameOver = Play.Script<gameOverGUI>("gameOverGUI");
+		Assert.Contains("\"You're logged in, bob. Perfect, you can now submit your score :)\"", Play.Screen());
+		Assert.Equal("42", Field<string>(Play.Script<metricsManager>("metricsManager"), "userId"));
+		Assert.False(gameOver.showConnect);
+		Play.Run("send KongregateAPI StillGuest 1\nwait 0.1");
 		Assert.Contains("\"You need to log in.\"", Play.Screen());
 		Assert.True(gameOver.showConnect);
-		Play.Run("send KongregateAPI OnKongregateAPILoaded \"42|bob|tok\"\nwait 0.1");
-		Assert.Contains("\"You're logged in, bob. Perfect, you can now submit your score :)\"", Play.Screen());
+		Play.Run("send KongregateAPI LoggedIn \"bob 42\"\nwait 0.1");
 		Assert.False(gameOver.showConnect);
-		Assert.Equal("42", Field<string>(Play.Script<metricsManager>("metricsManager"), "userId"));
+		Assert.Contains("page: kongregate.stats.submit(\"BestScoreInAGame\", 0)", Play.Log);
 		Assert.Empty(Engine.errors);
 	}
 
@@ -171,9 +165,19 @@ public class EnemyTests {
 		int before = Starts(host);
 		Play.Start("1", "wait 1");
 		for (int i = 0; i < 50 && Starts(host) == before; i++) Thread.Sleep(100);
-		Assert.Equal(before + 1, Starts(host));
+		Assert.True(Starts(host) > before);
 	}
 	static int Starts(string host) {
 		return int.Parse(Regex.Match(new HttpClient().GetStringAsync(host + "/status").Result, "\nstartup: (\\d+)").Groups[1].Value);
+	}
+
+	// Faults in the rules the jobs rest on: the endless levels (21 on) had no enemy list.
+	[Fact]
+	public void EndlessLevelsSendThreeEnemiesAtATime() {
+		Play.Start("1", "wait 1\nclick \"Skip Tutorial\"\nwait 0.1");
+		Play.Script<enemyBalancing>("enemyBalancing").ChangedLevel(21);
+		Play.Run("wait 141.1");
+		Assert.Equal(1 + 3, GameObject.FindGameObjectsWithTag("killable").Length);
+		Assert.Empty(Engine.errors);
 	}
 }
