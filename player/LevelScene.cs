@@ -202,9 +202,13 @@ public static partial class Scenes {
 		messages.messageButton = new[] { 400, 150, -420, -162 };
 
 		// The shop, the menus and the game-over panel
-		marketGUI market = Get<marketGUI>(Obj("levelChangeGUI", typeof(marketGUI)));
+		marketGUI market = Get<marketGUI>(Obj("levelChangeGUI", typeof(marketGUI), typeof(bk), typeof(bj)));
 		market.guiSkinToUse = skin;
 		market.weaponPictureArray = weapons.weaponPictures;
+		// bk (once its activateGUI is called) draws the shop picture and has bj draw the weapon pictures.
+		Get<bk>(market.gameObject).levelChangeGUIImage = Tex("levelChangeGUIImage", 256, 128);
+		Get<bk>(market.gameObject).asteroidsSkin = skin;
+		Get<bj>(market.gameObject).weaponImages = weapons.weaponPictures;
 		GameObject instructions = Obj("instructionsGUI", typeof(instructionsGUIButton), typeof(instructionsGUI));
 		Get<instructionsGUIButton>(instructions).asteroidsSkin = skin;
 		Get<instructionsGUIButton>(instructions).buttonImage = Tex("menuButton", 64, 64);

@@ -218,6 +218,8 @@ public static class Engine {
 			lines.Add("  " + c.GetType().Name + ": " + string.Join(", ", c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
 				.Select(f => f.Name + " = " + Show(f.GetValue(c)))));
 		foreach (TextMesh t in g.components.OfType<TextMesh>()) lines.Add("  TextMesh: text = " + t.text);
+		foreach (MeshRenderer r in g.components.OfType<MeshRenderer>()) lines.Add("  MeshRenderer: enabled = " + r.enabled + ", texture offset = " + Show(r.shared[0].mainTextureOffset.x) + " " + Show(r.shared[0].mainTextureOffset.y));
+		foreach (Animation a in g.components.OfType<Animation>()) lines.Add("  Animation: playing = " + a.isPlaying);
 		return string.Join("\n", lines);
 	}
 	static string Show(object v) {

@@ -1,0 +1,131 @@
+// The special weapons (L6), played from the start: missile and mine from the tutorial on, the others
+// bought in the shop with the kredits of the waves; each kills, scores, spends ammo and reloads.
+using System;
+using System.Globalization;
+using System.Linq;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+public class WeaponTests {
+	static GameObject Ship { get { return GameObject.Find("shipobj"); } }
+	static ControllerAsteroids3d Controller { get { return Play.Script<ControllerAsteroids3d>("Controller"); } }
+	static string F(float f) { return f.ToString(CultureInfo.InvariantCulture); }
+	static string At(Vector3 p) { return string.Format(CultureInfo.InvariantCulture, "{0:0} {1:0}", 512 + (p.x - 113) * 3.84f, 384 + (p.z - 90) * 3.84f); }
+	static float Distance(GameObject g) { return Vector3.Distance(g.transform.position, Ship.transform.position); }
+	static GameObject Nearest() { return new[] { "asteroid", "killable" }.SelectMany(GameObject.FindGameObjectsWithTag).OrderBy(Distance).FirstOrDefault(); }
+	static string Points() { return Play.Screen().Split('\n').First(l => l.StartsWith("Label [100,17 ")); }
+	static Vector2 AmmoShown(string counter) { return GameObject.Find(counter).renderer.material.mainTextureOffset; }
+	static Animation Clock(int weapon) { return Play.Script<weaponGUI>("weaponGUI").clocks[weapon]; }
+
+	// Turns the ship (5.6 degrees a frame) to face a direction on the field.
+	static void Face(Vector3 d) {
+		Vector3 f = Ship.transform.forward;
+		int frames = (int)Math.Round(Mathf.Atan2(f.z * d.x - f.x * d.z, f.x * d.x + f.z * d.z) * Mathf.Rad2Deg / 5.6f);
+		if (frames != 0) Play.Run("hold Turn " + F(Math.Abs(frames) * 0.02f) + " " + Math.Sign(frames) + "\nwait " + F(Math.Abs(frames) * 0.02f));
+	}
+	// Flies toward a point that may move (a roid, or where it is going) until it is that close.
+	static void Approach(Func<Vector3> point, float distance) {
+		for (int n = 0; n < 100 && Vector3.Distance(point(), Ship.transform.position) > distance; n++) {
+			Face(point() - Ship.transform.position);
+			Play.Run("hold \"Forward Thrust\" 0.1\nwait 0.1");
+		}
+	}
+	// The first plasma shot goes where the tutorial asks (the gun fires nowhere else before it), then the tutorial is skipped.
+	static void StartWaveOne() {
+		Play.Start("1", "wait 1\nmouse " + At(new Vector3(122, 0, 166)) + "\nhold \"Fire Laser\" 0.02\nwait 1.5\nclick \"Skip Tutorial\"\nwait 2");
+	}
+	// Plasma at the nearest roid in reach (not over the planet) until the wave is cleared and the shop opens; there the crystals are pulled in.
+	static void ClearWaveAndCollect() {
+		for (int n = 0; n < 2000 && !Play.Script<marketGUI>("levelChangeGUI").isActive; n++) {
+			GameObject t = new[] { "asteroid", "killable" }.SelectMany(GameObject.FindGameObjectsWithTag).Where(g => g.transform.position.x > -15 && g.transform.position.x < 240 && g.transform.position.z > -5 && g.transform.position.z < 175).OrderBy(Distance).FirstOrDefault();
+			if (!t) { Play.Run("wait 0.2"); continue; }
+			Vector3 p = t.transform.position + t.rigidbody.velocity * (Distance(t) / 300 + 0.04f);
+			Play.Run("mouse " + At(p) + "\nhold \"Fire Laser\" 0.02\nwait 0.5");
+		}
+		Play.Run("hold \"Tractor Beam\" 1.5\nwait 2");
+	}
+	// Selects the weapon by its key and fires it: one ammo less on the counter, the reload clock runs.
+	static void Fire(int weapon, string counter, float[] offsets) {
+		int ammo = Controller.getAmmo(weapon);
+		Play.Run("press " + (weapon + 1) + "\nwait 0.02\nhold \"Fire Special 1\" 0.02\nwait 0.6");
+		Assert.Equal(ammo - 1, Controller.getAmmo(weapon));
+		Assert.Equal(offsets[ammo - 1], AmmoShown(counter).x);
+		Assert.True(Clock(weapon).isPlaying, "the reload clock runs");
+	}
+
+	[Fact]
+	public void MissileLocksOnTheClosestRoidWithAMarkerKillsItAndReloads() {
+		Play.Start("1", "wait 1\nhold \"Mouse ScrollWheel\" 0.02 -1\nwait 0.1\npress 3\nwait 0.1");
+		Assert.Contains("Label [85,618 85x100] \"\" texture=weaponLight", Play.Screen());
+		GameObject roid = GameObject.Find("Asteroid Liten");
+		Fire(0, "missileAmmo", new[] { 0.000f, -0.088f, -0.136f, -0.183f, -0.230f });
+		Assert.Contains("Label [0,618 85x100] \"\" texture=weaponLight", Play.Screen());
+		LineRenderer marker = GameObject.Find("laserMarker(Clone)").GetComponent<LineRenderer>();
+		Play.Run("press \"Fire Special 1\"\nwait 0.1");
+		Assert.Equal(4, Controller.getAmmo(0));
+		Assert.Equal(roid.transform.position, marker.positions[1]);
+		Assert.Equal(GameObject.Find("missile(Clone)").transform.position, GameObject.Find("missileSmokeTrail(Clone)").transform.position);
+		Play.Run("wait 2");
+		Assert.False(roid);
+		Assert.Equal("Label [100,17 256x20] \"20\"", Points());
+		Assert.Null(GameObject.Find("laserMarker(Clone)"));
+		Play.Run("wait 0.4");
+		Assert.False(Clock(0).isPlaying);
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void MineThrownBehindTheShipArmsAndBlowsUpTheRoidItMeets() {
+		Play.Start("1", "wait 1");
+		GameObject roid = GameObject.Find("Asteroid Liten");
+		Face(Ship.transform.position - roid.transform.position);
+		Fire(1, "mineAmmo", new[] { 0.000f, -0.135f });
+		Play.Run("wait 1.3");
+		Assert.True(roid, "the mine is not armed before two seconds");
+		// The mine's own hit kills what it meets, a frame before its shockwave could.
+		for (int n = 0; n < 100 && GameObject.Find("mine(Clone)"); n++) Play.Run("wait 0.02");
+		Play.Run("wait 0.02");
+		Assert.False(roid);
+		Assert.Equal("Label [100,17 256x20] \"20\"", Points());
+		Assert.NotNull(GameObject.Find("mineShockwave(Clone)"));
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void ShopShowsTheWeaponPicturesThroughItsShowItemsScript() {
+		StartWaveOne();
+		ClearWaveAndCollect();
+		// Nothing in the game calls bk.activateGUI (the controller opens only marketGUI), so the shop's picture panel is switched on here.
+		Play.Script<bk>("levelChangeGUI").activateGUI();
+		Play.Run("wait 0.1");
+		Assert.Contains("Label [130,553 256x128] \"\" texture=levelChangeGUIImage", Play.Screen());
+		Assert.Contains("Label [229,506 64x64] \"\" texture=missileIcon", Play.Screen());
+		Assert.Contains("Label [375,585 64x64] \"\" texture=stormIcon", Play.Screen());
+		Assert.Empty(Engine.errors);
+	}
+
+	[Fact]
+	public void ShopUnlocksBigMineSlicerShockwaveAndStormAndEachKillsAndScores() {
+		StartWaveOne();
+		marketGUI market = Play.Script<marketGUI>("levelChangeGUI");
+		string[] buttons = { "Bomb", "Slicer", "C.I.G", "Storm" }, counters = { "bombAmmo", "laserAmmo", "cigAmmo", "stormAmmo" };
+		// Where each is fired: the big mine where the roid will be in 1.5 s, the rotating slicer and the shockwaves near it, the storm anywhere.
+		float[] lead = { 1.5f, 0, 0, 0 }, reach = { 10, 45, 20, 1000 }, wait = { 3.5f, 2, 0.2f, 2.5f };
+		for (int w = 2; w < 6; w++) {
+			for (ClearWaveAndCollect(); market.kredits < market.weaponCostToUnlock[w]; ClearWaveAndCollect()) Play.Run("click DONE\nwait 4");
+			Play.Run("click " + buttons[w - 2] + "\nwait 0.1\nclick DONE\nwait 4");
+			Assert.Equal(2, Controller.getAmmo(w));
+			GameObject roid = Nearest();
+			Rigidbody body = roid.rigidbody;
+			Approach(() => roid.transform.position + body.velocity * lead[w - 2], reach[w - 2]);
+			int points = Controller.getPoints();
+			Fire(w, counters[w - 2], w == 2 ? new[] { 0.000f, -0.135f } : new[] { 0.000f, -0.2678f });
+			Play.Run("wait " + F(wait[w - 2]));
+			Assert.False(roid, buttons[w - 2] + " kills");
+			Assert.True(Controller.getPoints() > points);
+			Play.Run("hold \"Stop Ship\" 1\nwait 1");
+		}
+		Assert.Empty(Engine.errors);
+	}
+}
