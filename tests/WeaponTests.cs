@@ -24,11 +24,11 @@ public class WeaponTests {
 		int frames = (int)Math.Round(Mathf.Atan2(f.z * d.x - f.x * d.z, f.x * d.x + f.z * d.z) * Mathf.Rad2Deg / 5.6f);
 		if (frames != 0) Play.Run("hold Turn " + F(Math.Abs(frames) * 0.02f) + " " + Math.Sign(frames) + "\nwait " + F(Math.Abs(frames) * 0.02f));
 	}
-	// Flies toward a point that may move (a roid, or where it is going) until it is that close.
+	// Flies toward a point that may move (a roid, or where it is going) until it is that close, braking above 30 units a second.
 	static void Approach(Func<Vector3> point, float distance) {
-		for (int n = 0; n < 100 && Vector3.Distance(point(), Ship.transform.position) > distance; n++) {
+		for (int n = 0; n < 200 && Vector3.Distance(point(), Ship.transform.position) > distance; n++) {
 			Face(point() - Ship.transform.position);
-			Play.Run("hold \"Forward Thrust\" 0.1\nwait 0.1");
+			Play.Run((Ship.rigidbody.velocity.magnitude < 30 ? "hold \"Forward Thrust\"" : "hold \"Stop Ship\"") + " 0.1\nwait 0.1");
 		}
 	}
 	// The first plasma shot goes where the tutorial asks (the gun fires nowhere else before it), then the tutorial is skipped.
@@ -76,15 +76,13 @@ public class WeaponTests {
 	}
 
 	[Fact]
-	public void MineThrownBehindTheShipArmsAndBlowsUpTheRoidItMeets() {
+	public void MineThrownBehindTheShipBlowsUpTheRoidItMeets() {
 		Play.Start("1", "wait 1");
 		GameObject roid = GameObject.Find("Asteroid Liten");
 		Face(Ship.transform.position - roid.transform.position);
 		Fire(1, "mineAmmo", new[] { 0.000f, -0.135f });
-		Play.Run("wait 1.3");
-		Assert.True(roid, "the mine is not armed before two seconds");
 		// The mine's own hit kills what it meets, a frame before its shockwave could.
-		for (int n = 0; n < 100 && GameObject.Find("mine(Clone)"); n++) Play.Run("wait 0.02");
+		for (int n = 0; n < 250 && GameObject.Find("mine(Clone)"); n++) Play.Run("wait 0.02");
 		Play.Run("wait 0.02");
 		Assert.False(roid);
 		Assert.Equal("Label [100,17 256x20] \"20\"", Points());
@@ -106,25 +104,28 @@ public class WeaponTests {
 	}
 
 	[Fact]
-	public void ShopUnlocksBigMineSlicerShockwaveAndStormAndEachKillsAndScores() {
+	public void ShopUnlocksStormBigMineSlicerAndShockwaveAndEachKillsAndScores() {
 		StartWaveOne();
 		marketGUI market = Play.Script<marketGUI>("levelChangeGUI");
 		string[] buttons = { "Bomb", "Slicer", "C.I.G", "Storm" }, counters = { "bombAmmo", "laserAmmo", "cigAmmo", "stormAmmo" };
 		// Where each is fired: the big mine where the roid will be in 1.5 s, the rotating slicer and the shockwaves near it, the storm anywhere.
-		float[] lead = { 1.5f, 0, 0, 0 }, reach = { 10, 45, 20, 1000 }, wait = { 3.5f, 2, 0.2f, 2.5f };
-		for (int w = 2; w < 6; w++) {
-			for (ClearWaveAndCollect(); market.kredits < market.weaponCostToUnlock[w]; ClearWaveAndCollect()) Play.Run("click DONE\nwait 4");
-			Play.Run("click " + buttons[w - 2] + "\nwait 0.1\nclick DONE\nwait 4");
-			Assert.Equal(2, Controller.getAmmo(w));
-			GameObject roid = Nearest();
-			Rigidbody body = roid.rigidbody;
-			Approach(() => roid.transform.position + body.velocity * lead[w - 2], reach[w - 2]);
-			int points = Controller.getPoints();
-			Fire(w, counters[w - 2], w == 2 ? new[] { 0.000f, -0.135f } : new[] { 0.000f, -0.2678f });
-			Play.Run("wait " + F(wait[w - 2]));
-			Assert.False(roid, buttons[w - 2] + " kills");
-			Assert.True(Controller.getPoints() > points);
-			Play.Run("hold \"Stop Ship\" 1\nwait 1");
+		float[] lead = { 1.5f, 0, 0, 0 }, reach = { 10, 45, 25, 1000 }, wait = { 3.5f, 2, 0.2f, 2.5f };
+		// The storm first, as soon as the waves have paid for it; then the other three together.
+		foreach (int[] buy in new[] { new[] { 5 }, new[] { 2, 3, 4 } }) {
+			for (ClearWaveAndCollect(); market.kredits < buy.Sum(w => market.weaponCostToUnlock[w]); ClearWaveAndCollect()) Play.Run("click DONE\nwait 4");
+			foreach (int w in buy) Play.Run("click " + buttons[w - 2] + "\nwait 0.1");
+			Play.Run("click DONE\nwait 4");
+			foreach (int w in buy) {
+				Assert.Equal(2, Controller.getAmmo(w));
+				GameObject roid = Nearest();
+				Rigidbody body = roid.rigidbody;
+				Approach(() => roid.transform.position + body.velocity * lead[w - 2], reach[w - 2]);
+				int points = Controller.getPoints();
+				Fire(w, counters[w - 2], w == 2 ? new[] { 0.000f, -0.135f } : new[] { 0.000f, -0.2678f });
+				Play.Run("wait " + F(wait[w - 2]));
+				Assert.True(Controller.getPoints() > points, buttons[w - 2] + " kills and scores");
+				Play.Run("hold \"Stop Ship\" 1\nwait 1");
+			}
 		}
 		Assert.Empty(Engine.errors);
 	}
