@@ -161,14 +161,7 @@ public class EnemyTests {
 
 	[Fact]
 	public void GameStartCountReachesTheMetricsScript() {
-		string host = Environment.GetEnvironmentVariable("http_proxy");
-		int before = Starts(host);
-		Play.Start("1", "wait 1");
-		for (int i = 0; i < 50 && Starts(host) == before; i++) Thread.Sleep(100);
-		Assert.True(Starts(host) > before);
-	}
-	static int Starts(string host) {
-		return int.Parse(Regex.Match(new HttpClient().GetStringAsync(host + "/status").Result, "\nstartup: (\\d+)").Groups[1].Value);
+		Assert.True(Play.HostCountRises("1", "startup"));
 	}
 
 	// Faults in the rules the jobs rest on: the endless levels (21 on) had no enemy list.

@@ -87,13 +87,6 @@ public class MenuTests {
 
 	[Fact]
 	public void MenuStartCountReachesTheMetricsScript() {
-		string host = Environment.GetEnvironmentVariable("http_proxy");
-		int before = MenuStarts(host);
-		Play.Start("0", "wait 1");
-		for (int i = 0; i < 50 && MenuStarts(host) == before; i++) Thread.Sleep(100);
-		Assert.True(MenuStarts(host) > before);
-	}
-	static int MenuStarts(string host) {
-		return int.Parse(Regex.Match(new HttpClient().GetStringAsync(host + "/status").Result, "menuStartup: (\\d+)").Groups[1].Value);
+		Assert.True(Play.HostCountRises("0", "menuStartup"));
 	}
 }

@@ -26,5 +26,17 @@ public static class Play {
 	}
 	public static void Run(string commands) { Program.Run(new StringReader(commands)); }
 	public static string Screen() { return string.Join("\n", Gui.drawn); }
+	// A count on the stand-in web host's /status page; the host is reached through http_proxy.
+	public static int HostCount(string key) {
+		string status = new System.Net.Http.HttpClient().GetStringAsync(Environment.GetEnvironmentVariable("http_proxy") + "/status").Result;
+		return int.Parse(System.Text.RegularExpressions.Regex.Match(status, "\n" + key + ": (\\d+)").Groups[1].Value);
+	}
+	// Starts the scene and waits (in real time, for the request) until the count rises.
+	public static bool HostCountRises(string scene, string key) {
+		int before = HostCount(key);
+		Start(scene, "wait 1");
+		for (int i = 0; i < 50 && HostCount(key) == before; i++) System.Threading.Thread.Sleep(100);
+		return HostCount(key) > before;
+	}
 	public static T Script<T>(string objectName) where T : Component { return GameObject.Find(objectName).GetComponent<T>(); }
 }
