@@ -28,9 +28,7 @@ namespace UnityEngine
 		public static Vector3 up => new Vector3(0, 1, 0);
 		public static Vector3 down => new Vector3(0, -1, 0);
 		public static Vector3 forward => new Vector3(0, 0, 1);
-		public static Vector3 back => new Vector3(0, 0, -1);
 		public static Vector3 right => new Vector3(1, 0, 0);
-		public static Vector3 left => new Vector3(-1, 0, 0);
 
 		public float this[int i]
 		{
@@ -163,12 +161,6 @@ namespace UnityEngine
 			return new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
 		}
 
-		public static float Angle(Quaternion a, Quaternion b)
-		{
-			float d = MathF.Min(MathF.Abs(Dot(a, b)), 1);
-			return d > 0.999999f ? 0 : MathF.Acos(d) * 2 * Mathf.Rad2Deg;
-		}
-
 		public static Quaternion Inverse(Quaternion q)
 		{
 			float n = Dot(q, q);
@@ -198,13 +190,11 @@ namespace UnityEngine
 		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; a = 1; }
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color white => new Color(1, 1, 1);
-		public static Color black => new Color(0, 0, 0);
 		public static Color red => new Color(1, 0, 0);
 		public static Color green => new Color(0, 1, 0);
 		public static Color blue => new Color(0, 0, 1);
 		public static Color yellow => new Color(1, 0.92f, 0.016f);
 		public static Color grey => new Color(0.5f, 0.5f, 0.5f);
-		public static Color gray => new Color(0.5f, 0.5f, 0.5f);
 		public static Color clear => new Color(0, 0, 0, 0);
 		public static Color operator *(Color c, float f) => new Color(c.r * f, c.g * f, c.b * f, c.a * f);
 		public static Color operator *(Color c, Color d) => new Color(c.r * d.r, c.g * d.g, c.b * d.b, c.a * d.a);
@@ -278,48 +268,30 @@ namespace UnityEngine
 			m00 * p.x + m01 * p.y + m02 * p.z + m03,
 			m10 * p.x + m11 * p.y + m12 * p.z + m13,
 			m20 * p.x + m21 * p.y + m22 * p.z + m23);
-		public Vector3 MultiplyVector(Vector3 v) => new Vector3(
-			m00 * v.x + m01 * v.y + m02 * v.z,
-			m10 * v.x + m11 * v.y + m12 * v.z,
-			m20 * v.x + m21 * v.y + m22 * v.z);
 	}
 
 	public static class Mathf
 	{
 		public const float PI = MathF.PI;
 		public const float Infinity = float.PositiveInfinity;
-		public const float Epsilon = float.Epsilon;
 		public const float Deg2Rad = MathF.PI / 180f;
 		public const float Rad2Deg = 180f / MathF.PI;
 
 		public static float Abs(float f) => MathF.Abs(f);
 		public static int Abs(int i) => Math.Abs(i);
-		public static float Min(float a, float b) => a < b ? a : b;
-		public static int Min(int a, int b) => a < b ? a : b;
 		public static float Max(float a, float b) => a > b ? a : b;
 		public static int Max(int a, int b) => a > b ? a : b;
 		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
 		public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
 		public static float Clamp01(float v) => v < 0 ? 0 : v > 1 ? 1 : v;
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-		public static float Sin(float f) => MathF.Sin(f);
-		public static float Cos(float f) => MathF.Cos(f);
 		public static float Sqrt(float f) => MathF.Sqrt(f);
 		public static float Atan2(float y, float x) => MathF.Atan2(y, x);
-		public static float Acos(float f) => MathF.Acos(f);
-		public static float Pow(float f, float p) => MathF.Pow(f, p);
 		public static float Sign(float f) => f >= 0 ? 1 : -1;
 		public static float Floor(float f) => MathF.Floor(f);
-		public static float Ceil(float f) => MathF.Ceiling(f);
 		public static float Round(float f) => MathF.Round(f);
-		public static int RoundToInt(float f) => (int)MathF.Round(f);
-		public static int FloorToInt(float f) => (int)MathF.Floor(f);
-		public static int CeilToInt(float f) => (int)MathF.Ceiling(f);
 		public static float Repeat(float t, float length) => Clamp(t - MathF.Floor(t / length) * length, 0, length);
 		public static float PingPong(float t, float length) { t = Repeat(t, length * 2); return length - MathF.Abs(t - length); }
-		public static bool Approximately(float a, float b) => MathF.Abs(b - a) < Max(1e-6f * Max(MathF.Abs(a), MathF.Abs(b)), Epsilon * 8);
-		public static float MoveTowards(float current, float target, float maxDelta) =>
-			MathF.Abs(target - current) <= maxDelta ? target : current + MathF.Sign(target - current) * maxDelta;
 	}
 
 	public static class Random
@@ -347,15 +319,6 @@ namespace UnityEngine
 				Vector3 v;
 				do v = insideUnitSphere; while (v.sqrMagnitude < 1e-4f);
 				return v.normalized;
-			}
-		}
-		public static Vector2 insideUnitCircle
-		{
-			get
-			{
-				Vector2 v;
-				do v = new Vector2(value * 2 - 1, value * 2 - 1); while (v.x * v.x + v.y * v.y > 1);
-				return v;
 			}
 		}
 		public static Quaternion rotation
