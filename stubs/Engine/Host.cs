@@ -279,7 +279,6 @@ public static class Engine {
 				if (f.DeclaringType.Namespace == "UnityEngine" && (f.Name == "go" || f.Name == "awoken" || f.Name == "started")) continue;
 				bool script = to is MonoBehaviour && f.DeclaringType.Assembly != typeof(Engine).Assembly;
 				if (script && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-				if (script && f.Attributes.HasFlag(FieldAttributes.NotSerialized)) continue;
 				object v = f.GetValue(from);
 				if (script && !Serializable(f.FieldType)) continue;
 				f.SetValue(to, Copy(v, map));
