@@ -39,7 +39,7 @@ public static partial class Scenes {
 
 		GameObject mine = Lv.Body(Lv.Model("mine", null, Vector3.zero, "mine", typeof(mineCollisionFix)), 1, 1);
 		Lv.Sphere(Obj("mineTrigger", mine.transform, typeof(mineCheck)), 5, true);
-		GameObject mineBig = Lv.Body(Lv.Model("mineBig", null, Vector3.zero, "mineBig"), 1, 1.5f);
+		GameObject mineBig = Lv.Body(Lv.Model("mineBig", null, Vector3.zero, "mineBig", typeof(AdjustToCurrentVolume)), 1, 1.5f);
 		Lv.Sound(Obj("mineBigTimer", mineBig.transform, typeof(mineCheckBig)), Clip("mine beep", 1.3f));
 		GameObject cutLaser = Obj("cutLaser", typeof(du));
 		GameObject cutBeam = Lv.Model("cutBeam", cutLaser.transform, new Vector3(0, 0, 40), "cutBeam", typeof(BoxCollider), typeof(cutLaserCheck));
@@ -149,8 +149,7 @@ public static partial class Scenes {
 		storm.particleMaterial = new Material { mainTexture = Tex("lightning") };
 		storm.sizeOfParticlesMin = 1; storm.sizeOfParticlesMax = 3;
 		Obj("metricsManager", typeof(metricsManager), typeof(inGameMetricsCollection));
-		Type highScores = Engine.TypeNamed("HighScoreManager");
-		Obj("highScoreManager", highScores == null ? new Type[0] : new[] { highScores });
+		Obj("highScoreManager", typeof(HighScoreManager));
 		// KongregateAPI and StartupMetricsManager come kept from the menu; built here only when the level starts alone.
 		GameObject kongregate = GameObject.Find("KongregateAPI");
 		if (kongregate == null) Get<KongregateAPI>(kongregate = Obj("KongregateAPI", typeof(KongregateAPI))).debug = false;

@@ -1,5 +1,5 @@
 using System.Globalization;
-using System.Linq;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -23,10 +23,17 @@ public class HighScoreManager : MonoBehaviour
 	// The rows made today or in the days-1 days before it.
 	private Array getScores(int days)
 	{
+		List<string[]> rows = new List<string[]>();
+		foreach (string entry in PlayerPrefs.GetString("highscores").Split("-row-", System.StringSplitOptions.RemoveEmptyEntries))
+		{
+			string[] row = entry.Split("-column-");
+			if ((System.DateTime.Today - System.DateTime.ParseExact(row[2], "yyyy-MM-dd", CultureInfo.InvariantCulture)).TotalDays >= days) continue;
+			int place = 0;
+			while (place < rows.Count && int.Parse(rows[place][1]) >= int.Parse(row[1])) place++;
+			rows.Insert(place, row);
+		}
 		Array list = new Array();
-		foreach (string[] row in PlayerPrefs.GetString("highscores").Split("-row-", System.StringSplitOptions.RemoveEmptyEntries).Select(r => r.Split("-column-"))
-			.Where(r => (System.DateTime.Today - System.DateTime.ParseExact(r[2], "yyyy-MM-dd", CultureInfo.InvariantCulture)).TotalDays < days).OrderByDescending(r => int.Parse(r[1])))
-			list.Add(new Array(row[0], row[1]));
+		foreach (string[] row in rows) list.Add(new Array(row[0], row[1]));
 		return list;
 	}
 }

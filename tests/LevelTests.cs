@@ -40,7 +40,7 @@ public class LevelTests {
 	static void FlyInto(GameObject target) {
 		for (int n = 0; n < 100 && target && target.transform.position.x < 1000; n++) {
 			Vector3 f = Ship.transform.forward, d = target.transform.position - Ship.transform.position;
-			float angle = Mathf.Atan2(f.z * d.x - f.x * d.z, f.x * d.x + f.z * d.z) * Mathf.Rad2Deg;
+			float angle = (float)(Math.Atan2(f.z * d.x - f.x * d.z, f.x * d.x + f.z * d.z) * 180 / Math.PI);
 			int frames = (int)Math.Round(Math.Abs(angle) / 5.6f);
 			if (frames > 0) Play.Run(string.Format(CultureInfo.InvariantCulture, "hold Turn {0} {1}\nwait {0}", frames * 0.02f, Math.Sign(angle)));
 			Play.Run("hold \"Forward Thrust\" 0.1\nwait 0.1");

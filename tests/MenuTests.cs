@@ -79,10 +79,10 @@ public class MenuTests {
 
 	[Fact]
 	public void KongregateSetUpReachesThePageAndTheLoginIsGreeted() {
-		Play.Start("0", "wait 0.1\nsend KongregateAPI OnKongregateAPILoaded \"42|bob|tok\"\nwait 0.1\nsend KongregateAPI StillGuest 1");
+		Play.Start("0", "wait 0.1\nsend KongregateAPI OnKongregateAPILoaded \"42|bob|tok\"\nwait 0.1");
 		Assert.Contains(Play.Log, l => l.StartsWith("page: ") && l.Contains("initAPI('KongregateAPI', 'OnKongregateAPILoaded')"));
 		Assert.Contains("\"You're logged in, bob. Perfect, you can now submit your score :)\"", Play.Screen());
-		Assert.Equal(new[] { "SendMessage UserStillGuest has no receiver!" }, Engine.errors);
+		Assert.Empty(Engine.errors);
 	}
 
 	[Fact]

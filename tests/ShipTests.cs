@@ -24,7 +24,7 @@ public class ShipTests : IDisposable {
 		for (int n = 0; n < 2000 && target && Ship && !until(); n++) {
 			Vector3 want = target.rigidbody.velocity + (target.transform.position + new Vector3(0, 0, offset) - Ship.transform.position) * 0.5f;
 			Vector3 e = want - Ship.rigidbody.velocity, f = Ship.transform.forward;
-			float angle = Mathf.Atan2(f.z * e.x - f.x * e.z, f.x * e.x + f.z * e.z) * Mathf.Rad2Deg;
+			float angle = (float)(Math.Atan2(f.z * e.x - f.x * e.z, f.x * e.x + f.z * e.z) * 180 / Math.PI);
 			Play.Run((e.magnitude < 1.6f ? "" : Math.Abs(angle) > 10 ? "hold Turn 0.02 " + Math.Sign(angle) : "hold \"Forward Thrust\" 0.02") + "\nwait 0.02");
 		}
 	}

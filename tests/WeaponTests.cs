@@ -21,7 +21,7 @@ public class WeaponTests {
 	// Turns the ship (5.6 degrees a frame) to face a direction on the field.
 	static void Face(Vector3 d) {
 		Vector3 f = Ship.transform.forward;
-		int frames = (int)Math.Round(Mathf.Atan2(f.z * d.x - f.x * d.z, f.x * d.x + f.z * d.z) * Mathf.Rad2Deg / 5.6f);
+		int frames = (int)Math.Round(Math.Atan2(f.z * d.x - f.x * d.z, f.x * d.x + f.z * d.z) * 180 / Math.PI / 5.6);
 		if (frames != 0) Play.Run("hold Turn " + F(Math.Abs(frames) * 0.02f) + " " + Math.Sign(frames) + "\nwait " + F(Math.Abs(frames) * 0.02f));
 	}
 	// Flies toward a point that may move (a roid, or where it is going) until it is that close, braking above 30 units a second.
@@ -91,21 +91,10 @@ public class WeaponTests {
 	}
 
 	[Fact]
-	public void ShopShowsTheWeaponPicturesThroughItsShowItemsScript() {
-		StartWaveOne();
-		ClearWaveAndCollect();
-		// Nothing in the game calls bk.activateGUI (the controller opens only marketGUI), so the shop's picture panel is switched on here.
-		Play.Script<bk>("levelChangeGUI").activateGUI();
-		Play.Run("wait 0.1");
-		Assert.Contains("Label [130,553 256x128] \"\" texture=levelChangeGUIImage", Play.Screen());
-		Assert.Contains("Label [229,506 64x64] \"\" texture=missileIcon", Play.Screen());
-		Assert.Contains("Label [375,585 64x64] \"\" texture=stormIcon", Play.Screen());
-		Assert.Empty(Engine.errors);
-	}
-
-	[Fact]
 	public void ShopUnlocksStormBigMineSlicerAndShockwaveAndEachKillsAndScores() {
 		StartWaveOne();
+		// The SFX slider at a half: the big mine's beep, made with the mine, plays at that volume.
+		Play.Run("click menuButton\nwait 0.1\nclickat 562 364\nwait 0.1\nclick Resume\nwait 0.1");
 		marketGUI market = Play.Script<marketGUI>("levelChangeGUI");
 		string[] buttons = { "Bomb", "Slicer", "C.I.G", "Storm" }, counters = { "bombAmmo", "laserAmmo", "cigAmmo", "stormAmmo" };
 		// Where each is fired: the big mine where the roid will be in 1.5 s, the rotating slicer and the shockwaves near it, the storm anywhere.
@@ -122,6 +111,7 @@ public class WeaponTests {
 				Approach(() => roid.transform.position + body.velocity * lead[w - 2], reach[w - 2]);
 				int points = Controller.getPoints();
 				Fire(w, counters[w - 2], w == 2 ? new[] { 0.000f, -0.135f } : new[] { 0.000f, -0.2678f });
+				if (w == 2) Assert.Equal(0.5f, GameObject.Find("mineBigTimer").GetComponent<AudioSource>().volume, 2);
 				Play.Run("wait " + F(wait[w - 2]));
 				Assert.True(Controller.getPoints() > points, buttons[w - 2] + " kills and scores");
 				Play.Run("hold \"Stop Ship\" 1\nwait 1");

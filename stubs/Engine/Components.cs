@@ -174,7 +174,6 @@ public class ParticleEmitter : Component, ITicking {
 	internal override Component CloneComponent() { ParticleEmitter e = (ParticleEmitter)base.CloneComponent(); e.live = new List<Particle>(); return e; }
 }
 public class EllipsoidParticleEmitter : ParticleEmitter { }
-public class ParticleSystem : Component { }
 }
 
 // Asset classes of the game's project that no registry serves; they hold their values.
@@ -183,8 +182,7 @@ public class BloomAndFlares : UnityEngine.MonoBehaviour {
 }
 public class DetonatorHeatwave : UnityEngine.MonoBehaviour {
 	public float size = 1, duration = 1, distortion = 64;
-	public bool exploded;
-	public void Explode() { exploded = true; UnityEngine.Object.Destroy(gameObject, duration); }
+	public void Explode() { UnityEngine.Object.Destroy(gameObject, duration); }
 }
 namespace ProgressBar {
 	// The game's scripts import this asset namespace without using a member of it.

@@ -220,6 +220,7 @@ public static class Engine {
 		foreach (TextMesh t in g.components.OfType<TextMesh>()) lines.Add("  TextMesh: text = " + t.text);
 		foreach (MeshRenderer r in g.components.OfType<MeshRenderer>()) lines.Add("  MeshRenderer: enabled = " + r.enabled + ", texture offset = " + Show(r.shared[0].mainTextureOffset.x) + " " + Show(r.shared[0].mainTextureOffset.y));
 		foreach (Animation a in g.components.OfType<Animation>()) lines.Add("  Animation: playing = " + a.isPlaying);
+		foreach (AudioSource a in g.components.OfType<AudioSource>()) lines.Add("  AudioSource: volume = " + Show(a.volume) + ", playing = " + a.isPlaying);
 		return string.Join("\n", lines);
 	}
 	static string Show(object v) {
@@ -278,7 +279,7 @@ public static class Engine {
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly)) {
 				if (f.DeclaringType.Namespace == "UnityEngine" && (f.Name == "go" || f.Name == "awoken" || f.Name == "started")) continue;
 				bool script = to is MonoBehaviour && f.DeclaringType.Assembly != typeof(Engine).Assembly;
-				if (script && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+				if (script && !f.IsPublic) continue;
 				object v = f.GetValue(from);
 				if (script && !Serializable(f.FieldType)) continue;
 				f.SetValue(to, Copy(v, map));
@@ -309,9 +310,4 @@ public static class Engine {
 
 // Engine components that advance by themselves each frame (audio, animation, particles).
 internal interface ITicking { void Tick(); }
-}
-
-namespace UnityEngine {
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
 }

@@ -93,7 +93,7 @@ namespace UnityEngine
 			AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
 		public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
 
-		static float Deg(float rad) { float d = Mathf.Repeat(rad * Mathf.Rad2Deg, 360); return d >= 360 ? 0 : d; }
+		static float Deg(float rad) { float d = Mathf.Repeat(rad * 180f / MathF.PI, 360); return d >= 360 ? 0 : d; }
 
 		public Vector3 eulerAngles
 		{
@@ -272,10 +272,8 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float PI = MathF.PI;
 		public const float Infinity = float.PositiveInfinity;
 		public const float Deg2Rad = MathF.PI / 180f;
-		public const float Rad2Deg = 180f / MathF.PI;
 
 		public static float Abs(float f) => MathF.Abs(f);
 		public static int Abs(int i) => Math.Abs(i);
@@ -286,9 +284,6 @@ namespace UnityEngine
 		public static float Clamp01(float v) => v < 0 ? 0 : v > 1 ? 1 : v;
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 		public static float Sqrt(float f) => MathF.Sqrt(f);
-		public static float Atan2(float y, float x) => MathF.Atan2(y, x);
-		public static float Sign(float f) => f >= 0 ? 1 : -1;
-		public static float Floor(float f) => MathF.Floor(f);
 		public static float Round(float f) => MathF.Round(f);
 		public static float Repeat(float t, float length) => Clamp(t - MathF.Floor(t / length) * length, 0, length);
 		public static float PingPong(float t, float length) { t = Repeat(t, length * 2); return length - MathF.Abs(t - length); }

@@ -12,7 +12,6 @@ public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 
 public class Rigidbody : Component {
 	public Vector3 velocity { get; set; }
-	public float drag { get; set; }
 	public float mass { get; set; } = 1;
 	public bool isKinematic { get; set; }
 	public bool detectCollisions { get; set; } = true;
@@ -107,7 +106,6 @@ public static class Physics {
 		foreach (Rigidbody r in Engine.Live().SelectMany(g => g.components).OfType<Rigidbody>().ToArray()) {
 			if (r.isKinematic || !r) continue;
 			r.transform.position += r.velocity * dt;
-			r.velocity = r.velocity * Mathf.Max(0, 1 - r.drag * dt);
 		}
 		Collider[] all = Colliders();
 		var now = new Dictionary<Tuple<int, int>, Tuple<Collider, Collider>>();

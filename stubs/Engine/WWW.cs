@@ -23,8 +23,7 @@ public class WWW {
 	}
 	public bool isDone { get { return task.IsCompleted; } }
 	public string error { get { return isDone ? failure : null; } }
-	public byte[] bytes { get { return isDone ? body : new byte[0]; } }
-	public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
+	public string text { get { return isDone ? System.Text.Encoding.UTF8.GetString(body) : ""; } }
 	public string data { get { return text; } }
 	// The clip is read when the download ends: named after the file, its length estimated from its
 	// size at 16 kB a second; null when nothing came back.
