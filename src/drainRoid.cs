@@ -18,8 +18,8 @@ public class drainRoid : MonoBehaviour
 	public virtual void Start()
 	{
 		controller = GameObject.Find("Controller").GetComponent("ControllerAsteroids3d");
-		// The force field may be absent from the scene; then forceField stays null and the calls
-		// below go to a null target.
+		// The force field may be absent from the scene; then forceField stays null and the drain
+		// calls below are skipped, while the beam still follows the ship.
 		if ((bool)GameObject.Find("Force field"))
 		{
 			forceField = GameObject.Find("Force field").GetComponent("forceField");
@@ -36,7 +36,10 @@ public class drainRoid : MonoBehaviour
 	{
 		if (other.gameObject.name.Equals("shipobj"))
 		{
-			UnityRuntimeServices.Invoke(forceField, "isColliding", new object[] { true }, typeof(MonoBehaviour));
+			if (forceField != null)
+			{
+				UnityRuntimeServices.Invoke(forceField, "isColliding", new object[] { true }, typeof(MonoBehaviour));
+			}
 			UnityRuntimeServices.Invoke(drainBeam, "setDrawPoints", new object[] { transform, other.transform }, typeof(MonoBehaviour));
 		}
 	}
@@ -47,7 +50,10 @@ public class drainRoid : MonoBehaviour
 		{
 			// Leaving the trigger clears the drain state and collapses the beam back onto the
 			// asteroid.
-			UnityRuntimeServices.Invoke(forceField, "isColliding", new object[] { false }, typeof(MonoBehaviour));
+			if (forceField != null)
+			{
+				UnityRuntimeServices.Invoke(forceField, "isColliding", new object[] { false }, typeof(MonoBehaviour));
+			}
 			UnityRuntimeServices.Invoke(drainBeam, "setDrawPoints", new object[] { transform, transform }, typeof(MonoBehaviour));
 		}
 	}
