@@ -31,8 +31,8 @@ public class ResetPosition : MonoBehaviour
 		if (!(((Component) target).transform.position.x <= (float) newBoundarieX))
 		{
 			Debug.Log("Hit X");
-			// Crossing +155 puts the object at -310, beyond the opposite edge, not on it.
-			float x = newBoundarieX * -2;
+			// Crossing +155 puts the object on the opposite edge, at -155.
+			float x = 0 - newBoundarieX;
 			Vector3 position = ((Component) target).transform.position;
 			float num = x;
 			position.x = num;
@@ -41,7 +41,7 @@ public class ResetPosition : MonoBehaviour
 		if (!(((Component) target).transform.position.x >= 0 - newBoundarieX))
 		{
 			Debug.Log("Hit -X");
-			float x2 = newBoundarieX * 2;
+			float x2 = newBoundarieX;
 			Vector3 position2 = ((Component) target).transform.position;
 			float num2 = x2;
 			position2.x = num2;
@@ -52,12 +52,12 @@ public class ResetPosition : MonoBehaviour
 		{
 			Debug.Log("Hit Z");
 			Debug.Log(((Component) target).transform.position.z);
-			((Component) target).transform.Translate(0f, 0f, (float) (newBoundarieZ * -2));
+			((Component) target).transform.position += new Vector3(0f, 0f, (float) (newBoundarieZ * -2));
 		}
 		if (!(((Component) target).transform.position.z >= 0 - newBoundarieZ))
 		{
 			Debug.Log("Hit -Z");
-			((Component) target).transform.Translate(0f, 0f, (float) (newBoundarieZ * 2));
+			((Component) target).transform.position += new Vector3(0f, 0f, (float) (newBoundarieZ * 2));
 		}
 	}
 }
