@@ -46,9 +46,13 @@ public class MakeAsteroids : MonoBehaviour
 			// roughly 0.8 s or more per asteroid, since each wait lasts at least one frame.
 			for(int i=0; i<4; i++) {
 				for(alpha=0.0f; alpha<1.0f; alpha+=0.1f) {
+					warningColor.a = alpha;
+					((MeshRenderer) warningSign.GetComponent(typeof(MeshRenderer))).material.color = warningColor;
 					yield return new WaitForSeconds(0.01f);
 				}
 				for(alpha=1.0f; alpha>0.0f; alpha-=0.1f) {
+					warningColor.a = alpha;
+					((MeshRenderer) warningSign.GetComponent(typeof(MeshRenderer))).material.color = warningColor;
 					yield return new WaitForSeconds(0.01f);
 				}
 			}
