@@ -24,8 +24,8 @@ public class DestroyAsteroid : MonoBehaviour
 				Quaternion asteroidrot=asteroid.transform.rotation;
 				Instantiate(particleSystem, asteroidpos, asteroidrot);
 				// Spawns the smaller fragments at the destroyed rock's pose.
-				Instantiate(child, asteroidpos, asteroidrot);// makes new asteroids
-				child.transform.forward = asteroid.transform.forward;
+				GameObject newChild = (GameObject)Instantiate(child, asteroidpos, asteroidrot);// makes new asteroids
+				newChild.transform.forward = asteroid.transform.forward;
 				pointList++;
 				Debug.Log(pointList);
 				Destroy(asteroid);

@@ -7,19 +7,27 @@ public class blinkingLight : MonoBehaviour
 {
 	public float secondsLit;
 
+	private bool blinking;
+
 	/// <summary>
-	/// Starts a new blink coroutine every frame, so several overlap at any time.
+	/// Starts a new blink coroutine once the last one has ended, so only one runs at a time.
 	/// </summary>
 	public virtual void Update()
 	{
-		StartCoroutine_Auto(blink());
+		if (!blinking)
+		{
+			StartCoroutine_Auto(blink());
+		}
 	}
 
 	public virtual System.Collections.IEnumerator blink()
 	{
-		// Light goes dark first, then back to full after secondsLit.
+		// Light goes dark first, then back to full after secondsLit, and stays lit as long.
+		blinking = true;
 		RuntimeServices.SetProperty(((Component) this).gameObject.GetComponent(typeof(Light)), "intensity", 0);
 		yield return new WaitForSeconds(secondsLit);
 		RuntimeServices.SetProperty(((Component) this).gameObject.GetComponent(typeof(Light)), "intensity", 1);
+		yield return new WaitForSeconds(secondsLit);
+		blinking = false;
 	}
 }

@@ -34,7 +34,6 @@ public class enemyBalancing : MonoBehaviour
 	{
 		level = whichLevel;
 		object enemies = null;
-		bool endlessStarted = false;
 		// Each band starts parallel spawn loops with different intervals; a loop stops renewing
 		// itself once the controller level passes its upper level.
 		if (level >= 1 && level <= 2)
@@ -56,9 +55,9 @@ public class enemyBalancing : MonoBehaviour
 			StartEnemySpawnLoop((string[])enemies, 1, 189, 20);
 			StartEnemySpawnLoop((string[])enemies, 9, 601, 20);
 		}
-		else if (level >= 21 && !endlessStarted)
+		else if (level >= 21 && !level21HasBeenCalled)
 		{
-			endlessStarted = true;
+			level21HasBeenCalled = true;
 			enemies = new string[3] { "drainroid", "disruptorroid", "ironroid" };
 			StartEnemySpawnLoop((string[])enemies, 3, checked(120 + level), -1);
 		}

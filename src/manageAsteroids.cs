@@ -196,6 +196,7 @@ public class manageAsteroids : MonoBehaviour
 	public virtual void playSound()
 	{
 		object audioClip = UnityRuntimeServices.Invoke(controller.GetComponent("ControllerAsteroids3d"), "getSound", new object[] { "asteroidExplosion2" }, typeof(MonoBehaviour));
+		((AudioSource)gameObject.GetComponent(typeof(AudioSource))).clip = (AudioClip)audioClip;
 		((AudioSource)gameObject.GetComponent(typeof(AudioSource))).Play();
 	}
 
