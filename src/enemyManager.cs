@@ -68,7 +68,7 @@ public class enemyManager : MonoBehaviour
 	}
 	public object getSpawnPoint()
 	{
-		int num = UnityEngine.Random.Range(0, 3);
+		int num = UnityEngine.Random.Range(0, 4);
 		object result;
 		switch (num)
 		{

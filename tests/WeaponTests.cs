@@ -36,8 +36,10 @@ public class WeaponTests {
 		Play.Start("1", "wait 1\nmouse " + At(new Vector3(122, 0, 166)) + "\nhold \"Fire Laser\" 0.02\nwait 1.5\nclick \"Skip Tutorial\"\nwait 2");
 	}
 	// Plasma at the nearest roid in reach (not over the planet) until the wave is cleared and the shop opens; there the crystals are pulled in.
+	// The shield is kept full: the ship stands still, and what the waves send at it is luck.
 	static void ClearWaveAndCollect() {
 		for (int n = 0; n < 2000 && !Play.Script<marketGUI>("levelChangeGUI").isActive; n++) {
+			Controller.fillShield();
 			GameObject t = new[] { "asteroid", "killable" }.SelectMany(GameObject.FindGameObjectsWithTag).Where(g => g.transform.position.x > -15 && g.transform.position.x < 240 && g.transform.position.z > -5 && g.transform.position.z < 175).OrderBy(Distance).FirstOrDefault();
 			if (!t) { Play.Run("wait 0.2"); continue; }
 			Vector3 p = t.transform.position + t.rigidbody.velocity * (Distance(t) / 300 + 0.04f);
