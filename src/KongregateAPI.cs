@@ -40,10 +40,10 @@ public class KongregateAPI : MonoBehaviour {
 	
 	/// <summary>
 	/// Expects "name id" separated by a single space, e.g. "bob 42" gives username "bob" and userId
-	/// 42. A string without a numeric second part throws.
+	/// 42. A string without a numeric second part throws. The page sends no token here, so
+	/// gameAuthToken keeps the one it sent before.
 	/// </summary>
 	public void LoggedIn (System.Object userInfoString) {
-		gameAuthToken = (string)userInfoString;
 		isKongregate = true;
 		var userInfoParams = ((string)userInfoString).Split(" "[0]);
 		userId = int.Parse(userInfoParams[1]);

@@ -136,6 +136,7 @@ public class EnemyTests {
 		Assert.True(gameOver.showConnect);
 		Play.Run("send KongregateAPI LoggedIn \"bob 42\"\nwait 0.1");
 		Assert.False(gameOver.showConnect);
+		Assert.Equal("tok", KongregateAPI.gameAuthToken);
 		Assert.Empty(Engine.errors);
 	}
 
