@@ -151,9 +151,8 @@ public class gameOverGUI : MonoBehaviour {
 	
 	public string getPlacement(object points)
 	{
-		// Asks again while the string holds "not"; a null string fails on Contains before the null
-		// test is reached.
-		if (placementString.Contains("not") || (placementString == null && !waiting))
+		// Asks again while the string is null or holds "not", but not while waitToCall runs.
+		if ((placementString == null || placementString.Contains("not")) && !waiting)
 		{
 			placementString = call(controller, "getPlacement", points).ToString ();
 			// waitToCall sets waiting for 3 seconds.
@@ -162,13 +161,14 @@ public class gameOverGUI : MonoBehaviour {
 		return placementString;
 	}
 	
-	public void postToFacebook(object score, object placement)
+	public IEnumerator postToFacebook(object score, object placement)
 	{
 		if (placementString.Contains ("not"))
 		{
 			getPlacement (score);
-			// The recursion ends only once getPlacement has replaced "not" in placementString.
-			postToFacebook (score, placementString);
+			// Tries again next frame, until "not" is replaced; getPlacement asks every 3 seconds.
+			yield return null;
+			StartCoroutine(postToFacebook (score, placementString));
 		}
 		else
 			call(controller, "postToFacebook", new object[]{score, placement});
