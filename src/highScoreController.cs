@@ -11,9 +11,9 @@ public class highScoreController : MonoBehaviour
 	string highscoreUrl = "http://www.scores.example/games/scripts/display.php";
 	string creditsUrl = "http://www.scores.example/games/scripts/displayCredits.php";
 	string placementUrl = "http://www.scores.example/games/scripts/getPlacementFromScore.php?";
-	public object scoreString;
+	public object scoreString = "not done yet";
 	public object oldScoreString;
-	public object creditString;
+	public object creditString = "not done yet";
 	public string placementString = "not";
 	public object hs_post;
 	public object hs_get;
@@ -78,14 +78,14 @@ public class highScoreController : MonoBehaviour
 	
 	/* return scores for displaying */
 	virtual public object getScores (){
-		StartCoroutine(  getScore() ); // wait for call back
+		StartCoroutine(  getScore() ); // the answer comes back later: this returns the last one, "not done yet" before it
       	return   scoreString;
 	}
 	
 	// following functions are called from the outside of this class
 	
 	virtual public object getCredits (){
-		StartCoroutine(  getCredit() ); // wait for call back
+		StartCoroutine(  getCredit() ); // the answer comes back later: this returns the last one, "not done yet" before it
       	return   creditString;
 	}
 	

@@ -117,12 +117,13 @@ public class ShipTests : IDisposable {
 		Assert.Equal(new object[] { "ann", points }, ((UnityScript.Lang.Array)local.GetAllTimeScores()[0]).Cast<object>());
 		Assert.DoesNotContain("Submit score", Play.Screen());
 		Assert.True(Arrives(". ann " + points + "\n"), "the score reaches addscore.php");
-		Play.Run("click \"Restart game\"\nwait 0.1");
+		Play.Run("click \"Restart game\"\nwait 1.1");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.NotNull(Ship);
 		Assert.DoesNotContain("POINTS:", Play.Screen());
+		Assert.Equal("not done yet", Play.Script<gameOverGUI>("gameOverGUI").scores);
 		highScoreController scores = Play.Script<highScoreController>("Controller");
-		for (int i = 0; i < 100 && scores.scoreString == null; i++) { Play.Run("wait 0.1"); Thread.Sleep(50); }
+		for (int i = 0; i < 100 && "not done yet".Equals(scores.scoreString); i++) { Play.Run("wait 0.1"); Thread.Sleep(50); }
 		Assert.Contains(". ann " + points + "\n", (string)scores.scoreString);
 		Assert.Empty(Engine.errors);
 	}
