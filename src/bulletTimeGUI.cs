@@ -43,7 +43,7 @@ public class bulletTimeGUI : MonoBehaviour
 			alpha = Mathf.Clamp(BTLength/10, 0, BTLengthImages.Length);
 			
 			// Scales the GUI so layout coordinates assume a screen nativeVerticalResolution pixels
-			// tall.
+			// tall; x positions take the screen's width in that space.
 			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(Screen.height / nativeVerticalResolution, Screen.height / nativeVerticalResolution, 1));
 			
 			//Set Skin
@@ -55,7 +55,7 @@ public class bulletTimeGUI : MonoBehaviour
 			{
 				lifeImage = BTLengthImages[(int)(alpha-1)];
 				
-				DrawImageBottomAligned(new Vector2(Screen.width - BTLengthOffset.x, BTLengthOffset.y), lifeImage);
+				DrawImageBottomAligned(new Vector2(Screen.width * nativeVerticalResolution / Screen.height - BTLengthOffset.x, BTLengthOffset.y), lifeImage);
 			}
 			
 		}

@@ -44,21 +44,21 @@ public class shieldGUI : MonoBehaviour{
 			var shieldHealthLvlIndex = Mathf.Clamp(shieldHealth/10, 0, shieldHealthImages.Length);
 
 		
-			// Scales all GUI drawing so layout is written for a 450-pixel-high screen. x positions
-			// use Screen.width, so they scale too.
+			// Scales all GUI drawing so layout is written for a 450-pixel-high screen, so x positions
+			// take the screen's width in that space.
 			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0),
 		                           Quaternion.identity,
 		                           new Vector3(Screen.height/ nativeVerticalResolution, Screen.height / nativeVerticalResolution, 1));
 
 			
 			GUI.skin = asteroidsSkin;
-			DrawImageBottomAligned(new Vector2(Screen.width - shieldHealthOffset.x, shieldHealthOffset.y), shieldHealthImage);
+			DrawImageBottomAligned(new Vector2(Screen.width * nativeVerticalResolution / Screen.height - shieldHealthOffset.x, shieldHealthOffset.y), shieldHealthImage);
 		
 			if((player as GameObject) && shieldHealth>0){
 				// Health between 0 and 10 gives index below 1, so (int)(idx-1) truncates to 0 and
 				// the first image is used. Health above 10 per image uses the last one at most.
 				var shieldHealthActiveImage = shieldHealthImages[(int)(shieldHealthLvlIndex-1)];
-				DrawImageBottomAligned(new Vector2(Screen.width - shieldHealthOffset.x, shieldHealthOffset.y), shieldHealthActiveImage);
+				DrawImageBottomAligned(new Vector2(Screen.width * nativeVerticalResolution / Screen.height - shieldHealthOffset.x, shieldHealthOffset.y), shieldHealthActiveImage);
 			}	
 		}
 	}	
