@@ -33,6 +33,8 @@ public class shieldGUIAlertCircle : UnityEngine.MonoBehaviour {
     public virtual void showRed(bool doItr) {
         doRed = doItr;
         if (doItr) doBlue = false;
+        // Red is off while blue shows, so turning it off leaves the blue alert as it is.
+        if (!doItr && doBlue) return;
         // While the GUI is disabled the alpha stays 0, so the ring stays hidden even though doRed
         // is stored.
         if (doRed && showGUI) ar = 1; else ar = 0;
@@ -56,6 +58,7 @@ public class shieldGUIAlertCircle : UnityEngine.MonoBehaviour {
     public virtual void showBlue(bool doItb) {
         doBlue = doItb;
         if (doItb) doRed = false;
+        if (!doItb && doRed) return;
         if (doBlue && showGUI) ab = 1; else ab = 0;
         UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color((float)0, (float)0, (float)1, (float)ab)}, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color((float)0, (float)0, (float)1, (float)ab)}, typeof(UnityEngine.MonoBehaviour));
@@ -86,8 +89,7 @@ public class shieldGUIAlertCircle : UnityEngine.MonoBehaviour {
         }
     }
     /// <summary>
-    /// Turns the renderers back on and restores ar or ab, but the materials keep their old colours
-    /// until showRed or showBlue runs again.
+    /// Turns the renderers back on and shows the stored red or blue alert again.
     /// </summary>
     public virtual void enableGUI() {
         showGUI = true;
@@ -101,10 +103,8 @@ public class shieldGUIAlertCircle : UnityEngine.MonoBehaviour {
             Boo.Lang.Runtime.RuntimeServices.SetProperty(outerRenderer, "enabled", (object)true);
             UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(outerPart, "renderer", outerRenderer)});
         }
-        // Only the fields change here; no SetColor call follows, so a colour shown as alpha 0
-        // while hidden stays at 0.
-        if (doBlue) ab = 1;
-        if (doRed) ar = 1;
+        if (doBlue) showBlue(true);
+        if (doRed) showRed(true);
     }
     public virtual void Main() {
     }
