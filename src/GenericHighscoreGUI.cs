@@ -204,11 +204,11 @@ public class GenericHighscoreGUI : MonoBehaviour {
 		Checks for fade
 	/* ------------------------------------------------------------------------------------- */
 	public void Update () {
-		// Alpha changes by a fixed amount per frame, so fade length depends on frame rate. Going
-		// from 0 to 1 in steps of 0.05 takes about 20 frames.
+		// Alpha changes by fadeInSpeed or fadeOutSpeed per frame, so fade length depends on frame
+		// rate. Going from 0 to 1 in steps of 0.05 takes about 20 frames.
 		if( doFadeIn ) {
 			if( alpha < 1 ) {
-				alpha += 0.05f;
+				alpha += fadeInSpeed;
 			} else {
 				doFadeIn = false;
 			}
@@ -218,7 +218,7 @@ public class GenericHighscoreGUI : MonoBehaviour {
 			if( alpha > 0 ) {
 				// The fade ends on the first frame alpha is at or below 0, so alpha can end
 				// slightly negative before the window hides.
-				alpha -= 0.1f;
+				alpha -= fadeOutSpeed;
 			} else {
 				doFadeOut	= false;
 				show		= false;
@@ -443,6 +443,7 @@ public class GenericHighscoreGUI : MonoBehaviour {
 		// Alpha is not reset here, so the fade starts from the current alpha.
 		show	= true;
 		doFadeIn	= true;
+		doFadeOut	= false;
 
 	}
 	
@@ -450,6 +451,7 @@ public class GenericHighscoreGUI : MonoBehaviour {
 	public void fadeOut() {
 		// When the fade finishes, Update sets show to false.
 		doFadeOut	= true;
+		doFadeIn	= false;
 	}
 
 	public void showGUI() {

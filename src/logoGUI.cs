@@ -45,11 +45,11 @@ public class logoGUI : MonoBehaviour
 	{
 		if (doFadeIn)
 		{
-			// The step is fixed at 0.05 per frame, ignoring fadeInSpeed, so a full fade-in takes
-			// about 20 frames. alpha can overshoot past 1 slightly because of float steps.
+			// The step is fadeInSpeed per frame, so a full fade-in in steps of 0.05 takes about 20
+			// frames. alpha can overshoot past 1 slightly because of float steps.
 			if (!(alpha >= 1))
 			{
-				alpha += 0.05f;
+				alpha += fadeInSpeed;
 			}
 			else
 			{
@@ -58,11 +58,11 @@ public class logoGUI : MonoBehaviour
 		}
 		if (doFadeOut)
 		{
-			// Fade-out steps by 0.1 per frame and can end slightly below 0. show is cleared only
-			// once alpha reaches 0.
+			// Fade-out steps by fadeOutSpeed per frame and can end slightly below 0. show is cleared
+			// only once alpha reaches 0.
 			if (!(alpha <= 0))
 			{
-				alpha -= 0.1f;
+				alpha -= fadeOutSpeed;
 			}
 			else
 			{
@@ -124,11 +124,13 @@ public class logoGUI : MonoBehaviour
 	{
 		show = true;
 		doFadeIn = true;
+		doFadeOut = false;
 	}
 
 	public virtual void fadeOut()
 	{
 		doFadeOut = true;
+		doFadeIn = false;
 	}
 
 	public virtual void showGUI()

@@ -37,11 +37,11 @@ public class skipAnimationGUI : MonoBehaviour{
 //----------------------------------------------------------------------------------------------------
 
 	public virtual void Update (){
-		// Fade steps happen per frame, so the speed depends on frame rate. The hardcoded steps
-		// ignore the fadeInSpeed and fadeOutSpeed fields.
+		// Fade steps of fadeInSpeed and fadeOutSpeed happen per frame, so the speed depends on
+		// frame rate.
 		if(doFadeIn){
 			if(this.alpha<1){
-				this.alpha+=.05f;
+				this.alpha+=fadeInSpeed;
 			}else{
 				doFadeIn = false;
 			}
@@ -50,7 +50,7 @@ public class skipAnimationGUI : MonoBehaviour{
 			if(this.alpha >0){
 				// Float steps on a double may not land on 0 exactly; the loop stops once alpha
 				// goes at or below 0 and may leave it slightly negative.
-				this.alpha-=.1f;
+				this.alpha-=fadeOutSpeed;
 			}else{
 				doFadeOut = false;
 				// Hiding only after alpha reaches 0 lets the label visibly fade before it
@@ -110,10 +110,12 @@ public class skipAnimationGUI : MonoBehaviour{
 	public virtual void fadeIn (){
 		show = true;
 		doFadeIn = true;
+		doFadeOut = false;
 	}
 	
 	public virtual void fadeOut (){
 		doFadeOut = true;
+		doFadeIn = false;
 	}
 	
 	public virtual void showGUI (){

@@ -61,20 +61,19 @@ public class solleviaHighScoreGUI : MonoBehaviour {
    	 
   //fade in fade out effect 
   public void Update () {
-    // Update adds 0.05 per frame regardless of fadeInSpeed, so a fade from zero takes about 20
+    // Update adds fadeInSpeed per frame, so a fade from zero in steps of 0.05 takes about 20
     // frames and alpha may end slightly above one.
     if(doFadeIn) {		//when doFadeIn is true with each call of Update the alpha value increases slowly until it reaches one
       if(alpha < 1) {
-        alpha += 0.05f;
+        alpha += fadeInSpeed;
       } else {
         doFadeIn = false;				//if alpha value is no smaller than one doFadeIn is set false
       }
     }  
-    // Fade-out steps by 0.1, twice the fade-in step, and ignores fadeOutSpeed; alpha can go just
-    // below zero before show turns false.
+    // Fade-out steps by fadeOutSpeed; alpha can go just below zero before show turns false.
     if(doFadeOut) {		//when doFadeOut is true with each call of Update the alpha value decreases slowly until it reaches zero
       if(alpha > 0) {
-        alpha -= 0.1f;
+        alpha -= fadeOutSpeed;
       } else {				//if alpha value is less equal zero doFadeOut is set to false and the GUI is closed
         doFadeOut = false;
         show = false;
@@ -134,13 +133,14 @@ public class solleviaHighScoreGUI : MonoBehaviour {
     // left near zero.
     show = true;
 	doFadeIn = true;
+	doFadeOut = false;
   }
 
   //initializes the fadein fadeout procedures
   public void fadeOut(){														//starts the fade out procedure controlled by variable doFadeOut through Update Method
-	// Calling fadeOut while a fade in is still running leaves both flags set, so alpha rises 0.05
-	// and falls 0.1 each frame, a net drop of 0.05.
+	// A fade in that is still running stops, and the fade out takes over.
 	doFadeOut = true;
+	doFadeIn = false;
   }
 
   public void showGUI(){																			//shows the GUI
