@@ -193,8 +193,9 @@ public class beatHighscoreGUI : MonoBehaviour
 		congratsMaterial.color = congratsColor;
 		yield return new WaitForSeconds(flashTime);
 		
-		//Do the fadeout
-		congratsDoFadeOut = true;
+		//Do the fadeout, unless a newer call has put its own text up and restarted the flash
+		if(congratsText.GetComponent<TextMesh>().text == text)
+			congratsDoFadeOut = true;
 	}
 	
 	public virtual void Update()

@@ -48,11 +48,15 @@ public class tutorialMessages : MonoBehaviour
 	public virtual IEnumerator checkPlasma()
 	{
 		yield return new WaitForSeconds(180f);
-		// If shipobj no longer exists, laserProperties stays null before GetPower is called on it.
+		// If shipobj no longer exists, there is no plasma gun to hint about and the check ends.
 		object laserProperties = null;
 		if ((bool)GameObject.Find("shipobj"))
 		{
 			laserProperties = GameObject.Find("shipobj").GetComponent("laserProperties");
+		}
+		if (laserProperties == null)
+		{
+			yield break;
 		}
 		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", RuntimeServices.Invoke(laserProperties, "GetPower", new object[0]), 1)))
 		{
