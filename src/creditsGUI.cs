@@ -76,10 +76,10 @@ public class creditsGUI : MonoBehaviour
 	{
 		if(doFadeIn)
 		{
-			// Fade-in moves alpha up by 0.05 per frame, and fade-out moves it down by 0.1 per
-			// frame, twice as fast.
+			// Fade-in moves alpha up by fadeInSpeed per frame, and fade-out moves it down by
+			// fadeOutSpeed per frame.
 			if(alpha < 1.0) 
-				alpha = alpha + 0.05f;
+				alpha = alpha + fadeInSpeed;
 			else
 				doFadeIn = false;
 		}
@@ -88,7 +88,7 @@ public class creditsGUI : MonoBehaviour
 		{
 		
 			if(alpha > 0.0) 
-				alpha = alpha - 0.1f;
+				alpha = alpha - fadeOutSpeed;
 			else
 			{
 				// The window hides itself only after the fade-out reaches zero.
@@ -214,11 +214,13 @@ public class creditsGUI : MonoBehaviour
 		// Fading in also sets show, but fading out clears it only when alpha reaches zero.
 		show = true;
 		doFadeIn = true;
+		doFadeOut = false;
 	}
 	
 	public virtual void fadeOut()
 	{
 		doFadeOut = true;
+		doFadeIn = false;
 	}
 	
 	public virtual void showGUI()

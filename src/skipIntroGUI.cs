@@ -36,18 +36,18 @@ public class skipIntroGUI : MonoBehaviour{
 //----------------------------------------------------------------------------------------------------
 	
 	public virtual void Update (){
-		// Same stepping as the skip-animation prompt: +0.05 per frame in, -0.1 per frame out; the
-		// speed fields are not used.
+		// Same stepping as the skip-animation prompt: fadeInSpeed per frame in, fadeOutSpeed per
+		// frame out.
 		if(doFadeIn){
 			if(this.alpha<1){
-				this.alpha+=.05f;
+				this.alpha+=fadeInSpeed;
 			}else{
 				doFadeIn = false;
 			}
 		}
 		if(doFadeOut){
 			if(this.alpha >0){
-				this.alpha-=.1f;
+				this.alpha-=fadeOutSpeed;
 			}else{
 				doFadeOut = false;
 				// show clears only once alpha is at or below zero, after the fade finishes.
@@ -113,10 +113,12 @@ public class skipIntroGUI : MonoBehaviour{
 	public virtual void fadeIn (){
 		show = true;
 		doFadeIn = true;
+		doFadeOut = false;
 	}
 	
 	public virtual void fadeOut (){
 		doFadeOut = true;
+		doFadeIn = false;
 	}
 	
 	public virtual void showGUI (){
