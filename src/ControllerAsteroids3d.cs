@@ -196,9 +196,9 @@ public class ControllerAsteroids3d:MonoBehaviour {
 				// is dropped, not queued.
 				isActive=true;
 				// Waits a short moment before resolving the kill, so the target may already be
-				// destroyed when the coroutine resumes.
+				// destroyed when the coroutine resumes; it is re-checked, as in call.
 				yield return new WaitForSeconds(0.01f);
-				if(((hitPoints)go.GetComponent("hitPoints")).getIsKillable()){
+				if(go&&((hitPoints)go.GetComponent("hitPoints")).getIsKillable()){
 					if (go.GetComponent("dropKreditsCrystal")||go.GetComponent("dropKreditsCore")){
 						// Random.value is in [0,1], so plasma kills drop credits about 60% of the
 						// time, against about 80% for call and callFromExplosion.

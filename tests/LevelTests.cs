@@ -93,6 +93,22 @@ public class LevelTests {
 		Assert.Empty(Engine.errors);
 	}
 
+	// A roid destroyed elsewhere (here by Skip Tutorial) while its plasma hit waits locks out no later kill.
+	[Fact]
+	public void RoidSkippedAwayAsItsPlasmaHitLandsLocksOutNoLaterKill() {
+		int frames = 0;
+		Play.Start("1", "wait 1");
+		GameObject roid = GameObject.Find("Asteroid Liten");
+		Play.Run("mouse " + At(roid.transform.position) + "\nhold \"Fire Laser\" 0.02");
+		for (float hp = HitPointsLeft(roid); roid && HitPointsLeft(roid) == hp; frames++) Play.Run("wait 0.02");
+		Play.Start("1", "wait 1\nmouse " + At(GameObject.Find("Asteroid Liten").transform.position) + "\nhold \"Fire Laser\" 0.02");
+		Play.Run(string.Format(CultureInfo.InvariantCulture, "wait {0}\nclick \"Skip Tutorial\"\nwait 2", (frames - 1) * 0.02f));
+		roid = GameObject.Find("Asteroid stor(Clone)");
+		Kill(roid);
+		Assert.False(roid);
+		Assert.Empty(Engine.errors);
+	}
+
 	[Fact]
 	public void FlyingIntoACrystalOrCoreGivesItsKredits() {
 		ShootTutorialRoidAndSkip();
