@@ -53,8 +53,9 @@ public class laserCheck : MonoBehaviour {
                 // Spawned even when the audio check below fails, so a hit always shows particles.
                 object par = Instantiate((GameObject)controller.GetComponent<ControllerAsteroids3d>().getParticleSystem("laserHit"), gameObject.transform.position - gameObject.transform.forward * impactMove, gameObject.transform.rotation);
 
-                // Only a laser whose sound is still playing is stripped and flagged; Update then
-                // destroys it once the sound ends, so the shot sound is not cut off.
+                // A laser whose sound is still playing is stripped and flagged; Update then
+                // destroys it once the sound ends, so the shot sound is not cut off. One whose
+                // sound has ended goes at once.
                 if (GetComponent<AudioSource>().isPlaying) {
                     //must destroy existing children before ship then will be gone AND can see explosion animation
 
@@ -73,6 +74,9 @@ public class laserCheck : MonoBehaviour {
 
                     readyToDie = true;
 
+                }
+                else {
+                    Destroy(gameObject);
                 }
             }
             else if (collision.tag == "draggable") {
@@ -132,6 +136,9 @@ public class laserCheck : MonoBehaviour {
             readyToDie = true;
 
         }
+        else {
+            Destroy(gameObject);
+        }
     }
 
     /// <summary>
@@ -158,6 +165,9 @@ public class laserCheck : MonoBehaviour {
 
             readyToDie = true;
 
+        }
+        else {
+            Destroy(gameObject);
         }
     }
 

@@ -109,6 +109,18 @@ public class LevelTests {
 		Assert.Empty(Engine.errors);
 	}
 
+	// A shot that hits after its 0.5 s sound has ended (the ship flies off, the big roid is over 150 units away) goes at once.
+	[Fact]
+	public void ShotThatHitsAfterItsSoundEndedGoesAtOnce() {
+		Play.Start("1", "wait 1\nmouse 547 676\nhold \"Fire Laser\" 0.02\nwait 1.2\nclick \"Skip Tutorial\"\nwait 1\nhold Turn 0.32\nwait 0.32\nhold \"Forward Thrust\" 1\nwait 1\nhold \"Stop Ship\" 1\nwait 1");
+		GameObject roid = GameObject.Find("Asteroid stor(Clone)");
+		float hp = HitPointsLeft(roid);
+		ShootAt(roid);
+		Assert.True(HitPointsLeft(roid) < hp, "the shot hits");
+		Assert.Empty(GameObject.FindGameObjectsWithTag("Laser"));
+		Assert.Empty(Engine.errors);
+	}
+
 	[Fact]
 	public void FlyingIntoACrystalOrCoreGivesItsKredits() {
 		ShootTutorialRoidAndSkip();
