@@ -381,10 +381,10 @@ public class weaponController : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator fireShockwave()
 	{
-		if (time[4] <= 0f && getAmmo(4) > 0)
+		if (time[4] <= 0f && getAmmo(4) > 0 && canFireShockwave)
 		{
 			// canFireShockwave stays false for the whole burst and returns to true only at the
-			// end.
+			// end, so a second press during the burst fires nothing.
 			canFireShockwave = false;
 			// Volume is read once, so all three waves play at the volume that was set when the
 			// burst started.

@@ -46,9 +46,10 @@ public class WeaponTests {
 		Play.Run("hold \"Tractor Beam\" 1.5\nwait 2");
 	}
 	// Selects the weapon by its key and fires it: one ammo less on the counter, the reload clock runs.
+	// The shockwave is pressed once more during its half-second burst, which fires nothing.
 	static void Fire(int weapon, string counter, float[] offsets) {
 		int ammo = Controller.getAmmo(weapon);
-		Play.Run("press " + (weapon + 1) + "\nwait 0.02\nhold \"Fire Special 1\" 0.02\nwait 0.6");
+		Play.Run("press " + (weapon + 1) + "\nwait 0.02\nhold \"Fire Special 1\" 0.02\nwait " + (weapon == 4 ? "0.1\npress \"Fire Special 1\"\nwait 0.7" : "0.6"));
 		Assert.Equal(ammo - 1, Controller.getAmmo(weapon));
 		Assert.Equal(offsets[ammo - 1], AmmoShown(counter).x);
 		Assert.True(Clock(weapon).isPlaying, "the reload clock runs");
