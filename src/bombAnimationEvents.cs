@@ -79,8 +79,9 @@ public class bombAnimationEvents : MonoBehaviour
 			}
 			
 			roid.renderer.enabled = false;
+			// Timed on the roid: this coroutine ends with the bomb, which Detonate destroys.
+			Destroy(roid, 2.5f);
 			yield return new WaitForSeconds(2.5f);
-			Destroy(roid);
 		} else {
 			Destroy(roid);
 		}

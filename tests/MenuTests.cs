@@ -46,6 +46,8 @@ public class MenuTests {
 		Assert.NotNull(GameObject.Find("AsteroidCredits/asteroidExplosion/asteroidExplosionZ"));
 		Assert.Equal(Color.white, RenderSettings.ambientLight);
 		Assert.Equal(0, Application.loadedLevel);
+		Play.Run("wait 1");
+		Assert.Null(GameObject.Find("AsteroidBig"));
 		Play.Run("clickat 100 700\nwait 0.1");
 		Assert.Equal(1, Application.loadedLevel);
 		Play.Start("0", "wait 3.1\nclickat 180 384\nwait 8.1");
