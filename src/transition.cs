@@ -7,12 +7,13 @@ public class transition : MonoBehaviour
 	private Vector3 end;
 	private float timez = 10.0f;
 	private float moveSpeed = 0.1f;
+	private float lerpFactor = 0.0f;
 	private GameObject objectToMove;
 	public bool isActive = false;
 
 	/// <summary>
-	/// Stores the move and turns on per-frame movement; newTime is kept but translate resets it
-	/// each call.
+	/// Stores the move and turns on per-frame movement from start; newTime is kept but translate
+	/// does not use it.
 	/// </summary>
 	public virtual void transitionBetween(GameObject @object, Vector3 startPos, Vector3 endPos, float newTime)
 	{
@@ -21,6 +22,7 @@ public class transition : MonoBehaviour
 		start = startPos;
 		end = endPos;
 		timez = newTime;
+		lerpFactor = 0.0f;
 		isActive = true;
 	}
 
@@ -35,13 +37,17 @@ public class transition : MonoBehaviour
 
 	public virtual void translate(GameObject @object, Vector3 startPos, Vector3 endPos, float newTime)
 	{
-		// newTime is reset every call, so the lerp factor is only Time.deltaTime * moveSpeed,
-		// about 0.0017 at 60 frames per second.
-		newTime = 0.0f;
+		// The lerp factor grows by Time.deltaTime * moveSpeed each frame, so the move takes 10
+		// seconds; at 1 the object is put at end and the move stops.
+		newTime = lerpFactor;
 		newTime += Time.deltaTime * moveSpeed;
+		lerpFactor = newTime;
 		if (newTime < 1)
 			@object.transform.position = Vector3.Lerp(startPos, endPos, newTime);
 		else
-			newTime = 1;
+		{
+			@object.transform.position = endPos;
+			isActive = false;
+		}
 	}
 }
