@@ -12,7 +12,7 @@ public class ShipFollow : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float y = GameObject.Find("Cube").transform.rotation.y;
+		float y = GameObject.Find("Cube").transform.eulerAngles.y;
 		float x = target.position.x;
 		Vector3 position = ((Component) this).transform.position;
 		float num = x;
@@ -24,11 +24,11 @@ public class ShipFollow : MonoBehaviour
 		position2.z = num2;
 		Vector3 vector2 = (((Component) this).transform.position = position2);
 		float y2 = y;
-		Quaternion rotation = ((Component) this).transform.rotation;
+		Vector3 rotation = ((Component) this).transform.eulerAngles;
 		float num3 = y2;
-		// Writes the raw quaternion y component without renormalising, not an Euler angle.
+		// Copies the yaw as an Euler angle, keeping this object's own pitch and roll.
 		rotation.y = num3;
-		Quaternion quaternion = (((Component) this).transform.rotation = rotation);
+		Quaternion quaternion = (((Component) this).transform.rotation = Quaternion.Euler(rotation));
 		MonoBehaviour.print(((Component) this).transform.rotation.y);
 	}
 }
