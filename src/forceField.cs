@@ -119,8 +119,8 @@ public class forceField : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only a hit that leaves health at or below zero breaks the shield. A hit of exactly the
-	/// remaining health falls through both branches and changes nothing.
+	/// A hit that leaves health at or below zero, one of exactly the remaining health included,
+	/// breaks the shield.
 	/// </summary>
 	public virtual void hitByLaser()
 	{
@@ -128,7 +128,7 @@ public class forceField : MonoBehaviour
 		{
 			health -= laserDamage;
 		}
-		else if (!(health <= 0f) && !(health >= laserDamage))
+		else if (!(health <= 0f))
 		{
 			health = 0;
 			StartCoroutine_Auto(shieldDied());
@@ -250,9 +250,12 @@ public class forceField : MonoBehaviour
 
 	public virtual void OnCollisionStay(Collision collision)
 	{
-		isColliding(true);
-		collisionTime = Time.time;
-		UnityRuntimeServices.Invoke(combosystem, "collided", new object[0], typeof(MonoBehaviour));
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(collision.gameObject, "tag"), "asteroid") || RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(collision.gameObject, "tag"), "killable"))
+		{
+			isColliding(true);
+			collisionTime = Time.time;
+			UnityRuntimeServices.Invoke(combosystem, "collided", new object[0], typeof(MonoBehaviour));
+		}
 	}
 
 	public virtual void OnCollisionExit(Collision collision)

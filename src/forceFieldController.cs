@@ -29,7 +29,7 @@ public class forceFieldController : MonoBehaviour {
 		forceField.transform.position = ship.transform.position;
 		
 		// to smoothly deactivate the shields.
-		if (renderer.material.color.b < 255) {
+		if (renderer.material.color.b < 1) {
 			float blue = renderer.material.color.b + Time.deltaTime;
 			Color fadedColor = renderer.material.color;
 			fadedColor.b = blue;
