@@ -88,10 +88,11 @@ public class javelinAI : MonoBehaviour
 			RuntimeServices.SetProperty(temp, "rotation", slerper);
 			UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(javelin, "transform", temp)});
 		}
-		else if (!(RuntimeServices.ToBool(lockedTarget)))
+		else if (hasTarget && !(RuntimeServices.ToBool(lockedTarget)))
 		{
 			// When the target is lost, asks the controller for a new one; if none comes, it
-			// becomes non-kinematic, gets a forward push of 500 and is destroyed 2 seconds later.
+			// becomes non-kinematic, gets a forward push of 500 once and is destroyed 2 seconds
+			// later.
 			lockedTarget = getNewTarget();
 			if (!(RuntimeServices.ToBool(lockedTarget)))
 			{

@@ -12,12 +12,14 @@ public class laserMarkerController : MonoBehaviour
 	virtual public void  laserMarkerInstantiate ( Transform start ,   Transform end ,   GameObject target ,   GameObject missile   ){
 		if (allowedMarkers > 0)
         {
+            allowedMarkers--;
             object instantiated = UnityEngine.Object.Instantiate(laserMarker, new Vector3(0, 0, 0), UnityEngine.Random.rotation);
             UnityScript.Lang.UnityRuntimeServices.Invoke(RuntimeServices.Invoke(instantiated, "GetComponent", new object[]{"laserMarker"}), "lightItUp", new object[]{start, end, target, missile}, typeof(UnityEngine.MonoBehaviour));
         }
     }
 	
 	virtual public void  oneMarkerLess (){
+		allowedMarkers++;
 	}
 	
 	virtual public void  levelUpAllowedMarkers (){
