@@ -46,13 +46,14 @@ public class destroyPlayerShip : MonoBehaviour
 	}
 
 	/// <summary>
-	/// While the waits run, each further asteroid contact starts another copy of this coroutine,
-	/// because killable is never cleared here.
+	/// killable is cleared at once, so further asteroid contact while the waits run starts no
+	/// other copy of this coroutine.
 	/// </summary>
 	public virtual IEnumerator killShip()
 	{
 		if (killable)
 		{
+			killable = false;
 			UnityEngine.Object.Instantiate((UnityEngine.Object)mineShockwave, base.gameObject.transform.position, UnityEngine.Random.rotation);
 			yield return new WaitForSeconds(0.1f);
 			// Random.Range with int arguments excludes the upper bound, so each offset axis is a
