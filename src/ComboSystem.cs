@@ -448,12 +448,13 @@ public class ComboSystem : UnityEngine.MonoBehaviour
     
     /// <summary>
     /// Shows the congratulation text at full opacity for flashTime seconds, then hands it to
-    /// Update's fade-out. The same multiplier fills all three lines.
+    /// Update's fade-out. A fade-out still running from the last one is stopped.
     /// </summary>
     public virtual System.Collections.IEnumerator congratulatePlayer()
     {
         this.congratsAlpha = 1;
-        this.congratsText.GetComponent<TextMesh>().text = ("Combo level "  + this.currentComboMultiplier + "\n" + "Laser level"  + this.currentComboMultiplier + "\n" + "Points x"  + this.currentComboMultiplier);
+        this.congratsDoFadeOut = false;
+        this.congratsText.GetComponent<TextMesh>().text = ("Combo level "  + this.currentComboMultiplier + "\n" + "Laser level "  + this.getPowerLevel() + "\n" + "Points x"  + this.currentComboMultiplier);
         this.setAlpha(this.congratsText, this.congratsAlpha);
         yield return new WaitForSeconds(this.flashTime);
         this.congratsDoFadeOut = true;
