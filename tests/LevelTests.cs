@@ -93,6 +93,34 @@ public class LevelTests {
 		Assert.Empty(Engine.errors);
 	}
 
+	// A roid destroyed elsewhere (here by Skip Tutorial) while its plasma hit waits locks out no later kill.
+	[Fact]
+	public void RoidSkippedAwayAsItsPlasmaHitLandsLocksOutNoLaterKill() {
+		int frames = 0;
+		Play.Start("1", "wait 1");
+		GameObject roid = GameObject.Find("Asteroid Liten");
+		Play.Run("mouse " + At(roid.transform.position) + "\nhold \"Fire Laser\" 0.02");
+		for (float hp = HitPointsLeft(roid); roid && HitPointsLeft(roid) == hp; frames++) Play.Run("wait 0.02");
+		Play.Start("1", "wait 1\nmouse " + At(GameObject.Find("Asteroid Liten").transform.position) + "\nhold \"Fire Laser\" 0.02");
+		Play.Run(string.Format(CultureInfo.InvariantCulture, "wait {0}\nclick \"Skip Tutorial\"\nwait 2", (frames - 1) * 0.02f));
+		roid = GameObject.Find("Asteroid stor(Clone)");
+		Kill(roid);
+		Assert.False(roid);
+		Assert.Empty(Engine.errors);
+	}
+
+	// A shot that hits after its 0.5 s sound has ended (the ship flies off, the big roid is over 150 units away) goes at once.
+	[Fact]
+	public void ShotThatHitsAfterItsSoundEndedGoesAtOnce() {
+		Play.Start("1", "wait 1\nmouse 547 676\nhold \"Fire Laser\" 0.02\nwait 1.2\nclick \"Skip Tutorial\"\nwait 1\nhold Turn 0.32\nwait 0.32\nhold \"Forward Thrust\" 1\nwait 1\nhold \"Stop Ship\" 1\nwait 1");
+		GameObject roid = GameObject.Find("Asteroid stor(Clone)");
+		float hp = HitPointsLeft(roid);
+		ShootAt(roid);
+		Assert.True(HitPointsLeft(roid) < hp, "the shot hits");
+		Assert.Empty(GameObject.FindGameObjectsWithTag("Laser"));
+		Assert.Empty(Engine.errors);
+	}
+
 	[Fact]
 	public void FlyingIntoACrystalOrCoreGivesItsKredits() {
 		ShootTutorialRoidAndSkip();
