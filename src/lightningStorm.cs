@@ -41,7 +41,8 @@ public class lightningStorm : MonoBehaviour
 
     /// <summary>
     /// All three arrays are filled from the same scene query so their lengths match; the trackers
-    /// and targets copies are then overwritten with new empty GameObjects.
+    /// and targets copies are then overwritten with new empty GameObjects, which submitPairs
+    /// destroys.
     /// </summary>
     public virtual void getTargets()
     {
@@ -128,6 +129,7 @@ public class lightningStorm : MonoBehaviour
         {
 
             //off by one to insure no sparks are bonded between themselves
+            Destroy(submittedTrackers[i]);
             submittedTrackers[i] = targets[i];
             // Pairs each target with the next; the last index is clamped to itself, and
             // createLightning stretches that pair between one object's own position.
@@ -136,10 +138,13 @@ public class lightningStorm : MonoBehaviour
             {
                 i2 = targets.Length - 1;
             }
+            if (submittedTargets[i2] != targets[i2]) Destroy(submittedTargets[i2]);
             submittedTargets[i2] = targets[i2];
 
 
         }
+        // The empty placeholders from getTargets go once the pairs replace them.
+        if (submittedTargets.Length > 0 && submittedTargets[0] != targets[0]) Destroy(submittedTargets[0]);
 
     }
 
