@@ -41,7 +41,7 @@ public static partial class Scenes {
 		Lv.Sphere(Obj("mineTrigger", mine.transform, typeof(mineCheck)), 5, true);
 		GameObject mineBig = Lv.Body(Lv.Model("mineBig", null, Vector3.zero, "mineBig", typeof(AdjustToCurrentVolume)), 1, 1.5f);
 		Lv.Sound(Obj("mineBigTimer", mineBig.transform, typeof(mineCheckBig)), Clip("mine beep", 1.3f));
-		GameObject cutLaser = Obj("cutLaser", typeof(du));
+		GameObject cutLaser = Obj("cutLaser", typeof(cutLaserSpin));
 		GameObject cutBeam = Lv.Model("cutBeam", cutLaser.transform, new Vector3(0, 0, 40), "cutBeam", typeof(BoxCollider), typeof(cutLaserCheck));
 		((BoxCollider)cutBeam.collider).size = new Vector3(2, 2, 80);
 		cutBeam.collider.isTrigger = true;
@@ -205,13 +205,13 @@ public static partial class Scenes {
 		messages.messageButton = new[] { 400, 150, -420, -162 };
 
 		// The shop, the menus and the game-over panel
-		marketGUI market = Get<marketGUI>(Obj("levelChangeGUI", typeof(marketGUI), typeof(bk), typeof(bj)));
+		marketGUI market = Get<marketGUI>(Obj("levelChangeGUI", typeof(marketGUI), typeof(levelUpGUI), typeof(weaponImagesGUI)));
 		market.guiSkinToUse = skin;
 		market.weaponPictureArray = weapons.weaponPictures;
-		// bk (once its activateGUI is called) draws the shop picture and has bj draw the weapon pictures.
-		Get<bk>(market.gameObject).levelChangeGUIImage = Tex("levelChangeGUIImage", 256, 128);
-		Get<bk>(market.gameObject).asteroidsSkin = skin;
-		Get<bj>(market.gameObject).weaponImages = weapons.weaponPictures;
+		// levelUpGUI (once its activateGUI is called) draws the shop picture and has weaponImagesGUI draw the weapon pictures.
+		Get<levelUpGUI>(market.gameObject).levelChangeGUIImage = Tex("levelChangeGUIImage", 256, 128);
+		Get<levelUpGUI>(market.gameObject).asteroidsSkin = skin;
+		Get<weaponImagesGUI>(market.gameObject).weaponImages = weapons.weaponPictures;
 		GameObject instructions = Obj("instructionsGUI", typeof(instructionsGUIButton), typeof(instructionsGUI));
 		Get<instructionsGUIButton>(instructions).asteroidsSkin = skin;
 		Get<instructionsGUIButton>(instructions).buttonImage = Tex("menuButton", 64, 64);

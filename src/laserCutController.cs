@@ -24,6 +24,6 @@ public class laserCutController : MonoBehaviour
 
 	virtual public void  cutLaser (){
         object cutLaserInstance = UnityEngine.Object.Instantiate((UnityEngine.Object)cutLaserPrefab, ((Vector3)(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(ship, "transform"), "position"))), ((Quaternion)(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(ship, "transform"), "rotation"))));
-        UnityScript.Lang.UnityRuntimeServices.Invoke(RuntimeServices.Invoke(cutLaserInstance, "GetComponent", new object[]{"du"}), "fireCutLaser", new object[]{}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke(RuntimeServices.Invoke(cutLaserInstance, "GetComponent", new object[]{"cutLaserSpin"}), "fireCutLaser", new object[]{}, typeof(UnityEngine.MonoBehaviour));
 	}
 }

@@ -352,10 +352,10 @@ public class weaponController : MonoBehaviour
 				"cutLaserPrefab"
 			}, typeof(MonoBehaviour));
 			object value = UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(prefab3, typeof(UnityEngine.Object)), (Vector3)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(ship, "transform"), "position"), (Quaternion)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(ship, "transform"), "rotation"));
-			// The prefab must carry a du component, or the call fails.
+			// The prefab must carry a cutLaserSpin component, or the call fails.
 			UnityRuntimeServices.Invoke(RuntimeServices.Invoke(value, "GetComponent", new object[]
 			{
-				"du"
+				"cutLaserSpin"
 			}), "fireCutLaser", new object[0], typeof(MonoBehaviour));
 			UnityRuntimeServices.Invoke(metrics, "UpdateLaserShots", new object[]
 			{

@@ -6,7 +6,7 @@ using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
-public class du : MonoBehaviour
+public class cutLaserSpin : MonoBehaviour
 {
 	private GameObject ship;
 	
@@ -15,7 +15,7 @@ public class du : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		ship = (GameObject) GameObject.Find("shipobj");
+		ship = GameObject.Find("shipobj");
 	}
 	
 	/// <summary>
@@ -39,7 +39,7 @@ public class du : MonoBehaviour
 			{
 				// Spins 180 degrees per second around the Y axis, so one full turn takes 2
 				// seconds.
-				transform.Rotate(0, ((float) (180)) * Time.deltaTime, 0);
+				transform.Rotate(0, 180 * Time.deltaTime, 0);
 			}
 		}
 		else

@@ -11,7 +11,7 @@ using UnityEngine;
 * public void drawIntermission():			draws between-level-GUI
  */
  
-public class bk : MonoBehaviour {	 
+public class levelUpGUI : MonoBehaviour {	 
   
   
   public bool isActive=false;
@@ -40,7 +40,7 @@ public class bk : MonoBehaviour {
     // null and the GetComponent call or later draws fail.
     controller = GameObject.Find("Controller").GetComponent("ControllerAsteroids3d");
     ship = GameObject.Find("shipobj");
-    showItem = GetComponent("bj");
+    showItem = GetComponent("weaponImagesGUI");
   }
 
   

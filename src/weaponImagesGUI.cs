@@ -8,7 +8,7 @@ using UnityEngine;
  */
  
  
-public class bj : MonoBehaviour {
+public class weaponImagesGUI : MonoBehaviour {
     
   private bool calledUpon = false;		
   
