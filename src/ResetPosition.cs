@@ -19,45 +19,39 @@ public class ResetPosition : MonoBehaviour
 
 	public virtual void Start()
 	{
-		float num = 155f;
-		float num2 = 96f;
-		newBoundarieX = (int) num;
-		newBoundarieZ = (int) num2;
+		newBoundarieX = 155;
+		newBoundarieZ = 96;
 		Debug.Log(newBoundarieZ);
 	}
 
 	public virtual void Update()
 	{
-		if (!(((Component) target).transform.position.x <= (float) newBoundarieX))
+		if (!(target.transform.position.x <= newBoundarieX))
 		{
 			Debug.Log("Hit X");
 			// Crossing +155 puts the object on the opposite edge, at -155.
-			float x = 0 - newBoundarieX;
-			Vector3 position = ((Component) target).transform.position;
-			float num = x;
-			position.x = num;
-			Vector3 vector = (((Component) target).transform.position = position);
+			Vector3 position = target.transform.position;
+			position.x = 0 - newBoundarieX;
+			target.transform.position = position;
 		}
-		if (!(((Component) target).transform.position.x >= 0 - newBoundarieX))
+		if (!(target.transform.position.x >= 0 - newBoundarieX))
 		{
 			Debug.Log("Hit -X");
-			float x2 = newBoundarieX;
-			Vector3 position2 = ((Component) target).transform.position;
-			float num2 = x2;
-			position2.x = num2;
-			Vector3 vector2 = (((Component) target).transform.position = position2);
+			Vector3 position = target.transform.position;
+			position.x = newBoundarieX;
+			target.transform.position = position;
 		}
 		// z uses a relative move of twice the bound, e.g. 97 becomes 97-192 = -95.
-		if (!(((Component) target).transform.position.z <= (float) newBoundarieZ))
+		if (!(target.transform.position.z <= newBoundarieZ))
 		{
 			Debug.Log("Hit Z");
-			Debug.Log(((Component) target).transform.position.z);
-			((Component) target).transform.position += new Vector3(0f, 0f, (float) (newBoundarieZ * -2));
+			Debug.Log(target.transform.position.z);
+			target.transform.position += new Vector3(0f, 0f, newBoundarieZ * -2);
 		}
-		if (!(((Component) target).transform.position.z >= 0 - newBoundarieZ))
+		if (!(target.transform.position.z >= 0 - newBoundarieZ))
 		{
 			Debug.Log("Hit -Z");
-			((Component) target).transform.position += new Vector3(0f, 0f, (float) (newBoundarieZ * 2));
+			target.transform.position += new Vector3(0f, 0f, newBoundarieZ * 2);
 		}
 	}
 }
