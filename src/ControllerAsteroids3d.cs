@@ -47,27 +47,27 @@ public class ControllerAsteroids3d:MonoBehaviour {
 	public virtual void Start() {
 		shieldClockGUI = GameObject.Find("shieldClock").GetComponent("shieldClockGUI");
 		generateAsteroids(1);
-		var mine = ((resourceHolder)GameObject.Find("resourceGameObject").GetComponent("resourceHolder")).getResource("disruptorroid");
-		((enemyManager)GameObject.Find("enemyManager").GetComponent("enemyManager")).spawnEnemy((GameObject)mine);
+		var disruptorroid = ((resourceHolder)GameObject.Find("resourceGameObject").GetComponent("resourceHolder")).getResource("disruptorroid");
+		((enemyManager)GameObject.Find("enemyManager").GetComponent("enemyManager")).spawnEnemy((GameObject)disruptorroid);
 		// Only the first two LaserFunction components are stored; CheckDisableLaser casts both, so
 		// the ship needs at least two.
-		object laser=GameObject.Find("shipobj").GetComponents(typeof(LaserFunction));
-		var x=0;
-		foreach(LaserFunction l in (laser as IEnumerable)){
-			if(x==0){
-				laserFunction1=l;
-			}else if(x==1){
-				laserFunction2=l;
+		object lasers=GameObject.Find("shipobj").GetComponents(typeof(LaserFunction));
+		var i=0;
+		foreach(LaserFunction laser in (lasers as IEnumerable)){
+			if(i==0){
+				laserFunction1=laser;
+			}else if(i==1){
+				laserFunction2=laser;
 			}
-			x++;
+			i++;
 		}
 		StartCoroutine(fadeIn());
 		// User id and name are passed to metrics only when a "KongregateAPI" object exists in the
 		// scene.
 		if(GameObject.Find("KongregateAPI")){
-			var mine1=(inGameKongregate)GameObject.Find("KongregateAPI").GetComponent("inGameKongregate");
-			string userId=(mine1.GetUserId() as string);
-			string username=(mine1.GetUserName() as string);
+			var kongregate=(inGameKongregate)GameObject.Find("KongregateAPI").GetComponent("inGameKongregate");
+			string userId=(kongregate.GetUserId() as string);
+			string username=(kongregate.GetUserName() as string);
 			SetUserId(userId);
 			SetUserName(username);
 		}
@@ -393,19 +393,19 @@ public class ControllerAsteroids3d:MonoBehaviour {
 		// The asteroid and killable objects are also removed from countAsteroids' active list, so
 		// the leftover tutorial objects cannot set off a level change.
 		GameObject[] asteroids = GameObject.FindGameObjectsWithTag("asteroid"),draggable,killables;
-		foreach(GameObject ua in asteroids){
-			((countAsteroids)countAsteroids.GetComponent("countAsteroids")).removeFromActive(ua);
-			Destroy(ua);
+		foreach(GameObject asteroid in asteroids){
+			((countAsteroids)countAsteroids.GetComponent("countAsteroids")).removeFromActive(asteroid);
+			Destroy(asteroid);
 		}
 		draggable = GameObject.FindGameObjectsWithTag("draggable");
-		foreach(GameObject ub in draggable){
-			Destroy(ub);
+		foreach(GameObject draggableObject in draggable){
+			Destroy(draggableObject);
 		}
 		killables = GameObject.FindGameObjectsWithTag("killable");
-		foreach(GameObject uc in killables){
-			((countAsteroids)countAsteroids.GetComponent("countAsteroids")).removeFromActive(uc);
-			Instantiate(getParticleSystem("asteroidKill") as UnityEngine.Object, uc.transform.position, uc.transform.rotation);
-			Destroy(uc);
+		foreach(GameObject killable in killables){
+			((countAsteroids)countAsteroids.GetComponent("countAsteroids")).removeFromActive(killable);
+			Instantiate(getParticleSystem("asteroidKill") as UnityEngine.Object, killable.transform.position, killable.transform.rotation);
+			Destroy(killable);
 		}
 		enemyCallTractorBeam(false);
 		generateAsteroids(1);
