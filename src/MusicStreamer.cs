@@ -41,12 +41,12 @@ public class MusicStreamer : MonoBehaviour
 
 	public virtual void Start()
 	{
-		downloadPath.Add((object)"http://www.music-host.example/games/roids/music/A_Sub_Bass_Fracture.ogg");
-		downloadPath.Add((object)"http://www.music-host.example/games/roids/music/Pod_7.ogg");
-		downloadPathMenu.Add((object)"http://www.music-host.example/games/roids/music/menu-song.ogg");
-		songNames.Add((object)"Unofficial Records - A Sub Bass Fracture");
-		songNames.Add((object)"Unofficial Records - Pod 7");
-		songNames.Add((object)"Artist Unknown - Ambient Space Music");
+		downloadPath.Add("http://www.music-host.example/games/roids/music/A_Sub_Bass_Fracture.ogg");
+		downloadPath.Add("http://www.music-host.example/games/roids/music/Pod_7.ogg");
+		downloadPathMenu.Add("http://www.music-host.example/games/roids/music/menu-song.ogg");
+		songNames.Add("Unofficial Records - A Sub Bass Fracture");
+		songNames.Add("Unofficial Records - Pod 7");
+		songNames.Add("Artist Unknown - Ambient Space Music");
 		// One slot per game track; the menu loop also writes into this array, so it must be at
 		// least as long as the menu list.
 		downloadedClips = new AudioClip[downloadPath.length];
@@ -58,9 +58,9 @@ public class MusicStreamer : MonoBehaviour
 	{
 		if (showIt)
 		{
-			object obj = "Unofficial Records - Pod 7";
-			obj = GetSongName();
-			GUI.Label(new Rect(Screen.width / 2 - labelWidth / 2, 0, labelWidth, 20), "Song:  " + (string) obj);
+			object songName = "Unofficial Records - Pod 7";
+			songName = GetSongName();
+			GUI.Label(new Rect(Screen.width / 2 - labelWidth / 2, 0, labelWidth, 20), "Song:  " + (string) songName);
 		}
 	}
 
@@ -103,13 +103,13 @@ public class MusicStreamer : MonoBehaviour
 		{
 			for (int i = 0; i < downloadPathMenu.length; i++)
 			{
-				object @object = downloadPathMenu[i];
-				WWW wWW = (WWW) new WWW((string) @object);
+				object path = downloadPathMenu[i];
+				WWW www = new WWW((string) path);
 				menuSongLoaded = true;
-				downloadedClips[i] = wWW.audioClip;
+				downloadedClips[i] = www.audioClip;
 				if (downloadedClips[i] == null)
 				{
-					Debug.Log(RuntimeServices.op_Addition("Failed audio download ", @object.ToString()));
+					Debug.Log(RuntimeServices.op_Addition("Failed audio download ", path.ToString()));
 				}
 			}
 		}
@@ -117,13 +117,13 @@ public class MusicStreamer : MonoBehaviour
 		{
 			for (int j = 0; j < downloadPath.length; j++)
 			{
-				object object2 = downloadPath[j];
-				WWW wWW2 = (WWW) new WWW((string) object2);
+				object path = downloadPath[j];
+				WWW www = new WWW((string) path);
 				gameSongLoaded = true;
-				downloadedClips[j] = wWW2.audioClip;
+				downloadedClips[j] = www.audioClip;
 				if (downloadedClips[j] == null)
 				{
-					Debug.Log(RuntimeServices.op_Addition("Failed audio download ", object2.ToString()));
+					Debug.Log(RuntimeServices.op_Addition("Failed audio download ", path.ToString()));
 				}
 			}
 		}
@@ -166,33 +166,33 @@ public class MusicStreamer : MonoBehaviour
 	/// </summary>
 	public virtual AudioClip PickRandomSong()
 	{
-		Array array = new Array();
+		Array candidates = new Array();
 		for (int i = 0; i < downloadedClips.Length; i++)
 		{
 			if (downloadedClips[i] != null)
 			{
-				array.Add(i);
+				candidates.Add(i);
 			}
 		}
-		if (array.length == 0)
+		if (candidates.length == 0)
 		{
 			return null;
 		}
 		// Clearing before removing played indexes keeps the candidate list from ending up empty.
-		if (array.length == playedSongs.length)
+		if (candidates.length == playedSongs.length)
 		{
-			((System.Collections.CollectionBase) playedSongs).Clear();
+			playedSongs.Clear();
 		}
 		for (int j = 0; j < playedSongs.length; j++)
 		{
-			array.Remove((object)playedSongs[j]);
+			candidates.Remove(playedSongs[j]);
 		}
-		if (array.length != 0)
+		if (candidates.length != 0)
 		{
-			int num = (int) array[UnityEngine.Random.Range(0, array.length)];
-			playedSongs.Add((object)num);
-			songPlaying = num;
-			return downloadedClips[num];
+			int songIndex = (int) candidates[UnityEngine.Random.Range(0, candidates.length)];
+			playedSongs.Add(songIndex);
+			songPlaying = songIndex;
+			return downloadedClips[songIndex];
 		}
 		return null;
 	}
