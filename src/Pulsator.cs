@@ -45,19 +45,17 @@ public class Pulsator : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Pulsator pulsator = this;
-		pulsator.setSize(minSize);
+		this.setSize(minSize);
 	}
 
 	public virtual void Update()
 	{
-		Pulsator pulsator = this;
 		// Phase advances at pulseSpeed units per second; e.g. speed 10 with range 15-8=7 completes
 		// a ping-pong half-cycle in 0.7 s.
 		this.timeSinceStart += Time.deltaTime * this.pulseSpeed;
 		if (this.pulsate)
 		{
-			pulsator.pulse();
+			this.pulse();
 		}
 	}
 
@@ -111,21 +109,20 @@ public class Pulsator : MonoBehaviour
 
 	private void pulse()
 	{
-		Pulsator pulsator = this;
 		if (this.doPingPong)
 		{
 			this.size = Mathf.PingPong(this.timeSinceStart, this.maxSize - this.minSize) + this.minSize;
-			pulsator.setSize(this.size);
+			this.setSize(this.size);
 		}
 		else if (this.doRepeat)
 		{
 			this.size = Mathf.Repeat(this.timeSinceStart, this.maxSize - this.minSize) + this.minSize;
-			pulsator.setSize(this.size);
+			this.setSize(this.size);
 		}
 		else if (this.doRepeatOutwards)
 		{
 			this.size = Mathf.Repeat(this.timeSinceStart, this.maxSize - this.minSize) + this.minSize;
-			pulsator.setSize(this.size);
+			this.setSize(this.size);
 		}
 		if (this.doFade)
 		{
@@ -141,15 +138,14 @@ public class Pulsator : MonoBehaviour
 			{
 				this.alpha = Mathf.Abs(this.size - this.maxSize) / c;
 			}
-			float num = this.alpha;
-			object obj = RuntimeServices.GetSlice((object) ((Component) this).gameObject.GetComponent("MeshRenderer"), "materials", new object[1] { 0 });
-			object property = UnityRuntimeServices.GetProperty(obj, "color");
-			RuntimeServices.SetProperty(property, "a", num);
+			object material = RuntimeServices.GetSlice(this.gameObject.GetComponent("MeshRenderer"), "materials", new object[1] { 0 });
+			object color = UnityRuntimeServices.GetProperty(material, "color");
+			RuntimeServices.SetProperty(color, "a", this.alpha);
 			// The color is a value type reached through dynamic lookups, so changes must be
 			// written back to the material and the materials array.
 			UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[] {
-				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(obj, "color", property), 
-				new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(UnityRuntimeServices.GetProperty(((Component) this).gameObject.GetComponent("MeshRenderer"), "materials"), (object) 0, obj)
+				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(material, "color", color), 
+				new UnityScript.Lang.UnityRuntimeServices.SliceValueTypeChange(UnityRuntimeServices.GetProperty(this.gameObject.GetComponent("MeshRenderer"), "materials"), 0, material)
 			});
 		}
 	}
@@ -161,6 +157,6 @@ public class Pulsator : MonoBehaviour
 		{
 			newSize = this.maxSize - newSize + this.minSize;
 		}
-		((Component) this).transform.localScale = new Vector3(newSize, newSize, newSize);
+		this.transform.localScale = new Vector3(newSize, newSize, newSize);
 	}
 }
