@@ -22,8 +22,8 @@ public class RandomMovement : MonoBehaviour
 	public virtual void Start()
 	{
 		// Integer range, so components are 200 to 309; y is never set.
-		x = (object) UnityEngine.Random.Range(200, 310);
-		z = (object) UnityEngine.Random.Range(200, 310);
+		x = UnityEngine.Random.Range(200, 310);
+		z = UnityEngine.Random.Range(200, 310);
 	}
 
 	public virtual void FixedUpdate()

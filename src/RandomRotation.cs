@@ -38,13 +38,13 @@ public class RandomRotation : MonoBehaviour
 	public virtual void Update()
 	{
 		// Rotation is per frame, not per second, so speed depends on frame rate.
-		if ((bool) RanRot)
+		if (RanRot)
 		{
 			RanRot.transform.Rotate(RanX, RanY, RanZ);
 		}
 		else
 		{
-			((Component) this).transform.Rotate(RanX, RanY, RanZ);
+			this.transform.Rotate(RanX, RanY, RanZ);
 		}
 	}
 }
