@@ -21,13 +21,13 @@ public class Javelin : MonoBehaviour
 	}
 
 	public virtual void fireMissile() {
-		Rigidbody obj = (Rigidbody)Instantiate(missile, launcher.transform.position, launcher.transform.rotation);
+		Rigidbody newMissile = (Rigidbody)Instantiate(missile, launcher.transform.position, launcher.transform.rotation);
 		// Velocity is along this object's forward axis, not the launcher's rotation used for
 		// spawning.
-		obj.velocity = transform.TransformDirection(new Vector3(0, 0, speedOfMissile));
+		newMissile.velocity = transform.TransformDirection(new Vector3(0, 0, speedOfMissile));
 
 		// Keeps the missile from hitting the root object that fired it.
-		Physics.IgnoreCollision(obj.collider, transform.root.collider);
+		Physics.IgnoreCollision(newMissile.collider, transform.root.collider);
 	}
 
 	public virtual void findTarget()

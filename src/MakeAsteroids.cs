@@ -28,13 +28,13 @@ public class MakeAsteroids : MonoBehaviour
 		if(! inUse){
 		inUse = true;
 		generatedAsteroids++;
-		for(int th = 0; th < howMany; th++)
+		for(int spawnIndex = 0; spawnIndex < howMany; spawnIndex++)
 		{			
 			Quaternion RanRotation = new Quaternion();
 				RanRotation = Quaternion.Euler(UnityEngine.Random.Range(0, 360),UnityEngine.Random.Range(0, 360),UnityEngine.Random.Range(0, 360));
 			int ranSpawn = UnityEngine.Random.Range(0, howMany);
 			// SP must already hold at least howMany points, one per asteroid in order.
-			Spawn = (Vector3)SpawnPoint.SP[th];
+			Spawn = (Vector3)SpawnPoint.SP[spawnIndex];
 			GameObject warningSign = (GameObject)Instantiate(warningSignPrefab);
 			warningSign.transform.position = Spawn;
 			Color warningColor = ((MeshRenderer) warningSign.GetComponent(typeof(MeshRenderer))).material.color;
