@@ -59,11 +59,11 @@ public class LaserFunction : MonoBehaviour
 		Rigidbody laserClone = (Rigidbody)Instantiate(laser, FireOrigin.position, transform.rotation);
 		// The laser must not collide with the ship or its force field as it spawns inside them.
 		Physics.IgnoreCollision(
-			laserClone.collider as Collider,
-			GameObject.Find("shipobj").collider as Collider);
+			laserClone.collider,
+			GameObject.Find("shipobj").collider);
 		Physics.IgnoreCollision(
-			laserClone.collider as Collider,
-			GameObject.Find("Force field").collider as Collider);
+			laserClone.collider,
+			GameObject.Find("Force field").collider);
 
 		if (MouseAim == true)
 		{
