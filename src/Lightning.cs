@@ -83,7 +83,7 @@ public class Lightning : MonoBehaviour
 		int index = 0;
 		// The line is rebuilt from zero vertices every frame.
 		line.SetVertexCount(0);
-		Vector3 A = new Vector3();
+		Vector3 bendPoint = new Vector3();
 		for(int i = 0; i < count; i++)
 		{
 			lifetimes[i] -= Time.deltaTime;
@@ -111,19 +111,19 @@ public class Lightning : MonoBehaviour
 				line.SetPosition(iNew-1, positions[i] + Random.onUnitSphere * 0.01f);
 				
 				
-				int bn = iNew;
-				// bn fills the outbound half forward and an fills the return half backward, so the
-				// line travels to the hit and retraces its way back.
-				float an = iNew + verts * 2;
+				int outIndex = iNew;
+				// outIndex fills the outbound half forward and backIndex fills the return half
+				// backward, so the line travels to the hit and retraces its way back.
+				float backIndex = iNew + verts * 2;
 				
 				for(int a = 0; a < verts; a++)
 				{
 					float pct = (float)(a+1)/verts;
-					A = Vector3.Lerp(positions[i], hit.point, pct) + Random.insideUnitSphere * vetexWander;
-					line.SetPosition(bn, A + Random.onUnitSphere * 0.01f);
-					line.SetPosition((int)(an-1), A + Random.onUnitSphere * 0.01f);
-					bn++;
-					an--;
+					bendPoint = Vector3.Lerp(positions[i], hit.point, pct) + Random.insideUnitSphere * vetexWander;
+					line.SetPosition(outIndex, bendPoint + Random.onUnitSphere * 0.01f);
+					line.SetPosition((int)(backIndex-1), bendPoint + Random.onUnitSphere * 0.01f);
+					outIndex++;
+					backIndex--;
 				}
 				
 				for(int j = 0; j < particleEffects.Length; j++)
@@ -141,9 +141,9 @@ public class Lightning : MonoBehaviour
 							new Vector3(Random.Range(-ps.rndVelocity.x / 2, ps.rndVelocity.x / 2), Random.Range(-ps.rndVelocity.y / 2, ps.rndVelocity.y / 2), Random.Range(-ps.rndVelocity.z / 2, ps.rndVelocity.z / 2));
 						float size = Random.Range(ps.minSize, ps.maxSize);
 						float energy = Random.Range(ps.minEnergy, ps.maxEnergy);
-						// Particles spawn at A, the last bend point nearest the hit; with verts of
-						// 0 this is the previous bolt's point or the origin.
-						ps.Emit(A, velocity, size, energy, Color.white);
+						// Particles spawn at bendPoint, the last bend point nearest the hit; with
+						// verts of 0 this is the previous bolt's point or the origin.
+						ps.Emit(bendPoint, velocity, size, energy, Color.white);
 					}
 				}
 				
