@@ -88,7 +88,7 @@ public class ControlShip : MonoBehaviour {
 			
 			forwardPressed = true;
 			
-			rigidbody.AddRelativeForce(Vector3.forward * System.Convert.ToInt32(thrustSpeed));
+			rigidbody.AddRelativeForce(Vector3.forward * thrustSpeed);
 		
 			AB.Invoke("SetActiveRecursively", new System.Object[] {true} );
 			
@@ -108,7 +108,7 @@ public class ControlShip : MonoBehaviour {
 		if (Input.GetButton("Backward Thrust")) {
 			
 			backwardPressed = true;
-			rigidbody.AddRelativeForce(-Vector3.forward * System.Convert.ToInt32(thrustSpeed));
+			rigidbody.AddRelativeForce(-Vector3.forward * thrustSpeed);
 		
 			FB1.Invoke("SetActiveRecursively", new System.Object[] {true} );
 			FB2.Invoke("SetActiveRecursively", new System.Object[] {true} );
