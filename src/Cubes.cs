@@ -15,13 +15,13 @@ public class Cubes : MonoBehaviour
             cubes = new CoolCube[50];
             for (int i = 0; i < cubes.Length; i++)
             {
-                var o = GameObject.CreatePrimitive(PrimitiveType.Cube);
-                var c = new CoolCube();
-                c.t = o.transform;
+                var cube = GameObject.CreatePrimitive(PrimitiveType.Cube);
+                var coolCube = new CoolCube();
+                coolCube.t = cube.transform;
                 // Cubes start within six units of the world origin.
-                c.t.position = UnityEngine.Random.insideUnitSphere*6;
-                c.vel = UnityEngine.Random.insideUnitSphere*180;
-                cubes[i] = c;
+                coolCube.t.position = UnityEngine.Random.insideUnitSphere*6;
+                coolCube.vel = UnityEngine.Random.insideUnitSphere*180;
+                cubes[i] = coolCube;
             }
         }
         else

@@ -12,8 +12,8 @@ public class ParticleLayer : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		var pos = Camera.main.gameObject;
-		var vec = pos.transform.position - transform.position;
+		var camObj = Camera.main.gameObject;
+		var vec = camObj.transform.position - transform.position;
 		var d = vec.magnitude;
 
 		if ( transform.parent )
