@@ -46,7 +46,7 @@ public class mineCheck : MonoBehaviour {
         // Recorded even before arming, so destroy may act on a contact from the inert period.
         collisionObject = collision;
 
-        if (canCollide && (bool)(Object)gameObject)
+        if (canCollide && (bool)gameObject)
             destroy();
 
     }
