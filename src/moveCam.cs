@@ -35,23 +35,22 @@ public class moveCam : UnityEngine.MonoBehaviour {
         this.originZoomValue = 60;
         this.zoomSpeed = 2;
     }
-    public virtual void Start() => origin = ((UnityEngine.Component)this).gameObject.transform.rotation;
+    public virtual void Start() => origin = gameObject.transform.rotation;
     public virtual void Update() {
         if (translatePlay) {
-            ((UnityEngine.Component)this).transform.position = (UnityEngine.Vector3.Lerp(((UnityEngine.Component)this).transform.position, end.position, (speed * UnityEngine.Time.deltaTime)));
-            ((UnityEngine.Component)this).transform.rotation = (UnityEngine.Quaternion.Slerp(((UnityEngine.Component)this).transform.rotation, end.rotation, (speed * UnityEngine.Time.deltaTime)));
+            transform.position = (UnityEngine.Vector3.Lerp(transform.position, end.position, (speed * UnityEngine.Time.deltaTime)));
+            transform.rotation = (UnityEngine.Quaternion.Slerp(transform.rotation, end.rotation, (speed * UnityEngine.Time.deltaTime)));
         }
-        if (translateHighScore) ((UnityEngine.Component)this).transform.rotation = (UnityEngine.Quaternion.Slerp(((UnityEngine.Component)this).transform.rotation, highScoreRotation.rotation, (HighscoreSpeed * UnityEngine.Time.deltaTime)));
+        if (translateHighScore) transform.rotation = (UnityEngine.Quaternion.Slerp(transform.rotation, highScoreRotation.rotation, (HighscoreSpeed * UnityEngine.Time.deltaTime)));
         // Unboxes the rotation that Start stored, so this fails if Start has not run yet.
-        if (translateHighScoreToMainMenu) ((UnityEngine.Component)this).transform.rotation = (UnityEngine.Quaternion.Slerp(((UnityEngine.Component)this).transform.rotation, (UnityEngine.Quaternion)origin, (HighscoreSpeed * UnityEngine.Time.deltaTime)));
+        if (translateHighScoreToMainMenu) transform.rotation = (UnityEngine.Quaternion.Slerp(transform.rotation, (UnityEngine.Quaternion)origin, (HighscoreSpeed * UnityEngine.Time.deltaTime)));
         if (translateCredits) {
-            ((UnityEngine.Component)this).transform.rotation = (UnityEngine.Quaternion.Slerp(((UnityEngine.Component)this).transform.rotation, creditsRotation.rotation, (CreditsSpeed * UnityEngine.Time.deltaTime)));
+            transform.rotation = (UnityEngine.Quaternion.Slerp(transform.rotation, creditsRotation.rotation, (CreditsSpeed * UnityEngine.Time.deltaTime)));
             ((UnityEngine.Camera.main).fieldOfView) = (UnityEngine.Mathf.Lerp((((UnityEngine.Camera.main).fieldOfView)), zoomValue, (zoomSpeed * UnityEngine.Time.deltaTime)));
         }
         if (translateBackFromCredits) {
-            ((UnityEngine.Component)this).transform.rotation = (UnityEngine.Quaternion.Slerp(((UnityEngine.Component)this).transform.rotation, (UnityEngine.Quaternion)origin, (CreditsSpeed * UnityEngine.Time.deltaTime)));
-            float fieldOfView = UnityEngine.Mathf.Lerp(UnityEngine.Camera.main.fieldOfView, originZoomValue, (zoomSpeed * UnityEngine.Time.deltaTime));
-            UnityEngine.Camera.main.fieldOfView = fieldOfView;
+            transform.rotation = (UnityEngine.Quaternion.Slerp(transform.rotation, (UnityEngine.Quaternion)origin, (CreditsSpeed * UnityEngine.Time.deltaTime)));
+            UnityEngine.Camera.main.fieldOfView = UnityEngine.Mathf.Lerp(UnityEngine.Camera.main.fieldOfView, originZoomValue, (zoomSpeed * UnityEngine.Time.deltaTime));
         }
     }
     public virtual void setTranslatePlay() {
