@@ -28,7 +28,7 @@ public class pointsAndKreditsGUI : MonoBehaviour
 		GUI.depth=0;
 		// Alpha set by fadeIn is applied to everything this component draws; it starts at 0, so
 		// nothing is visible until fadeIn is called with a value above 0.
-		var tempAlpha=alpha;  var myColor=GUI.color;  myColor.a=tempAlpha;  GUI.color=myColor;
+		var myColor=GUI.color;  myColor.a=alpha;  GUI.color=myColor;
 		GUI.skin = guiSkin;
 
 		if(canDraw)
