@@ -57,8 +57,8 @@ public class preGameMenu : MonoBehaviour{
 			// Renaming the old object lets later lookups by "volumeStartMenu" find it instead of
 			// the old name.
 			this.volumeStartMenu.gameObject.name = "volumeStartMenu";//Last objectr of this volumeStartMenu
-			currentMusicVolume = ((float)this.volumeStartMenu.getMusicVolume());//Gets the music volume from volumeStartMneuOld
-			currentVolume = ((float)this.volumeStartMenu.getMainVolume());//Gets the main volume from volumeStartMneuOld
+			currentMusicVolume = this.volumeStartMenu.getMusicVolume();//Gets the music volume from volumeStartMneuOld
+			currentVolume = this.volumeStartMenu.getMainVolume();//Gets the main volume from volumeStartMneuOld
 			
 			musicStreamer.volume = currentMusicVolume*musicStreamerConstant;
 			audioList = (AudioSource[])FindObjectsOfType(typeof(AudioSource));
@@ -72,8 +72,8 @@ public class preGameMenu : MonoBehaviour{
 			// before the null check below runs.
 			this.volumeStartMenu = (volumeStartMenu)GameObject.Find("volumeStartMenu").GetComponent("volumeStartMenu");
 			if(this.volumeStartMenu){//We do not really need
-				currentMusicVolume = ((float)this.volumeStartMenu.getMusicVolume());//Gets the music volume from volumeStartMneuOld
-				currentVolume = ((float)this.volumeStartMenu.getMainVolume());
+				currentMusicVolume = this.volumeStartMenu.getMusicVolume();//Gets the music volume from volumeStartMneuOld
+				currentVolume = this.volumeStartMenu.getMainVolume();
 				
 				musicStreamer.volume = currentMusicVolume*musicStreamerConstant;
 				
@@ -137,9 +137,9 @@ public class preGameMenu : MonoBehaviour{
 		// above zero rather than reaching it.
 		currentVolume = GUI.VerticalSlider(new Rect(240, 60, sliderWidth, sliderHeight), currentVolume, maxVolume, minVolume);
 		if(this.volumeStartMenu) this.volumeStartMenu.setMainVolume(currentVolume);
-		foreach (var soundsObject1 in audioList){
-			if(soundsObject1.gameObject.name != "MusicStreamer"){
-				soundsObject1.volume=currentVolume;
+		foreach (var soundsObject in audioList){
+			if(soundsObject.gameObject.name != "MusicStreamer"){
+				soundsObject.volume=currentVolume;
 			}
 		}
 		
