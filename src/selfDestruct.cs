@@ -17,7 +17,7 @@ public class selfDestruct : UnityEngine.MonoBehaviour {
         }
         // With the default 7, the object is destroyed in the first frame at least 7 seconds after
         // its first Update.
-        if ((UnityEngine.Time.time - startTime) >= timeToWait) UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+        if ((UnityEngine.Time.time - startTime) >= timeToWait) UnityEngine.Object.Destroy(gameObject);
     }
     /// <summary>
     /// Restarts the countdown from now, which keeps the object alive for another full timeToWait.
