@@ -20,10 +20,10 @@ public class registerPlayerShip : MonoBehaviour
 	{
 		controller = GameObject.Find("Controller");
 		UnityRuntimeServices.Invoke(RuntimeServices.Invoke(controller, "GetComponent", new object[1] { "ControllerAsteroids3d" }), "registerPlayerShip", new object[1] { base.gameObject }, typeof(MonoBehaviour));
-		GameObject gameObject = GameObject.Find("Force field");
-		UnityRuntimeServices.Invoke(RuntimeServices.Invoke(controller, "GetComponent", new object[1] { "ControllerAsteroids3d" }), "registerPlayerShield", new object[1] { gameObject }, typeof(MonoBehaviour));
-		object obj = base.gameObject.GetComponent("destroyPlayerShip");
-		UnityRuntimeServices.Invoke(RuntimeServices.Invoke(controller, "GetComponent", new object[1] { "ControllerAsteroids3d" }), "registerPlayerDestroyScript", new object[1] { obj }, typeof(MonoBehaviour));
+		GameObject playerShield = GameObject.Find("Force field");
+		UnityRuntimeServices.Invoke(RuntimeServices.Invoke(controller, "GetComponent", new object[1] { "ControllerAsteroids3d" }), "registerPlayerShield", new object[1] { playerShield }, typeof(MonoBehaviour));
+		object destroyScript = base.gameObject.GetComponent("destroyPlayerShip");
+		UnityRuntimeServices.Invoke(RuntimeServices.Invoke(controller, "GetComponent", new object[1] { "ControllerAsteroids3d" }), "registerPlayerDestroyScript", new object[1] { destroyScript }, typeof(MonoBehaviour));
 	}
 
 	public virtual void Main()
