@@ -39,7 +39,7 @@ public class shieldAndTimeGUI : MonoBehaviour{
 	
 		// Controller and player point to the same component; maxHealth is replaced later through
 		// updateMaxHealth.
-		maxHealth =  ((double)((ControllerAsteroids3d)this.controller).getShieldMaxHealth());
+		maxHealth =  ((ControllerAsteroids3d)this.controller).getShieldMaxHealth();
 		
 	}
 

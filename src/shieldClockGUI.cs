@@ -14,7 +14,7 @@ public class shieldClockGUI : MonoBehaviour{
 	
 	public virtual void Start (){
 		controller = GameObject.Find("Controller").GetComponent(typeof(ControllerAsteroids3d));
-		maxHealth = ((float)((ControllerAsteroids3d)this.controller).getShieldMaxHealth());
+		maxHealth = ((ControllerAsteroids3d)this.controller).getShieldMaxHealth();
 	}
 	
 	public virtual void updateClock(){
