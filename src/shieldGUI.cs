@@ -32,9 +32,8 @@ public class shieldGUI : MonoBehaviour{
 	
 	
 	public virtual void OnGUI (){
-		float lera = 0.8f ;
 		Color color= GUI.color;
-		color.a = lera;
+		color.a = 0.8f;
 		GUI.color = color;
 
 	
