@@ -18,10 +18,10 @@ public class shieldGUIAlertCircle : UnityEngine.MonoBehaviour {
         this.showGUI = true;
     }
     public virtual void Start() {
-        innerPart = ((UnityEngine.Component)this).transform.Find("innerPart");
-        outerPart = ((UnityEngine.Component)this).transform.Find("outerPart");
+        innerPart = transform.Find("innerPart");
+        outerPart = transform.Find("outerPart");
         // The FadeInAndOut component on the ring or a child; the flashing is passed on to it.
-        flasher = ((UnityEngine.Component)this).GetComponentInChildren(typeof(FadeInAndOut));
+        flasher = GetComponentInChildren(typeof(FadeInAndOut));
         // Starts with red off, which also sets every colour's alpha to 0 so the ring begins
         // hidden.
         showRed(false);
@@ -40,12 +40,12 @@ public class shieldGUIAlertCircle : UnityEngine.MonoBehaviour {
         if (doRed && showGUI) ar = 1; else ar = 0;
         // Emission, specular and main colour all get the same colour and alpha, on both the inner
         // and the outer part.
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color((float)1, (float)0, (float)0, (float)ar)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color((float)1, (float)0, (float)0, (float)ar)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color((float)1, (float)0, (float)0, (float)ar)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color((float)1, (float)0, (float)0, (float)ar)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color((float)1, (float)0, (float)0, (float)ar)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color((float)1, (float)0, (float)0, (float)ar)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color(1, 0, 0, ar)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color(1, 0, 0, ar)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color(1, 0, 0, ar)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color(1, 0, 0, ar)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color(1, 0, 0, ar)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color(1, 0, 0, ar)}, typeof(UnityEngine.MonoBehaviour));
         // Red flashes at speed 4, twice the blue speed, and the flashing stops when doRed is
         // false.
         UnityScript.Lang.UnityRuntimeServices.Invoke(flasher, "setFadeSpeed", new object[]{4}, typeof(UnityEngine.MonoBehaviour));
@@ -60,12 +60,12 @@ public class shieldGUIAlertCircle : UnityEngine.MonoBehaviour {
         if (doItb) doRed = false;
         if (!doItb && doRed) return;
         if (doBlue && showGUI) ab = 1; else ab = 0;
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color((float)0, (float)0, (float)1, (float)ab)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color((float)0, (float)0, (float)1, (float)ab)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color((float)0, (float)0, (float)1, (float)ab)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color((float)0, (float)0, (float)1, (float)ab)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color((float)0, (float)0, (float)1, (float)ab)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color((float)0, (float)0, (float)1, (float)ab)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color(0, 0, 1, ab)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color(0, 0, 1, ab)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color(0, 0, 1, ab)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color(0, 0, 1, ab)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color(0, 0, 1, ab)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color(0, 0, 1, ab)}, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke(flasher, "setFadeSpeed", new object[]{2}, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke(flasher, "fadeInAndOut", new object[]{doBlue}, typeof(UnityEngine.MonoBehaviour));
     }
