@@ -14,33 +14,33 @@ public class shipAnimationEvents : MonoBehaviour
 	
 	// FIRE THE AFTERBURNERS
 	public virtual void afterburnOn () {
-		foreach (GameObject ud in afterburnObjects) {
-			ud.active = true;
+		foreach (GameObject burner in afterburnObjects) {
+			burner.active = true;
 		}
 	}
 	
 	public virtual void afterburnOff () {
-		foreach (GameObject ud in afterburnObjects) {
-			ud.active = false;
+		foreach (GameObject burner in afterburnObjects) {
+			burner.active = false;
 		}
 	}
 	
 	public virtual void frontburnersOn () {
-		foreach (GameObject ud in frontburnersObjects) {
-			ud.active = true;
+		foreach (GameObject burner in frontburnersObjects) {
+			burner.active = true;
 		}
 	}
 	
 	public virtual void frontburnersOff () {
-		foreach (GameObject ud in frontburnersObjects) {
-			ud.active = false;
+		foreach (GameObject burner in frontburnersObjects) {
+			burner.active = false;
 		}
 	}
    
    public virtual void shockwaveBlast () {
    		// Volume is read on every blast, so changes made in the menu apply. This requires an
    		// object named "volumeStartMenu".
-   		mainVolume = (float)((volumeStartMenu)GameObject.Find("volumeStartMenu").GetComponent("volumeStartMenu")).getMainVolume();
+   		mainVolume = ((volumeStartMenu)GameObject.Find("volumeStartMenu").GetComponent("volumeStartMenu")).getMainVolume();
    		Instantiate(shockwavePrefab, transform.position, transform.rotation);
    		PlayAudioClip(shockwaveSound, Camera.main.transform.position, mainVolume);
    }
