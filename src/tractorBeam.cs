@@ -7,7 +7,7 @@ public class tractorBeam : MonoBehaviour {
 	public UnityScript.Lang.Array targetList = new UnityScript.Lang.Array();
 	
 	public bool tractorBeamActive = false;
-	public object pv;
+	public object beamPrefab;
 	public object hook;
 	public dynamic controller;
 	public float maxDistance = 300;
@@ -18,13 +18,13 @@ public class tractorBeam : MonoBehaviour {
 	
 	public void Start () {
 		controller = GameObject.Find("Controller").GetComponent("ControllerAsteroids3d");
-		pv = controller.getResource("tractorBeam");
+		beamPrefab = controller.getResource("tractorBeam");
 	}
 	
 	public void createTrackerBeam (GameObject start, GameObject end) {
 		// The beam's name combines the target name and instance id so Update can find it again
 		// with GameObject.Find.
-		dynamic tractorBeam = Instantiate((Object)pv, start.transform.position, Random.rotation);
+		dynamic tractorBeam = Instantiate((Object)beamPrefab, start.transform.position, Random.rotation);
 		tractorBeam.name = ("tractorBeam" + end.name + end.GetInstanceID().ToString());
 		tractorBeam.GetComponent("beamStartToEnd").setDrawPoints(start.transform, end.transform);
 	}
@@ -51,20 +51,20 @@ public class tractorBeam : MonoBehaviour {
 							else createTrackerBeam(tracker, target);
 							// The pull vector is unnormalised, so the force grows with distance: a
 							// target 100 units away gets ten times the push of one 10 units away.
-							Vector3 overH = tracker.transform.position - target.transform.position;
+							Vector3 pull = tracker.transform.position - target.transform.position;
 							// Draggable objects have their velocity cleared only on the first
 							// active frame, because the flag is reset just below.
 							if(target.tag == "draggable" && resetCrystalVelocity)
 							{
 								target.rigidbody.velocity = new Vector3(0,0,0);
 							}
-							target.rigidbody.AddForceAtPosition(overH, tracker.transform.position, ForceMode.Force);
+							target.rigidbody.AddForceAtPosition(pull, tracker.transform.position, ForceMode.Force);
 						}
 					}
 					else {
 						if(target) {
-							var a = GameObject.Find("tractorBeam" + target.name + target.GetInstanceID().ToString());
-							if(a) {
+							var beam = GameObject.Find("tractorBeam" + target.name + target.GetInstanceID().ToString());
+							if(beam) {
 								// A target beyond maxDistance that still has a beam loses both the
 								// beam and the target object itself.
 								Destroy(GameObject.Find("tractorBeam" + target.name + target.GetInstanceID().ToString()));
@@ -79,8 +79,8 @@ public class tractorBeam : MonoBehaviour {
 		else {
 			foreach (GameObject target in targetList){
 				if(target) {
-					var a = GameObject.Find("tractorBeam" + target.name + target.GetInstanceID().ToString());
-					if(a) {
+					var beam = GameObject.Find("tractorBeam" + target.name + target.GetInstanceID().ToString());
+					if(beam) {
 						Destroy(GameObject.Find("tractorBeam" + target.name + target.GetInstanceID().ToString()));
 					}
 				}
@@ -90,12 +90,12 @@ public class tractorBeam : MonoBehaviour {
 			targetList.Clear();
 		}
 	}
-	public void enemyCallTractor(bool @bool) {
-		enemyCall = @bool;
+	public void enemyCallTractor(bool isCalling) {
+		enemyCall = isCalling;
 		tractor();
 	}
-	public void playerCallTractor(bool @bool) {
-		playerCall = @bool;
+	public void playerCallTractor(bool isCalling) {
+		playerCall = isCalling;
 		tractor();
 	}
 	public void tractor() {
