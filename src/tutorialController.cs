@@ -52,11 +52,11 @@ public class tutorialController : MonoBehaviour
 	}
 
 	virtual public void  playerPressedSkipButton (){
-		object m_asteroidManager = GameObject.Find("asteroidManager").GetComponent(typeof(manageAsteroids));
+		object asteroidManager = GameObject.Find("asteroidManager").GetComponent(typeof(manageAsteroids));
 		
 		GameObject[] asteroids = GameObject.FindGameObjectsWithTag("asteroid");
 		foreach (GameObject asteroid in asteroids)
-			UnityScript.Lang.UnityRuntimeServices.Invoke(m_asteroidManager, "destroyAsteroid", new object[]{asteroid}, typeof(UnityEngine.MonoBehaviour));
+			UnityScript.Lang.UnityRuntimeServices.Invoke(asteroidManager, "destroyAsteroid", new object[]{asteroid}, typeof(UnityEngine.MonoBehaviour));
 		
 		UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("levelChangeGUI").GetComponent(typeof(marketGUI)), "resetKredits", new object[]{}, typeof(UnityEngine.MonoBehaviour));
 		UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("pointsAndKreditsGUI").GetComponent(typeof(pointsAndKreditsGUI)), "setPointsText", new object[]{0}, typeof(UnityEngine.MonoBehaviour));
@@ -64,25 +64,25 @@ public class tutorialController : MonoBehaviour
 		UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("countAsteroids").GetComponent(typeof(countAsteroids)), "resetActiveAsteroids", new object[]{}, typeof(UnityEngine.MonoBehaviour));
 		UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("ComboSystem").GetComponent("ComboSystem"), "notTutorial", new object[]{}, typeof(UnityEngine.MonoBehaviour));
 		
-		GameObject[] destroyOnSkipTutorial = (GameObject[]) GameObject.FindGameObjectsWithTag("destroyOnSkipTutorial");
+		GameObject[] destroyOnSkipTutorial = GameObject.FindGameObjectsWithTag("destroyOnSkipTutorial");
 		for(int i =0;i < destroyOnSkipTutorial.Length; i++)
 			UnityEngine.Object.Destroy(destroyOnSkipTutorial[i].gameObject);
 			
 		object ammoForMissiles = UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("weaponController").GetComponent(typeof(weaponController)), "getAmmo", new object[]{0}, typeof(UnityEngine.MonoBehaviour));
-		object m_i = 0;
-		while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", m_i, RuntimeServices.InvokeBinaryOperator("op_Subtraction", 5, ammoForMissiles))))
+		object added = 0;
+		while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", added, RuntimeServices.InvokeBinaryOperator("op_Subtraction", 5, ammoForMissiles))))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("weaponController").GetComponent(typeof(weaponController)), "addAmmo", new object[]{0}, typeof(UnityEngine.MonoBehaviour));
-			m_i = RuntimeServices.InvokeBinaryOperator("op_Addition", m_i, 1);
+			added = RuntimeServices.InvokeBinaryOperator("op_Addition", added, 1);
 		}
 		UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("missileAmmo").GetComponent("ammoGUI"), "updateAmmo", new object[]{RuntimeServices.Invoke(controller, "getAmmo", new object[]{0})}, typeof(UnityEngine.MonoBehaviour));
 		
 		ammoForMissiles = UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("weaponController").GetComponent(typeof(weaponController)), "getAmmo", new object[]{1}, typeof(UnityEngine.MonoBehaviour));
-		m_i = 0;
-		while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", m_i, RuntimeServices.InvokeBinaryOperator("op_Subtraction", 2, ammoForMissiles))))
+		added = 0;
+		while (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", added, RuntimeServices.InvokeBinaryOperator("op_Subtraction", 2, ammoForMissiles))))
 		{
 			UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("weaponController").GetComponent(typeof(weaponController)), "addAmmo", new object[]{1}, typeof(UnityEngine.MonoBehaviour));
-			m_i = RuntimeServices.InvokeBinaryOperator("op_Addition", m_i, 1);
+			added = RuntimeServices.InvokeBinaryOperator("op_Addition", added, 1);
 		}
 		UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("mineAmmo").GetComponent("ammoGUI"), "updateAmmo", new object[]{RuntimeServices.Invoke(controller, "getAmmo", new object[]{1})}, typeof(UnityEngine.MonoBehaviour));
 		
