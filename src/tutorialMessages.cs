@@ -32,9 +32,9 @@ public class tutorialMessages : MonoBehaviour
 	public virtual IEnumerator checkWeapons()
 	{
 		yield return new WaitForSeconds(360f);
-		for (int num = 1; num < 5; num = checked(num + 1))
+		for (int weapon = 1; weapon < 5; weapon = checked(weapon + 1))
 		{
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", RuntimeServices.Invoke(controller, "getAmmo", new object[1] { num }), 1)))
+			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", RuntimeServices.Invoke(controller, "getAmmo", new object[1] { weapon }), 1)))
 			{
 				didBuyMoreWeapons = true;
 			}
