@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class textureOffset : MonoBehaviour
 {
-	public Vector2 nk;
+	public Vector2 offset;
 	public float offsetAmountX = 1.0f;
 	public float offsetAmountY;
 	public object staticX;
@@ -11,7 +11,7 @@ public class textureOffset : MonoBehaviour
 
 	public textureOffset()
 	{
-		nk = new Vector2(0.0f,0.0f);
+		offset = new Vector2(0.0f,0.0f);
 		offsetAmountX = 1.0f;
 	}
 
@@ -19,12 +19,12 @@ public class textureOffset : MonoBehaviour
 	{
 		// The offset accumulates without bound; with offsetAmountX 1 it grows by one texture width
 		// per second.
-		nk.x = nk.x + Time.deltaTime*offsetAmountX;
-		nk.y = nk.y + Time.deltaTime*offsetAmountY;
+		offset.x = offset.x + Time.deltaTime*offsetAmountX;
+		offset.y = offset.y + Time.deltaTime*offsetAmountY;
 
 		// Accessing renderer.material gives this object its own material instance, so other
 		// objects sharing the texture do not scroll.
-		renderer.material.mainTextureOffset = new Vector2(nk.x , nk.y);
+		renderer.material.mainTextureOffset = new Vector2(offset.x , offset.y);
 	}
 
 }
