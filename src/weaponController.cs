@@ -194,16 +194,15 @@ public class weaponController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// At most one branch fires per call, because the selection is read once into obj and compared
+	/// At most one branch fires per call, because the selection is read once into weaponInUse and compared
 	/// against 0 to 5.
 	/// </summary>
 	public virtual void fireSpecial()
 	{
-		bool flag = true;
 		if (canFire)
 		{
-			object obj = UnityRuntimeServices.Invoke(controller, "getWeaponInUse", new object[0], typeof(MonoBehaviour));
-			if (RuntimeServices.EqualityOperator(obj, 0) && missileUnlocked == flag)
+			object weaponInUse = UnityRuntimeServices.Invoke(controller, "getWeaponInUse", new object[0], typeof(MonoBehaviour));
+			if (RuntimeServices.EqualityOperator(weaponInUse, 0) && missileUnlocked == true)
 			{
 				fireJavelin();
 			}
@@ -213,7 +212,7 @@ public class weaponController : MonoBehaviour
 			{
 				1
 			}, typeof(MonoBehaviour)));
-			if (RuntimeServices.EqualityOperator(obj, 1) && mineUnlocked == flag)
+			if (RuntimeServices.EqualityOperator(weaponInUse, 1) && mineUnlocked == true)
 			{
 				fireMine();
 			}
@@ -221,7 +220,7 @@ public class weaponController : MonoBehaviour
 			{
 				2
 			}, typeof(MonoBehaviour)));
-			if (RuntimeServices.EqualityOperator(obj, 2) && bigMineUnlocked == flag)
+			if (RuntimeServices.EqualityOperator(weaponInUse, 2) && bigMineUnlocked == true)
 			{
 				fireBigMine();
 			}
@@ -229,7 +228,7 @@ public class weaponController : MonoBehaviour
 			{
 				3
 			}, typeof(MonoBehaviour)));
-			if (RuntimeServices.EqualityOperator(obj, 3) && cutLaserUnlocked == flag)
+			if (RuntimeServices.EqualityOperator(weaponInUse, 3) && cutLaserUnlocked == true)
 			{
 				fireCutLaser();
 			}
@@ -237,7 +236,7 @@ public class weaponController : MonoBehaviour
 			{
 				4
 			}, typeof(MonoBehaviour)));
-			if (RuntimeServices.EqualityOperator(obj, 4) && shockwaveUnlocked == flag)
+			if (RuntimeServices.EqualityOperator(weaponInUse, 4) && shockwaveUnlocked == true)
 			{
 				StartCoroutine_Auto(fireShockwave());
 			}
@@ -245,7 +244,7 @@ public class weaponController : MonoBehaviour
 			{
 				5
 			}, typeof(MonoBehaviour)));
-			if (RuntimeServices.EqualityOperator(obj, 5) && lightningStormUnlocked == flag)
+			if (RuntimeServices.EqualityOperator(weaponInUse, 5) && lightningStormUnlocked == true)
 			{
 				fireLightningStorm();
 			}
@@ -271,7 +270,7 @@ public class weaponController : MonoBehaviour
 				Ammo[0]
 			}, typeof(MonoBehaviour));
 			// The reload is set only on a successful shot, so a failed attempt costs no time.
-			time[0] = (float)getReloadTime(0);
+			time[0] = getReloadTime(0);
 			UnityRuntimeServices.Invoke(controller, "showTime", new object[]
 			{
 				true,
@@ -290,7 +289,7 @@ public class weaponController : MonoBehaviour
 			}, typeof(MonoBehaviour));
 			// Spawned at the ship's current position and rotation; the instance is not used after
 			// this.
-			object value = UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(prefab, typeof(UnityEngine.Object)), (Vector3)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(ship, "transform"), "position"), (Quaternion)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(ship, "transform"), "rotation"));
+			object mine = UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(prefab, typeof(UnityEngine.Object)), (Vector3)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(ship, "transform"), "position"), (Quaternion)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(ship, "transform"), "rotation"));
 			UnityRuntimeServices.Invoke(metrics, "UpdateMineShots", new object[]
 			{
 				1
@@ -300,7 +299,7 @@ public class weaponController : MonoBehaviour
 			{
 				Ammo[1]
 			}, typeof(MonoBehaviour));
-			time[1] = (float)getReloadTime(1);
+			time[1] = getReloadTime(1);
 			UnityRuntimeServices.Invoke(controller, "showTime", new object[]
 			{
 				true,
@@ -313,13 +312,13 @@ public class weaponController : MonoBehaviour
 	{
 		if (time[2] <= 0f && getAmmo(2) > 0)
 		{
-			object prefab2 = UnityRuntimeServices.Invoke(resource, "getResource", new object[]
+			object prefab = UnityRuntimeServices.Invoke(resource, "getResource", new object[]
 			{
 				"mineBig"
 			}, typeof(MonoBehaviour));
-			object value = UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(prefab2, typeof(UnityEngine.Object)), (Vector3)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(ship, "transform"), "position"), (Quaternion)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(ship, "transform"), "rotation"));
+			object bigMine = UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(prefab, typeof(UnityEngine.Object)), (Vector3)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(ship, "transform"), "position"), (Quaternion)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(ship, "transform"), "rotation"));
 			// Random push of 0 to 10 on each axis, so big mines spread instead of stacking.
-			UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(value, "rigidbody"), "AddForce", new object[]
+			UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(bigMine, "rigidbody"), "AddForce", new object[]
 			{
 				UnityEngine.Random.value * 10f,
 				UnityEngine.Random.value * 10f,
@@ -334,7 +333,7 @@ public class weaponController : MonoBehaviour
 			{
 				Ammo[2]
 			}, typeof(MonoBehaviour));
-			time[2] = (float)getReloadTime(2);
+			time[2] = getReloadTime(2);
 			UnityRuntimeServices.Invoke(controller, "showTime", new object[]
 			{
 				true,
@@ -347,13 +346,13 @@ public class weaponController : MonoBehaviour
 	{
 		if (time[3] <= 0f && getAmmo(3) > 0)
 		{
-			object prefab3 = UnityRuntimeServices.Invoke(resource, "getResource", new object[]
+			object prefab = UnityRuntimeServices.Invoke(resource, "getResource", new object[]
 			{
 				"cutLaserPrefab"
 			}, typeof(MonoBehaviour));
-			object value = UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(prefab3, typeof(UnityEngine.Object)), (Vector3)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(ship, "transform"), "position"), (Quaternion)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(ship, "transform"), "rotation"));
+			object cutLaser = UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(prefab, typeof(UnityEngine.Object)), (Vector3)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(ship, "transform"), "position"), (Quaternion)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(ship, "transform"), "rotation"));
 			// The prefab must carry a du component, or the call fails.
-			UnityRuntimeServices.Invoke(RuntimeServices.Invoke(value, "GetComponent", new object[]
+			UnityRuntimeServices.Invoke(RuntimeServices.Invoke(cutLaser, "GetComponent", new object[]
 			{
 				"du"
 			}), "fireCutLaser", new object[0], typeof(MonoBehaviour));
@@ -366,7 +365,7 @@ public class weaponController : MonoBehaviour
 			{
 				Ammo[3]
 			}, typeof(MonoBehaviour));
-			time[3] = (float)getReloadTime(3);
+			time[3] = getReloadTime(3);
 			UnityRuntimeServices.Invoke(controller, "showTime", new object[]
 			{
 				true,
@@ -503,7 +502,7 @@ public class weaponController : MonoBehaviour
 			{
 				Ammo[4]
 			}, typeof(MonoBehaviour));
-			time[4] = (float)getReloadTime(4);
+			time[4] = getReloadTime(4);
 			UnityRuntimeServices.Invoke(controller, "showTime", new object[]
 			{
 				true,
@@ -519,13 +518,13 @@ public class weaponController : MonoBehaviour
 	/// </summary>
 	public virtual void PlayAudioClip(AudioClip clip, Vector3 position, float volume)
 	{
-		GameObject gameObject = new GameObject("One shot audio");
-		gameObject.transform.position = position;
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject go = new GameObject("One shot audio");
+		go.transform.position = position;
+		AudioSource audioSource = (AudioSource)go.AddComponent(typeof(AudioSource));
 		audioSource.clip = clip;
 		audioSource.volume = volume;
 		audioSource.Play();
-		UnityEngine.Object.Destroy(gameObject, clip.length);
+		UnityEngine.Object.Destroy(go, clip.length);
 	}
 
 	public virtual void fireLightningStorm()
@@ -535,8 +534,8 @@ public class weaponController : MonoBehaviour
 			// canFireStorm is false only while this synchronous call runs, and is true again
 			// before it returns.
 			canFireStorm = false;
-			object obj = GameObject.Find("lightningStorm").GetComponent("lightningStorm");
-			UnityRuntimeServices.Invoke(obj, "fireLightningStorm", new object[0], typeof(MonoBehaviour));
+			object lightningStorm = GameObject.Find("lightningStorm").GetComponent("lightningStorm");
+			UnityRuntimeServices.Invoke(lightningStorm, "fireLightningStorm", new object[0], typeof(MonoBehaviour));
 			UnityRuntimeServices.Invoke(metrics, "UpdateStormShots", new object[]
 			{
 				1
@@ -546,7 +545,7 @@ public class weaponController : MonoBehaviour
 			{
 				Ammo[5]
 			}, typeof(MonoBehaviour));
-			time[5] = (float)getReloadTime(5);
+			time[5] = getReloadTime(5);
 			UnityRuntimeServices.Invoke(controller, "showTime", new object[]
 			{
 				true,
