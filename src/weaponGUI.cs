@@ -63,18 +63,18 @@ public class weaponGUI : MonoBehaviour
 			color.a = this.alpha;
 			GUI.color = color;
 			GUI.skin = this.weaponGUIStyle;
-			GUI.BeginGroup(new Rect(0f, (float)(Screen.height - 150), 512f, 150f));
+			GUI.BeginGroup(new Rect(0f, Screen.height - 150, 512f, 150f));
 			for (int i = 1; i < 7; i++)
 			{
-				GUI.Label(new Rect(this.offsetMainBG.x + (float)((i - 1) * this.weaponSlots.width), this.offsetMainBG.y, (float)this.weaponSlots.width, (float)this.weaponSlots.height), this.weaponSlots);
+				GUI.Label(new Rect(this.offsetMainBG.x + (i - 1) * this.weaponSlots.width, this.offsetMainBG.y, this.weaponSlots.width, this.weaponSlots.height), this.weaponSlots);
 			}
 			if (Boo.Lang.Runtime.RuntimeServices.ToBool(this.weaponStatus[0]))
 			{
 				if (this.weaponInUse == 0)
 				{
-					GUI.Label(new Rect(this.offsetsLights[0].x, this.offsetsLights[0].y, (float)this.weaponGUILight.width, (float)this.weaponGUILight.height), this.weaponGUILight);
+					GUI.Label(new Rect(this.offsetsLights[0].x, this.offsetsLights[0].y, this.weaponGUILight.width, this.weaponGUILight.height), this.weaponGUILight);
 				}
-				GUI.Label(new Rect(this.offsetsWeapons[0].x, this.offsetsWeapons[0].y, (float)this.weaponPictures[0].width, (float)this.weaponPictures[0].height), this.weaponPictures[0]);
+				GUI.Label(new Rect(this.offsetsWeapons[0].x, this.offsetsWeapons[0].y, this.weaponPictures[0].width, this.weaponPictures[0].height), this.weaponPictures[0]);
 				if (Boo.Lang.Runtime.RuntimeServices.ToBool(this.showOnWhichWeapon[0]))
 				{
 					this.clocks[0].Play();
@@ -85,9 +85,9 @@ public class weaponGUI : MonoBehaviour
 			{
 				if (this.weaponInUse == 1)
 				{
-					GUI.Label(new Rect(this.offsetsLights[1].x, this.offsetsLights[1].y, (float)this.weaponGUILight.width, (float)this.weaponGUILight.height), this.weaponGUILight);
+					GUI.Label(new Rect(this.offsetsLights[1].x, this.offsetsLights[1].y, this.weaponGUILight.width, this.weaponGUILight.height), this.weaponGUILight);
 				}
-				GUI.Label(new Rect(this.offsetsWeapons[1].x, this.offsetsWeapons[1].y, (float)this.weaponPictures[1].width, (float)this.weaponPictures[1].height), this.weaponPictures[1]);
+				GUI.Label(new Rect(this.offsetsWeapons[1].x, this.offsetsWeapons[1].y, this.weaponPictures[1].width, this.weaponPictures[1].height), this.weaponPictures[1]);
 				if (Boo.Lang.Runtime.RuntimeServices.ToBool(this.showOnWhichWeapon[1]))
 				{
 					this.clocks[1].Play();
@@ -98,9 +98,9 @@ public class weaponGUI : MonoBehaviour
 			{
 				if (this.weaponInUse == 2)
 				{
-					GUI.Label(new Rect(this.offsetsLights[2].x, this.offsetsLights[2].y, (float)this.weaponGUILight.width, (float)this.weaponGUILight.height), this.weaponGUILight);
+					GUI.Label(new Rect(this.offsetsLights[2].x, this.offsetsLights[2].y, this.weaponGUILight.width, this.weaponGUILight.height), this.weaponGUILight);
 				}
-				GUI.Label(new Rect(this.offsetsWeapons[2].x, this.offsetsWeapons[2].y, (float)this.weaponPictures[2].width, (float)this.weaponPictures[2].height), this.weaponPictures[2]);
+				GUI.Label(new Rect(this.offsetsWeapons[2].x, this.offsetsWeapons[2].y, this.weaponPictures[2].width, this.weaponPictures[2].height), this.weaponPictures[2]);
 				if (Boo.Lang.Runtime.RuntimeServices.ToBool(this.showOnWhichWeapon[2]))
 				{
 					this.clocks[2].Play();
@@ -111,9 +111,9 @@ public class weaponGUI : MonoBehaviour
 			{
 				if (this.weaponInUse == 3)
 				{
-					GUI.Label(new Rect(this.offsetsLights[3].x, this.offsetsLights[3].y, (float)this.weaponGUILight.width, (float)this.weaponGUILight.height), this.weaponGUILight);
+					GUI.Label(new Rect(this.offsetsLights[3].x, this.offsetsLights[3].y, this.weaponGUILight.width, this.weaponGUILight.height), this.weaponGUILight);
 				}
-				GUI.Label(new Rect(this.offsetsWeapons[3].x, this.offsetsWeapons[3].y, (float)this.weaponPictures[3].width, (float)this.weaponPictures[3].height), this.weaponPictures[3]);
+				GUI.Label(new Rect(this.offsetsWeapons[3].x, this.offsetsWeapons[3].y, this.weaponPictures[3].width, this.weaponPictures[3].height), this.weaponPictures[3]);
 				if (Boo.Lang.Runtime.RuntimeServices.ToBool(this.showOnWhichWeapon[3]))
 				{
 					this.clocks[3].Play();
@@ -124,9 +124,9 @@ public class weaponGUI : MonoBehaviour
 			{
 				if (this.weaponInUse == 4)
 				{
-					GUI.Label(new Rect(this.offsetsLights[4].x, this.offsetsLights[4].y, (float)this.weaponGUILight.width, (float)this.weaponGUILight.height), this.weaponGUILight);
+					GUI.Label(new Rect(this.offsetsLights[4].x, this.offsetsLights[4].y, this.weaponGUILight.width, this.weaponGUILight.height), this.weaponGUILight);
 				}
-				GUI.Label(new Rect(this.offsetsWeapons[4].x, this.offsetsWeapons[4].y, (float)this.weaponPictures[4].width, (float)this.weaponPictures[4].height), this.weaponPictures[4]);
+				GUI.Label(new Rect(this.offsetsWeapons[4].x, this.offsetsWeapons[4].y, this.weaponPictures[4].width, this.weaponPictures[4].height), this.weaponPictures[4]);
 				if (Boo.Lang.Runtime.RuntimeServices.ToBool(this.showOnWhichWeapon[4]))
 				{
 					this.clocks[4].Play();
@@ -137,9 +137,9 @@ public class weaponGUI : MonoBehaviour
 			{
 				if (this.weaponInUse == 5)
 				{
-					GUI.Label(new Rect(this.offsetsLights[5].x, this.offsetsLights[5].y, (float)this.weaponGUILight.width, (float)this.weaponGUILight.height), this.weaponGUILight);
+					GUI.Label(new Rect(this.offsetsLights[5].x, this.offsetsLights[5].y, this.weaponGUILight.width, this.weaponGUILight.height), this.weaponGUILight);
 				}
-				GUI.Label(new Rect(this.offsetsWeapons[5].x, this.offsetsWeapons[5].y, (float)this.weaponPictures[5].width, (float)this.weaponPictures[5].height), this.weaponPictures[5]);
+				GUI.Label(new Rect(this.offsetsWeapons[5].x, this.offsetsWeapons[5].y, this.weaponPictures[5].width, this.weaponPictures[5].height), this.weaponPictures[5]);
 				if (Boo.Lang.Runtime.RuntimeServices.ToBool(this.showOnWhichWeapon[5]))
 				{
 					this.clocks[5].Play();
@@ -157,9 +157,9 @@ public class weaponGUI : MonoBehaviour
 	{
 		return this.weaponInUse;
 	}
-	public void setShowTime(bool @bool, int whichWeapon)
+	public void setShowTime(bool show, int whichWeapon)
 	{
-		this.showOnWhichWeapon[whichWeapon] = @bool;
+		this.showOnWhichWeapon[whichWeapon] = show;
 	}
 	public void resetShowTime()
 	{
