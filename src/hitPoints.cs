@@ -62,7 +62,7 @@ public class hitPoints : MonoBehaviour
 		// Each hit removes the multiplier, e.g. nx 3 with multiplier 1.5 becomes 1.5, then 0.
 		if (nx > 0)
 		{
-			nx -= ((float) (1)) * laserdamageMultiplier;
+			nx -= 1 * laserdamageMultiplier;
 		}
 		if (nx <= 0)
 		{
