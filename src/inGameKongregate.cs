@@ -23,26 +23,21 @@ public class inGameKongregate : MonoBehaviour {
 	{
 		this.tellGuest = false;
 		GameObject.Find("gameOverGUI").SendMessage("hideConnectButton");
-		object obj = GameObject.Find("metricsManager").GetComponent("metricsManager");
-		UnityScript.Lang.UnityRuntimeServices.Invoke(obj, "Submit", new object[0], typeof(MonoBehaviour));
+		UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("metricsManager").GetComponent("metricsManager"), "Submit", new object[0], typeof(MonoBehaviour));
 	}
 	public void UserStillGuest ()
 	{
 		this.tellGuest = true;
 		this.messageHandler = GameObject.Find("GUIMessageHandler").GetComponent("GUIMessageHandler");
-		object obj = this.messageHandler;
-		UnityScript.Lang.UnityRuntimeServices.Invoke(obj, "enableGUI", new object[0], typeof(MonoBehaviour));
-		object obj2 = this.messageHandler;
-		UnityScript.Lang.UnityRuntimeServices.Invoke(obj2, "enableAgain", new object[0], typeof(MonoBehaviour));
-		object obj3 = this.messageHandler;
-		UnityScript.Lang.UnityRuntimeServices.Invoke(obj3, "showMessage", new object[]
+		UnityScript.Lang.UnityRuntimeServices.Invoke(this.messageHandler, "enableGUI", new object[0], typeof(MonoBehaviour));
+		UnityScript.Lang.UnityRuntimeServices.Invoke(this.messageHandler, "enableAgain", new object[0], typeof(MonoBehaviour));
+		UnityScript.Lang.UnityRuntimeServices.Invoke(this.messageHandler, "showMessage", new object[]
 		{
 			"You need to log in.",
 			5,
 			null
 		}, typeof(MonoBehaviour));
-		object obj4 = this.messageHandler;
-		UnityScript.Lang.UnityRuntimeServices.Invoke(obj4, "disableAfterCurrent", new object[0], typeof(MonoBehaviour));
+		UnityScript.Lang.UnityRuntimeServices.Invoke(this.messageHandler, "disableAfterCurrent", new object[0], typeof(MonoBehaviour));
 		GameObject.Find("gameOverGUI").SendMessage("showConnectButton");
 	}
 	public void UserIsLoggedInMessage (string name)
@@ -50,19 +45,15 @@ public class inGameKongregate : MonoBehaviour {
 		this.controller = GameObject.Find("Controller").GetComponent("ControllerAsteroids3d");
 		this.username = name;
 		this.messageHandler = GameObject.Find("GUIMessageHandler").GetComponent("GUIMessageHandler");
-		object obj = this.messageHandler;
-		UnityScript.Lang.UnityRuntimeServices.Invoke(obj, "enableGUI", new object[0], typeof(MonoBehaviour));
-		object obj2 = this.messageHandler;
-		UnityScript.Lang.UnityRuntimeServices.Invoke(obj2, "enableAgain", new object[0], typeof(MonoBehaviour));
-		object obj3 = this.messageHandler;
-		UnityScript.Lang.UnityRuntimeServices.Invoke(obj3, "showMessage", new object[]
+		UnityScript.Lang.UnityRuntimeServices.Invoke(this.messageHandler, "enableGUI", new object[0], typeof(MonoBehaviour));
+		UnityScript.Lang.UnityRuntimeServices.Invoke(this.messageHandler, "enableAgain", new object[0], typeof(MonoBehaviour));
+		UnityScript.Lang.UnityRuntimeServices.Invoke(this.messageHandler, "showMessage", new object[]
 		{
 			"You're logged in, " + name + ". Perfect, you can now submit your score :)",
 			5,
 			null
 		}, typeof(MonoBehaviour));
-		object obj4 = this.controller;
-		UnityScript.Lang.UnityRuntimeServices.Invoke(obj4, "SetUserName", new object[]
+		UnityScript.Lang.UnityRuntimeServices.Invoke(this.controller, "SetUserName", new object[]
 		{
 			name
 		}, typeof(MonoBehaviour));
@@ -75,8 +66,7 @@ public class inGameKongregate : MonoBehaviour {
 		{
 			GameObject.Find("gameOverGUI").SendMessage("hideConnectButton");
 			this.controller = GameObject.Find("Controller").GetComponent("ControllerAsteroids3d");
-			object obj = this.controller;
-			UnityScript.Lang.UnityRuntimeServices.Invoke(obj, "SetUserId", new object[]
+			UnityScript.Lang.UnityRuntimeServices.Invoke(this.controller, "SetUserId", new object[]
 			{
 				id
 			}, typeof(MonoBehaviour));
@@ -122,21 +112,18 @@ public class inGameKongregate : MonoBehaviour {
 			{
 				if (this.username.Equals("Guest"))
 				{
-					object component = GameObject.Find("gameOverGUI").GetComponent("gameOverGUI");
-					UnityScript.Lang.UnityRuntimeServices.Invoke(component, "showConnectButton", new object[0], typeof(MonoBehaviour));
+					UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("gameOverGUI").GetComponent("gameOverGUI"), "showConnectButton", new object[0], typeof(MonoBehaviour));
 				}
 				else
 				{
 					this.logInSuccess = true;
 					this.showLoginButton = false;
-					object component2 = GameObject.Find("metricsManager").GetComponent("metricsManager");
-					UnityScript.Lang.UnityRuntimeServices.Invoke(component2, "Submit", new object[0], typeof(MonoBehaviour));
+					UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("metricsManager").GetComponent("metricsManager"), "Submit", new object[0], typeof(MonoBehaviour));
 				}
 			}
 			else
 			{
-				object component3 = GameObject.Find("gameOverGUI").GetComponent("gameOverGUI");
-				UnityScript.Lang.UnityRuntimeServices.Invoke(component3, "showConnectButton", new object[0], typeof(MonoBehaviour));
+				UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("gameOverGUI").GetComponent("gameOverGUI"), "showConnectButton", new object[0], typeof(MonoBehaviour));
 			}
 		}
 		return UnityRuntimeServices.EmptyEnumerator;
