@@ -70,10 +70,10 @@ public class inGameMenu : MonoBehaviour {
 			// Every audio source except MusicStreamer takes the SFX volume; the streamer uses the
 			// separately scaled music volume.
 			audioList = (AudioSource[]) FindObjectsOfType(typeof(AudioSource));
-			foreach(AudioSource ua in audioList)
+			foreach(AudioSource source in audioList)
 			{
-				if(ua.gameObject.name != "MusicStreamer")
-					ua.volume = currentVolume;
+				if(source.gameObject.name != "MusicStreamer")
+					source.volume = currentVolume;
 			}
 		}
 		else
@@ -91,10 +91,10 @@ public class inGameMenu : MonoBehaviour {
 				musicStreamer.volume = currentMusicVolume * musicStreamerConstant;
 				
 				audioList = (AudioSource[]) FindObjectsOfType(typeof(AudioSource));
-				foreach(AudioSource ua in audioList)
+				foreach(AudioSource source in audioList)
 				{
-					if(ua.gameObject.name != "MusicStreamer")
-						ua.volume = currentVolume;
+					if(source.gameObject.name != "MusicStreamer")
+						source.volume = currentVolume;
 				}
 			}
 		}
