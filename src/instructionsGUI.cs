@@ -19,9 +19,8 @@ public class instructionsGUI : MonoBehaviour {
         GUI.skin = asteroidsSkin;
         // Whatever alpha fadeIn last set becomes the alpha for all GUI drawn here; before the
         // first call it is 0.
-        float guiAlpha = alpha;
         Color _color = GUI.color;
-        _color.a = guiAlpha;
+        _color.a = alpha;
         GUI.color = _color;
 		if (show)
 			drawBackgroundPic ();

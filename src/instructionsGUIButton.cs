@@ -20,9 +20,8 @@ public class instructionsGUIButton : MonoBehaviour {
 	public void OnGUI () 
     {
         GUI.skin = asteroidsSkin;
-        float guiAlpha = alpha;
         Color _color = GUI.color;
-        _color.a = guiAlpha;
+        _color.a = alpha;
         GUI.color = _color;
 		if (allowedToDraw)
 			if(GUI.Button (new Rect(Screen.width-buttonImage.width,0,buttonImage.width,buttonImage.height), buttonImage, "instructionsGUIButton"))
