@@ -34,33 +34,33 @@ public class intro : UnityEngine.MonoBehaviour {
         // A left click skips the intro; the same three calls run in wait() when the timer ends
         // first.
         if (UnityEngine.Input.GetMouseButtonDown(0) && !hasSwitched) {
-            UnityScript.Lang.UnityRuntimeServices.Invoke((object)UnityEngine.GameObject.Find("MenuManager").GetComponent("MenuManager"), "switchToMenu", new object[0], typeof(UnityEngine.MonoBehaviour));
-            UnityScript.Lang.UnityRuntimeServices.Invoke((object)UnityEngine.GameObject.Find("skipIntroGUI").GetComponent("skipIntroGUI"), "fadeOut", new object[0], typeof(UnityEngine.MonoBehaviour));
-            UnityScript.Lang.UnityRuntimeServices.Invoke((object)UnityEngine.GameObject.Find("logoGUI").GetComponent("logoGUI"), "fadeIn", new object[0], typeof(UnityEngine.MonoBehaviour));
+            UnityScript.Lang.UnityRuntimeServices.Invoke(UnityEngine.GameObject.Find("MenuManager").GetComponent("MenuManager"), "switchToMenu", new object[0], typeof(UnityEngine.MonoBehaviour));
+            UnityScript.Lang.UnityRuntimeServices.Invoke(UnityEngine.GameObject.Find("skipIntroGUI").GetComponent("skipIntroGUI"), "fadeOut", new object[0], typeof(UnityEngine.MonoBehaviour));
+            UnityScript.Lang.UnityRuntimeServices.Invoke(UnityEngine.GameObject.Find("logoGUI").GetComponent("logoGUI"), "fadeIn", new object[0], typeof(UnityEngine.MonoBehaviour));
             fadeOut = true;
             hasSwitched = true;
         }
         // The fade continues only while the "AGameByText" alpha stays above zero; the other two
         // logos are faded by the same step but not checked.
-        if (fadeOut && Boo.Lang.Runtime.RuntimeServices.ToBool((object)Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(aGame, "material"), "color"), "a"), (object)0))) {
+        if (fadeOut && Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(aGame, "material"), "color"), "a"), 0))) {
             {
                 // The colour is a value type, so the changed copy must be written back through
                 // material and renderer by the propagate call, or the alpha would not change.
-                object newAlpha = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(aGame, "material"), "color"), "a"), (object)alpha);
+                object newAlpha = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(aGame, "material"), "color"), "a"), alpha);
                 object material = UnityScript.Lang.UnityRuntimeServices.GetProperty(aGame, "material");
                 object color = UnityScript.Lang.UnityRuntimeServices.GetProperty(material, "color");
                 Boo.Lang.Runtime.RuntimeServices.SetProperty(color, "a", newAlpha);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(material, "color", color), new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(aGame, "material", material)});
             }
             {
-                object newAlpha = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(logo, "material"), "color"), "a"), (object)alpha);
+                object newAlpha = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(logo, "material"), "color"), "a"), alpha);
                 object material = UnityScript.Lang.UnityRuntimeServices.GetProperty(logo, "material");
                 object color = UnityScript.Lang.UnityRuntimeServices.GetProperty(material, "color");
                 Boo.Lang.Runtime.RuntimeServices.SetProperty(color, "a", newAlpha);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(material, "color", color), new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(logo, "material", material)});
             }
             {
-                object newAlpha = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(roidsLogo, "material"), "color"), "a"), (object)alpha);
+                object newAlpha = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(roidsLogo, "material"), "color"), "a"), alpha);
                 object material = UnityScript.Lang.UnityRuntimeServices.GetProperty(roidsLogo, "material");
                 object color = UnityScript.Lang.UnityRuntimeServices.GetProperty(material, "color");
                 Boo.Lang.Runtime.RuntimeServices.SetProperty(color, "a", newAlpha);
@@ -76,9 +76,9 @@ public class intro : UnityEngine.MonoBehaviour {
         yield return new UnityEngine.WaitForSeconds(waitTime);
         // Does nothing if a click already switched to the menu during the wait.
         if (!fadeOut && !hasSwitched) {
-            UnityScript.Lang.UnityRuntimeServices.Invoke((object)UnityEngine.GameObject.Find("MenuManager").GetComponent("MenuManager"), "switchToMenu", new object[0], typeof(UnityEngine.MonoBehaviour));
-            UnityScript.Lang.UnityRuntimeServices.Invoke((object)UnityEngine.GameObject.Find("skipIntroGUI").GetComponent("skipIntroGUI"), "fadeOut", new object[0], typeof(UnityEngine.MonoBehaviour));
-            UnityScript.Lang.UnityRuntimeServices.Invoke((object)UnityEngine.GameObject.Find("logoGUI").GetComponent("logoGUI"), "fadeIn", new object[0], typeof(UnityEngine.MonoBehaviour));
+            UnityScript.Lang.UnityRuntimeServices.Invoke(UnityEngine.GameObject.Find("MenuManager").GetComponent("MenuManager"), "switchToMenu", new object[0], typeof(UnityEngine.MonoBehaviour));
+            UnityScript.Lang.UnityRuntimeServices.Invoke(UnityEngine.GameObject.Find("skipIntroGUI").GetComponent("skipIntroGUI"), "fadeOut", new object[0], typeof(UnityEngine.MonoBehaviour));
+            UnityScript.Lang.UnityRuntimeServices.Invoke(UnityEngine.GameObject.Find("logoGUI").GetComponent("logoGUI"), "fadeIn", new object[0], typeof(UnityEngine.MonoBehaviour));
             fadeOut = true;
             hasSwitched = true;
         }
