@@ -47,13 +47,13 @@ public class ironroid : MonoBehaviour
 	{
 		// A temporary point at the laser lets center face it; the laser then flies outward from
 		// the center at its old speed.
-		Transform transform = new GameObject("refPoint").transform;
-		transform.position = laser.transform.position;
-		center.LookAt(transform);
+		Transform refPoint = new GameObject("refPoint").transform;
+		refPoint.position = laser.transform.position;
+		center.LookAt(refPoint);
 		laser.transform.rotation = center.rotation;
 		float magnitude = laser.rigidbody.velocity.magnitude;
 		laser.rigidbody.velocity = laser.transform.forward * magnitude;
-		UnityEngine.Object.Destroy(transform.gameObject);
+		UnityEngine.Object.Destroy(refPoint.gameObject);
 	}
 
 	public virtual void hit(GameObject laser)
