@@ -96,9 +96,8 @@ public class javelinAI : MonoBehaviour
 			lockedTarget = getNewTarget();
 			if (!(RuntimeServices.ToBool(lockedTarget)))
 			{
-				bool temp = false;
 				object tempX = UnityRuntimeServices.GetProperty(javelin, "rigidbody");
-				RuntimeServices.SetProperty(tempX, "isKinematic", temp);
+				RuntimeServices.SetProperty(tempX, "isKinematic", false);
 				UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(javelin, "rigidbody", tempX)});
 				UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(javelin, "rigidbody"), "AddForce", new object[]{RuntimeServices.InvokeBinaryOperator("op_Multiply", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(javelin, "transform"), "forward"), 500)}, typeof(MonoBehaviour));
 				hasTarget = false;
@@ -142,13 +141,12 @@ public class javelinAI : MonoBehaviour
 			RuntimeServices.SetProperty(temp, "rotation", slerper);
 			UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(javelin, "transform", temp)});
 			forceDirection = RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(lockedTarget, "transform"), "position"), UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(javelin, "transform"), "position"));
-			bool kinematic = true;
 			object tempX = UnityRuntimeServices.GetProperty(javelin, "rigidbody");
-			RuntimeServices.SetProperty(tempX, "isKinematic", kinematic);
+			RuntimeServices.SetProperty(tempX, "isKinematic", true);
 			UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[]{new UnityRuntimeServices.MemberValueTypeChange(javelin, "rigidbody", tempX)});
 			// Only this step's distance grows by deltaTime; javelinCruiseSpeed keeps its value, so
 			// the step size stays near constant.
-			double javelinNewSpeed = Convert.ToDouble(javelinCruiseSpeed);
+			double javelinNewSpeed = javelinCruiseSpeed;
 			javelinNewSpeed += UnityEngine.Time.deltaTime;
 			UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(javelin, "transform"), "Translate", new object[]{0, 0, javelinNewSpeed}, typeof(MonoBehaviour));
 		}
@@ -197,11 +195,11 @@ public class javelinAI : MonoBehaviour
 		IEnumerator iterator;
 		for(iterator = UnityRuntimeServices.GetEnumerator(gameObject.transform);  iterator.MoveNext();  )
 		{
-			Transform info = ((Transform) (iterator.Current));
-			if (info.gameObject.name.Equals("Flame"))
+			Transform child = ((Transform) (iterator.Current));
+			if (child.gameObject.name.Equals("Flame"))
 			{
-				UnityRuntimeServices.Invoke(RuntimeServices.Invoke(missileSmoke, "GetComponent", new object[]{"missileSmokeFollow"}), "startFollow", new object[]{info.gameObject}, typeof(MonoBehaviour));
-				UnityRuntimeServices.Update(iterator, ((object) (info)));
+				UnityRuntimeServices.Invoke(RuntimeServices.Invoke(missileSmoke, "GetComponent", new object[]{"missileSmokeFollow"}), "startFollow", new object[]{child.gameObject}, typeof(MonoBehaviour));
+				UnityRuntimeServices.Update(iterator, child);
 			}
 		}
 		// The impact point is estimated again from the positions at the moment the chase begins.
