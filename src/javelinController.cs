@@ -49,7 +49,7 @@ public class javelinController : MonoBehaviour
 	
 	virtual public void  fireJavelin (){
 		
-		lockedTarget = ( ( RuntimeServices.Invoke(RuntimeServices.Invoke(controller, "GetComponent", new object[]{"ControllerAsteroids3d"}), "getTarget", new object[]{}) ) as object );
+		lockedTarget = RuntimeServices.Invoke(RuntimeServices.Invoke(controller, "GetComponent", new object[]{"ControllerAsteroids3d"}), "getTarget", new object[]{});
 		javelin = UnityEngine.Object.Instantiate(missile, ((Vector3)(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(ship, "transform"), "position"))), UnityEngine.Random.rotation);
 
 		
@@ -66,12 +66,12 @@ public class javelinController : MonoBehaviour
 	}
 	
 	virtual public object  giveNewTarget (){
-		returnedTarget = ( ( RuntimeServices.Invoke(RuntimeServices.Invoke(controller, "GetComponent", new object[]{"ControllerAsteroids3d"}), "getTarget", new object[]{}) ) as object );
+		returnedTarget = RuntimeServices.Invoke(RuntimeServices.Invoke(controller, "GetComponent", new object[]{"ControllerAsteroids3d"}), "getTarget", new object[]{});
 		return returnedTarget;
 	}
 	
 	virtual public void  boost (){
-		UnityScript.Lang.UnityRuntimeServices.Invoke(UnityScript.Lang.UnityRuntimeServices.GetProperty(javelin, "rigidbody"), "AddForce", new object[]{((Vector3.forward) * ((float)(500)))}, typeof(UnityEngine.MonoBehaviour));
+		UnityScript.Lang.UnityRuntimeServices.Invoke(UnityScript.Lang.UnityRuntimeServices.GetProperty(javelin, "rigidbody"), "AddForce", new object[]{Vector3.forward * 500}, typeof(UnityEngine.MonoBehaviour));
 	}
 	
 	virtual public void  track (){
