@@ -51,7 +51,7 @@ public class laserCheck : MonoBehaviour {
                 controller.GetComponent<ControllerAsteroids3d>().StartCoroutine(controller.GetComponent<ControllerAsteroids3d>().callPlasmaGun(collision.gameObject));
 
                 // Spawned even when the audio check below fails, so a hit always shows particles.
-                object par = Instantiate((GameObject)controller.GetComponent<ControllerAsteroids3d>().getParticleSystem("laserHit"), gameObject.transform.position - gameObject.transform.forward * impactMove, gameObject.transform.rotation);
+                Instantiate((GameObject)controller.GetComponent<ControllerAsteroids3d>().getParticleSystem("laserHit"), gameObject.transform.position - gameObject.transform.forward * impactMove, gameObject.transform.rotation);
 
                 // A laser whose sound is still playing is stripped and flagged; Update then
                 // destroys it once the sound ends, so the shot sound is not cut off. One whose
@@ -117,7 +117,7 @@ public class laserCheck : MonoBehaviour {
     public virtual void ironroidHit(GameObject roid) {
         controller.GetComponent<ControllerAsteroids3d>().StartCoroutine(controller.GetComponent<ControllerAsteroids3d>().callPlasmaGun(roid));
 
-        object par = Instantiate((GameObject)controller.GetComponent<ControllerAsteroids3d>().getParticleSystem("laserHit"), gameObject.transform.position - gameObject.transform.forward * impactMove, gameObject.transform.rotation);
+        Instantiate((GameObject)controller.GetComponent<ControllerAsteroids3d>().getParticleSystem("laserHit"), gameObject.transform.position - gameObject.transform.forward * impactMove, gameObject.transform.rotation);
 
         if (GetComponent<AudioSource>().isPlaying) {
             //must destroy existing children before ship then will be gone AND can see explosion animation
@@ -146,7 +146,7 @@ public class laserCheck : MonoBehaviour {
     /// </summary>
     public virtual void shipHit() {
        
-        object par = Instantiate((GameObject)controller.GetComponent<ControllerAsteroids3d>().getParticleSystem("laserHit"), gameObject.transform.position - gameObject.transform.forward * impactMove, gameObject.transform.rotation);
+        Instantiate((GameObject)controller.GetComponent<ControllerAsteroids3d>().getParticleSystem("laserHit"), gameObject.transform.position - gameObject.transform.forward * impactMove, gameObject.transform.rotation);
         controller.GetComponent<ControllerAsteroids3d>().hitByLaser();
 
         if (GetComponent<AudioSource>().isPlaying) {
