@@ -41,15 +41,15 @@ public class laserMarker : MonoBehaviour {
                 line.SetPosition(1, endPoint.position);
 
             }
-            else if (!(Object)javelin)
+            else if (!javelin)
             {
                 ((GameObject)laserMarkerController).GetComponent<laserMarkerController>().oneMarkerLess();
                 Destroy(gameObject);
             }
-            else if (!(Object)target)
+            else if (!target)
             {
                 target = getNewTarget();
-                if ((Object)target)
+                if (target)
                     endPoint = target.transform;
                 else
                 {
