@@ -20,8 +20,7 @@ public class laserMuzzleFlash : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (base.renderer.enabled == flag)
+		if (base.renderer.enabled)
 		{
 			laserPowerLevel = RuntimeServices.UnboxInt32(UnityRuntimeServices.Invoke(GameObject.Find("shipobj").GetComponent("laserProperties"), "GetPowerLevel", new object[0], typeof(MonoBehaviour)));
 			if (laserPowerLevel == 1)
