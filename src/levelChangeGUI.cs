@@ -202,7 +202,7 @@ public class levelChangeGUI : MonoBehaviour
 	public levelChangeGUI()
 	{
 		nativeVerticalResolution = 450;
-		Offset = new Vector2(1.619587f, (float)0);
+		Offset = new Vector2(1.619587f, 0);
 		groupXLeft = 172.06f;
 		groupXRight = 509.194f;
 		groupYTop = 115.4979f;
@@ -220,7 +220,7 @@ public class levelChangeGUI : MonoBehaviour
 		doneButtonSize = new Vector2(52.21468f, 24.99982f);
 		levelTextOffset = new Vector2(7.564349f, 3.194052f);
 		levelTextSize = new Vector2(122.6252f, 8.990429f);
-		weaponPicture = new Vector2((float)52, (float)65);
+		weaponPicture = new Vector2(52, 65);
 		textSize = new Vector2(44.93671f, 27.93726f);
 		wp1TextOffset = new Vector2(7.768913f, 93.94872f);
 		missileString = "Buy Ammo (05 kr)";
