@@ -7,7 +7,7 @@ public class levelChangeGUIBackImage : MonoBehaviour
 
 	private bool drawImage;
 
-	public UnityEngine.Texture2D jx;
+	public UnityEngine.Texture2D backImage;
 
 	public Vector2 levelChangeGUIBackImageOffset;
 
@@ -15,7 +15,7 @@ public class levelChangeGUIBackImage : MonoBehaviour
 
 	public levelChangeGUIBackImage()
 	{
-		levelChangeGUIBackImageOffset = new Vector2((float)130, (float)87);
+		levelChangeGUIBackImageOffset = new Vector2(130, 87);
 	}
 
 	public virtual void Start()
@@ -30,8 +30,8 @@ public class levelChangeGUIBackImage : MonoBehaviour
 		{
 			GUI.depth = 2;
 			// The Y position is measured from the bottom of the screen, so the image keeps an 87
-			// px bottom margin at any resolution; jx must be assigned or this throws.
-			GUI.Label(new Rect(levelChangeGUIBackImageOffset.x, Screen.height - jx.height - levelChangeGUIBackImageOffset.y, jx.width, jx.height), jx);
+			// px bottom margin at any resolution; backImage must be assigned or this throws.
+			GUI.Label(new Rect(levelChangeGUIBackImageOffset.x, Screen.height - backImage.height - levelChangeGUIBackImageOffset.y, backImage.width, backImage.height), backImage);
 		}
 	}
 
