@@ -14,12 +14,11 @@ public class levelChanger : UnityEngine.MonoBehaviour {
     }
     public virtual void Awake() => metrics = UnityEngine.GameObject.Find("metricsManager").GetComponent("metricsManager");
     public virtual void Update() {
-        bool trueVar = true;
         // Destroys at most one laser clone per frame, and explosions only once no laser clone is
         // left, so a cleanup can take several frames.
-        if (killThem == trueVar && UnityEngine.GameObject.Find("Laser(Clone)")) UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("Laser(Clone)"));
+        if (killThem && UnityEngine.GameObject.Find("Laser(Clone)")) UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("Laser(Clone)"));
          else {
-            if (killThem == trueVar && UnityEngine.GameObject.Find("asteroidExplosion(Clone)")) UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("asteroidExplosion(Clone)"));
+            if (killThem && UnityEngine.GameObject.Find("asteroidExplosion(Clone)")) UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("asteroidExplosion(Clone)"));
              else {
                 // The cleanup turns itself off once no laser or explosion clone is found.
                 killThem = false;
@@ -35,7 +34,7 @@ public class levelChanger : UnityEngine.MonoBehaviour {
         killStuff();
         if (doContinue) {
             levelInt = checked(levelInt + 1);
-            UnityScript.Lang.UnityRuntimeServices.Invoke((object)((UnityEngine.Component)controller).GetComponent("ControllerAsteroids3d"), "generateAsteroids", new object[]{levelInt}, typeof(UnityEngine.MonoBehaviour));
+            UnityScript.Lang.UnityRuntimeServices.Invoke(controller.GetComponent("ControllerAsteroids3d"), "generateAsteroids", new object[]{levelInt}, typeof(UnityEngine.MonoBehaviour));
         }
     }
     public virtual int getLevel() => levelInt;
