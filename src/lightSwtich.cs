@@ -11,13 +11,11 @@ public class lightSwtich : UnityEngine.MonoBehaviour {
         StartCoroutine_Auto(flickerLight());
     }
     public virtual System.Collections.IEnumerator flickerLight() {
-        Boo.Lang.Runtime.RuntimeServices.SetProperty((object)(((UnityEngine.Component)this).gameObject)
-.GetComponent(typeof(UnityEngine.Light)), "enabled", (object)false);
+        Boo.Lang.Runtime.RuntimeServices.SetProperty(gameObject.GetComponent(typeof(UnityEngine.Light)), "enabled", false);
         // Reads the shared field after it was set, so a later Update can change the value before
         // this wait is built.
         yield return new UnityEngine.WaitForSeconds(Boo.Lang.Runtime.RuntimeServices.UnboxSingle(flickerValue));
-        Boo.Lang.Runtime.RuntimeServices.SetProperty((object)(((UnityEngine.Component)this).gameObject)
-.GetComponent(typeof(UnityEngine.Light)), "enabled", (object)true);
+        Boo.Lang.Runtime.RuntimeServices.SetProperty(gameObject.GetComponent(typeof(UnityEngine.Light)), "enabled", true);
         yield return new UnityEngine.WaitForSeconds(0.1f);
     }
     public virtual void Main() {
