@@ -79,9 +79,7 @@ public class logoGUI : MonoBehaviour
 		// The alpha is applied to GUI.color even while show is false, so it also tints any GUI
 		// drawn after this within the same pass.
 		temp_color = GUI.color;
-		float temp_float;
-		temp_float = (float)alpha;
-		temp_color.a = temp_float;
+		temp_color.a = (float)alpha;
 		GUI.color = temp_color;
 		if (show)
 		{
@@ -114,7 +112,7 @@ public class logoGUI : MonoBehaviour
 	{
 		// Bottom-right corner, 2 px in from both screen edges.
 		GUI.BeginGroup(new Rect(Screen.width - buttonWidth - 2, Screen.height - buttonHeight - 2, buttonWidth, buttonHeight));
-		GUILayout.BeginArea(new Rect((float)0, (float)0, buttonWidth, buttonHeight));
+		GUILayout.BeginArea(new Rect(0, 0, buttonWidth, buttonHeight));
 		GUILayout.Label(string.Empty, labelStyle, new GUILayoutOption[0]);
 		GUILayout.EndArea();
 		GUI.EndGroup();
