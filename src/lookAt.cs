@@ -8,7 +8,7 @@ public class lookAt : UnityEngine.MonoBehaviour {
     /// <summary>
     /// Turns toward the target every frame, keeping worldUp as the up direction.
     /// </summary>
-    public virtual void Update() => ((UnityEngine.Component)this).transform.LookAt(target, worldUp);
+    public virtual void Update() => transform.LookAt(target, worldUp);
     public virtual void Main() {
     }
 }
