@@ -102,34 +102,34 @@ public class manageAsteroids : MonoBehaviour
 	/// </summary>
 	public virtual void deliverPoints(GameObject asteroid)
 	{
-		int num = default(int);
+		int earnedPoints = 0;
 		if (asteroid.name.Contains("Asteroid stor"))
 		{
-			num = checked(pointsBigAsteroid * comboMultiplier);
+			earnedPoints = checked(pointsBigAsteroid * comboMultiplier);
 		}
 		else if (asteroid.name.Contains("Asteroid Mellan"))
 		{
-			num = checked(pointsMediumAsteroid * comboMultiplier);
+			earnedPoints = checked(pointsMediumAsteroid * comboMultiplier);
 		}
 		else if (asteroid.name.Contains("Asteroid Liten"))
 		{
-			num = checked(pointsSmallAsteroid * comboMultiplier);
+			earnedPoints = checked(pointsSmallAsteroid * comboMultiplier);
 		}
 		else if (asteroid.name.Contains("ronroid"))
 		{
-			num = checked(pointsIronroid * comboMultiplier);
+			earnedPoints = checked(pointsIronroid * comboMultiplier);
 		}
 		else if (asteroid.name.Contains("isruptor"))
 		{
-			num = checked(pointsDisruptorroid * comboMultiplier);
+			earnedPoints = checked(pointsDisruptorroid * comboMultiplier);
 		}
 		else if (asteroid.name.Contains("rainroid"))
 		{
-			num = checked(pointsDrainroid * comboMultiplier);
+			earnedPoints = checked(pointsDrainroid * comboMultiplier);
 		}
-		flashPoints(num, asteroid.transform.position);
+		flashPoints(earnedPoints, asteroid.transform.position);
 		// The running total, not the increment, is sent to the controller.
-		Points = checked(Points + num);
+		Points = checked(Points + earnedPoints);
 		UnityRuntimeServices.Invoke(controller.GetComponent("ControllerAsteroids3d"), "updatePoints", new object[] { Points }, typeof(MonoBehaviour));
 	}
 
@@ -145,7 +145,7 @@ public class manageAsteroids : MonoBehaviour
 	/// </summary>
 	public virtual void destroyAsteroid(GameObject asteroid)
 	{
-		object @object = UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Invoke(controller.GetComponent("ControllerAsteroids3d"), "getParticleSystem", new object[] { "asteroidKill" }), asteroid.transform.position + new Vector3(0f, 10f, 0f), asteroid.transform.rotation);
+		UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Invoke(controller.GetComponent("ControllerAsteroids3d"), "getParticleSystem", new object[] { "asteroidKill" }), asteroid.transform.position + new Vector3(0f, 10f, 0f), asteroid.transform.rotation);
 		playSound();
 		UnityRuntimeServices.Invoke(comboSystem, "objectDestroyed", new object[] { asteroid.transform.position }, typeof(MonoBehaviour));
 		// Destroying a disruptor also cancels the enemy tractor-beam call.
@@ -169,27 +169,22 @@ public class manageAsteroids : MonoBehaviour
 			UnityRuntimeServices.Invoke(controller.GetComponent("ControllerAsteroids3d"), "addAnActiveAsteroid", new object[] { asteroidMedium1 }, typeof(MonoBehaviour));
 			// TransformPoint minus position gives the local offset rotated into world space. Here
 			// that is a speed of 20 along the child's right axis.
-			Vector3 vector = asteroidMedium1.transform.TransformPoint(new Vector3(20f, 0f, 0f));
-			asteroidMedium1.rigidbody.velocity = vector - asteroidMedium1.transform.position;
+			asteroidMedium1.rigidbody.velocity = asteroidMedium1.transform.TransformPoint(new Vector3(20f, 0f, 0f)) - asteroidMedium1.transform.position;
 			asteroidMedium2 = (GameObject)UnityEngine.Object.Instantiate(mAsteroid2, asteroid.transform.position - asteroid.transform.right * 15f + asteroid.transform.forward * 15f, asteroid.transform.rotation);
 			UnityRuntimeServices.Invoke(controller.GetComponent("ControllerAsteroids3d"), "addAnActiveAsteroid", new object[] { asteroidMedium2 }, typeof(MonoBehaviour));
-			Vector3 vector2 = asteroidMedium2.transform.TransformPoint(new Vector3(-5f, 0f, 17f));
-			asteroidMedium2.rigidbody.velocity = vector2 - asteroidMedium2.transform.position;
+			asteroidMedium2.rigidbody.velocity = asteroidMedium2.transform.TransformPoint(new Vector3(-5f, 0f, 17f)) - asteroidMedium2.transform.position;
 			asteroidMedium3 = (GameObject)UnityEngine.Object.Instantiate(mAsteroid3, asteroid.transform.position - asteroid.transform.right * 15f - asteroid.transform.forward * 15f, asteroid.transform.rotation);
 			UnityRuntimeServices.Invoke(controller.GetComponent("ControllerAsteroids3d"), "addAnActiveAsteroid", new object[] { asteroidMedium3 }, typeof(MonoBehaviour));
-			Vector3 vector3 = asteroidMedium3.transform.TransformPoint(new Vector3(-15f, 0f, -15f));
-			asteroidMedium3.rigidbody.velocity = vector3 - asteroidMedium3.transform.position;
+			asteroidMedium3.rigidbody.velocity = asteroidMedium3.transform.TransformPoint(new Vector3(-15f, 0f, -15f)) - asteroidMedium3.transform.position;
 		}
 		else if (asteroid.name.Contains("Asteroid Mellan"))
 		{
 			asteroidSmall1 = (GameObject)UnityEngine.Object.Instantiate(sAsteroid1, asteroid.transform.position - asteroid.transform.right * 7f + asteroid.transform.forward * 9f, asteroid.transform.rotation);
 			UnityRuntimeServices.Invoke(controller.GetComponent("ControllerAsteroids3d"), "addAnActiveAsteroid", new object[] { asteroidSmall1 }, typeof(MonoBehaviour));
-			Vector3 vector4 = asteroidSmall1.transform.TransformPoint(new Vector3(-10f, 0f, 25f));
-			asteroidSmall1.rigidbody.velocity = vector4 - asteroidSmall1.transform.position;
+			asteroidSmall1.rigidbody.velocity = asteroidSmall1.transform.TransformPoint(new Vector3(-10f, 0f, 25f)) - asteroidSmall1.transform.position;
 			asteroidSmall2 = (GameObject)UnityEngine.Object.Instantiate(sAsteroid2, asteroid.transform.position + asteroid.transform.right * 7f - asteroid.transform.forward * 9f, asteroid.transform.rotation);
 			UnityRuntimeServices.Invoke(controller.GetComponent("ControllerAsteroids3d"), "addAnActiveAsteroid", new object[] { asteroidSmall2 }, typeof(MonoBehaviour));
-			Vector3 vector5 = asteroidSmall2.transform.TransformPoint(new Vector3(10f, 0f, -25f));
-			asteroidSmall2.rigidbody.velocity = vector5 - asteroidSmall2.transform.position;
+			asteroidSmall2.rigidbody.velocity = asteroidSmall2.transform.TransformPoint(new Vector3(10f, 0f, -25f)) - asteroidSmall2.transform.position;
 		}
 	}
 
