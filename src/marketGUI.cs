@@ -164,13 +164,13 @@ public class marketGUI : MonoBehaviour {
 		{
 			//Upgrade ammo
 			if(weaponIsUnlocked[a]==true && weaponAmmoCost[a]>kredits){
-				var tempAlpha=0.2f;  var myColor=GUI.color;  myColor.a=tempAlpha;  GUI.color=myColor;
+				var myColor=GUI.color;  myColor.a=0.2f;  GUI.color=myColor;
 			}
 			else if(weaponIsUnlocked[a]==false && weaponCostToUnlock[a]>kredits){
-				var tempAlpha1=0.2f;  var myColor1=GUI.color;  myColor1.a=tempAlpha1;  GUI.color=myColor1;
+				var myColor=GUI.color;  myColor.a=0.2f;  GUI.color=myColor;
 			}
 			else if(weaponAmmoStatus[a]>=weaponAmmoCap[a]){
-				var tempAlpha2=0.2f;  var myColor2=GUI.color;  myColor2.a=tempAlpha2;  GUI.color=myColor2;
+				var myColor=GUI.color;  myColor.a=0.2f;  GUI.color=myColor;
 			}
 			
 			if(weaponIsUnlocked[a]==true){
@@ -198,7 +198,7 @@ public class marketGUI : MonoBehaviour {
 			}
 	
 			if(GUI.color.a<1){
-				var tempAlpha3=1;  var myColor3=GUI.color;  myColor3.a=tempAlpha3;  GUI.color=myColor3;
+				var myColor=GUI.color;  myColor.a=1;  GUI.color=myColor;
 			}
 		}
 		GUILayout.EndVertical();
@@ -210,13 +210,13 @@ public class marketGUI : MonoBehaviour {
 		{
 			//Upgrade ammo
 			if(weaponIsUnlocked[a]==true && weaponAmmoCost[a]>kredits){
-				var tempAlpha4=0.2f;  var myColor4=GUI.color;  myColor4.a=tempAlpha4;  GUI.color=myColor4;
+				var myColor=GUI.color;  myColor.a=0.2f;  GUI.color=myColor;
 			}
 			else if(weaponIsUnlocked[a]==false && weaponCostToUnlock[a]>kredits){
-				var tempAlpha5=0.2f;  var myColor5=GUI.color;  myColor5.a=tempAlpha5;  GUI.color=myColor5;
+				var myColor=GUI.color;  myColor.a=0.2f;  GUI.color=myColor;
 			}
 			else if(weaponAmmoStatus[a]>=weaponAmmoCap[a]){
-				var tempAlpha6=0.2f;  var myColor6=GUI.color;  myColor6.a=tempAlpha6;  GUI.color=myColor6;
+				var myColor=GUI.color;  myColor.a=0.2f;  GUI.color=myColor;
 			}
 			
 			if(weaponIsUnlocked[a]==true){
@@ -242,7 +242,7 @@ public class marketGUI : MonoBehaviour {
 			}
 	
 			if(GUI.color.a<1){
-				var tempAlpha7=1;  var myColor7=GUI.color;  myColor7.a=tempAlpha7;  GUI.color=myColor7;
+				var myColor=GUI.color;  myColor.a=1;  GUI.color=myColor;
 			}
 		}
 		GUILayout.EndVertical();
@@ -254,10 +254,10 @@ public class marketGUI : MonoBehaviour {
 		shieldButtonText=("Upgrade Shield\n  " + (upgradeShieldCost+(shieldLvl*100)).ToString() + " Kr");
 		// Alpha is reset first because the last weapon button may have left it dimmed.
 		if(GUI.color.a<1){
-				var tempAlpha8=1;  var myColor8=GUI.color;  myColor8.a=tempAlpha8;  GUI.color=myColor8;
+				var myColor=GUI.color;  myColor.a=1;  GUI.color=myColor;
 		}
 		if(kredits < (upgradeShieldCost+(shieldLvl*100) ) || shieldLvl>=5 ){	//if can't buy, darken colors
-			var tempAlpha9=0.2f;  var myColor9=GUI.color;  myColor9.a=tempAlpha9;  GUI.color=myColor9;
+			var myColor=GUI.color;  myColor.a=0.2f;  GUI.color=myColor;
 		}
 		if(shieldLvl>=5)	shieldButtonText="Shield\nMax Level";
 		
@@ -275,7 +275,7 @@ public class marketGUI : MonoBehaviour {
 				shieldLvl=shieldLvl+1;
 		}
 		if(GUI.color.a<1){
-				var tempAlpha10=1;  var myColor10=GUI.color;  myColor10.a=tempAlpha10;  GUI.color=myColor10;
+				var myColor=GUI.color;  myColor.a=1;  GUI.color=myColor;
 		}
 		if (GUILayout.Button("DONE","DoneButton"))
 		{
@@ -292,11 +292,11 @@ public class marketGUI : MonoBehaviour {
 		GUILayout.BeginArea(new Rect(posx+288, posy+55, 300, 150));
 		GUILayout.BeginVertical();
 		GUILayout.BeginHorizontal();
-		object temp = null;
-		// temp stays null when getLevel converts to false, for example a level of 0.
+		object level = null;
+		// level stays null when getLevel converts to false, for example a level of 0.
 		if(System.Convert.ToBoolean((object)controller.getLevel()))
-			temp=controller.getLevel();
-		GUILayout.Label("Wave " + temp.ToString() + "  survived!");
+			level=controller.getLevel();
+		GUILayout.Label("Wave " + level.ToString() + "  survived!");
 		GUILayout.EndHorizontal();
 		
 		GUILayout.BeginHorizontal();
