@@ -59,7 +59,7 @@ public class metricsManager : MonoBehaviour {
 			gotHighestCombo = true;
 			
 			object comp = GetComponent("inGameMetricsCollection");
-			comp.Invoke("SubmitGotMaxCombo",new System.Object[] {(int)1, userId});
+			comp.Invoke("SubmitGotMaxCombo",new System.Object[] {1, userId});
 		
 		}
 		
@@ -98,15 +98,15 @@ public class metricsManager : MonoBehaviour {
 		//log in
 		if (KongregateAPI.isKongregate && !"Guest".Equals(userName) && !submitted) {
 			
-			comp.Invoke("SubmitKreditsCollected", new System.Object[] {(int)creditsPickedUp, userId});
+			comp.Invoke("SubmitKreditsCollected", new System.Object[] {creditsPickedUp, userId});
 			
 			comp.Invoke("SubmitHighScore", new System.Object[] {controller.Invoke("getPoints",new System.Object[0]), userId});
 			
-			comp.Invoke("SubmitTotalAmountsLaserShotsFired", new System.Object[] {(int)plasmaShots, userId});
+			comp.Invoke("SubmitTotalAmountsLaserShotsFired", new System.Object[] {plasmaShots, userId});
 			
-			comp.Invoke("SubmitMaxTimesLaserBounced", new System.Object[]{(int)mostBounces, userId});
+			comp.Invoke("SubmitMaxTimesLaserBounced", new System.Object[]{mostBounces, userId});
 			
-			comp.Invoke("SubmitMaxAmountOfKreditsCollected", new System.Object[] {(int)creditsPickedUp, userId});		
+			comp.Invoke("SubmitMaxAmountOfKreditsCollected", new System.Object[] {creditsPickedUp, userId});		
 			
 			waitingToSend = false;
 			submitted = true;
