@@ -7,8 +7,7 @@ public class menuStartupMetricsSignal : MonoBehaviour
 {
 	public new void Start()
 	{
-		object obj = GameObject.Find("StartupMetricsManager").GetComponent("startupMetricsManager");
-		UnityScript.Lang.UnityRuntimeServices.Invoke(obj, "UpdateMenuStartupMetrics", new object[]
+		UnityScript.Lang.UnityRuntimeServices.Invoke(GameObject.Find("StartupMetricsManager").GetComponent("startupMetricsManager"), "UpdateMenuStartupMetrics", new object[]
 		{
 			1
 		}, typeof(MonoBehaviour));
