@@ -12,7 +12,7 @@ public class intro : UnityEngine.MonoBehaviour {
     /// Amount taken off each logo's alpha per frame, so the fade speed depends on frame rate: at
     /// 0.05 an alpha of 1 reaches zero after about 20 frames.
     /// </summary>
-    public float alpha;
+    public float fadeOutSpeed;
     /// <summary>
     /// Set by either a click or the timer, so the menu switch, GUI fade-out and logo fade-in run
     /// only once.
@@ -20,7 +20,7 @@ public class intro : UnityEngine.MonoBehaviour {
     public bool hasSwitched;
     public intro() {
         this.waitTime = 3;
-        this.alpha = 0.05f;
+        this.fadeOutSpeed = 0.05f;
     }
     public virtual void Start() {
         StartCoroutine_Auto(wait());
@@ -46,21 +46,21 @@ public class intro : UnityEngine.MonoBehaviour {
             {
                 // The colour is a value type, so the changed copy must be written back through
                 // material and renderer by the propagate call, or the alpha would not change.
-                object newAlpha = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(aGame, "material"), "color"), "a"), alpha);
+                object newAlpha = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(aGame, "material"), "color"), "a"), fadeOutSpeed);
                 object material = UnityScript.Lang.UnityRuntimeServices.GetProperty(aGame, "material");
                 object color = UnityScript.Lang.UnityRuntimeServices.GetProperty(material, "color");
                 Boo.Lang.Runtime.RuntimeServices.SetProperty(color, "a", newAlpha);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(material, "color", color), new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(aGame, "material", material)});
             }
             {
-                object newAlpha = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(logo, "material"), "color"), "a"), alpha);
+                object newAlpha = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(logo, "material"), "color"), "a"), fadeOutSpeed);
                 object material = UnityScript.Lang.UnityRuntimeServices.GetProperty(logo, "material");
                 object color = UnityScript.Lang.UnityRuntimeServices.GetProperty(material, "color");
                 Boo.Lang.Runtime.RuntimeServices.SetProperty(color, "a", newAlpha);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[]{new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(material, "color", color), new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(logo, "material", material)});
             }
             {
-                object newAlpha = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(roidsLogo, "material"), "color"), "a"), alpha);
+                object newAlpha = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(roidsLogo, "material"), "color"), "a"), fadeOutSpeed);
                 object material = UnityScript.Lang.UnityRuntimeServices.GetProperty(roidsLogo, "material");
                 object color = UnityScript.Lang.UnityRuntimeServices.GetProperty(material, "color");
                 Boo.Lang.Runtime.RuntimeServices.SetProperty(color, "a", newAlpha);
