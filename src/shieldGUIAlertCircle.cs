@@ -8,11 +8,11 @@ public class shieldGUIAlertCircle : UnityEngine.MonoBehaviour {
     /// <summary>
     /// Alpha of the red colours, 1 when red is on and the GUI is shown, else 0.
     /// </summary>
-    public int ar;
+    public int redAlpha;
     /// <summary>
     /// Alpha of the blue colours, set by the same rule for blue.
     /// </summary>
-    public int ab;
+    public int blueAlpha;
     private bool showGUI;
     public shieldGUIAlertCircle() {
         this.showGUI = true;
@@ -37,15 +37,15 @@ public class shieldGUIAlertCircle : UnityEngine.MonoBehaviour {
         if (!doItr && doBlue) return;
         // While the GUI is disabled the alpha stays 0, so the ring stays hidden even though doRed
         // is stored.
-        if (doRed && showGUI) ar = 1; else ar = 0;
+        if (doRed && showGUI) redAlpha = 1; else redAlpha = 0;
         // Emission, specular and main colour all get the same colour and alpha, on both the inner
         // and the outer part.
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color(1, 0, 0, ar)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color(1, 0, 0, ar)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color(1, 0, 0, ar)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color(1, 0, 0, ar)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color(1, 0, 0, ar)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color(1, 0, 0, ar)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color(1, 0, 0, redAlpha)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color(1, 0, 0, redAlpha)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color(1, 0, 0, redAlpha)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color(1, 0, 0, redAlpha)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color(1, 0, 0, redAlpha)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color(1, 0, 0, redAlpha)}, typeof(UnityEngine.MonoBehaviour));
         // Red flashes at speed 4, twice the blue speed, and the flashing stops when doRed is
         // false.
         UnityScript.Lang.UnityRuntimeServices.Invoke(flasher, "setFadeSpeed", new object[]{4}, typeof(UnityEngine.MonoBehaviour));
@@ -59,13 +59,13 @@ public class shieldGUIAlertCircle : UnityEngine.MonoBehaviour {
         doBlue = doItb;
         if (doItb) doRed = false;
         if (!doItb && doRed) return;
-        if (doBlue && showGUI) ab = 1; else ab = 0;
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color(0, 0, 1, ab)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color(0, 0, 1, ab)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color(0, 0, 1, ab)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color(0, 0, 1, ab)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color(0, 0, 1, ab)}, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color(0, 0, 1, ab)}, typeof(UnityEngine.MonoBehaviour));
+        if (doBlue && showGUI) blueAlpha = 1; else blueAlpha = 0;
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color(0, 0, 1, blueAlpha)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color(0, 0, 1, blueAlpha)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(innerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color(0, 0, 1, blueAlpha)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Emission", new UnityEngine.Color(0, 0, 1, blueAlpha)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_SpecColor", new UnityEngine.Color(0, 0, 1, blueAlpha)}, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke((UnityScript.Lang.UnityRuntimeServices.GetProperty((UnityScript.Lang.UnityRuntimeServices.GetProperty(outerPart, "renderer")), "material")), "SetColor", new object[]{"_Color", new UnityEngine.Color(0, 0, 1, blueAlpha)}, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke(flasher, "setFadeSpeed", new object[]{2}, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke(flasher, "fadeInAndOut", new object[]{doBlue}, typeof(UnityEngine.MonoBehaviour));
     }

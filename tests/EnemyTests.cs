@@ -69,16 +69,16 @@ public class EnemyTests {
 		Play.Start("1", Skipped);
 		GameObject ironroid = Spawn("ironroid");
 		Play.Run("wait 4");
-		float hitPoints = Field<float>(ironroid.GetComponent<hitPoints>(), "nx");
+		float hitPoints = Field<float>(ironroid.GetComponent<hitPoints>(), "hitPointsLeft");
 		int reflected = 0;
 		for (int n = 0; n < 20 && reflected < 6; n++) {
 			Shoot(ironroid);
 			reflected = GameObject.FindGameObjectsWithTag("Laser").Sum(l => l.GetComponent<laserCheck>().nmbrOfReflections);
 		}
 		Assert.Equal(6, reflected);
-		Assert.Equal(hitPoints, Field<float>(ironroid.GetComponent<hitPoints>(), "nx"));
+		Assert.Equal(hitPoints, Field<float>(ironroid.GetComponent<hitPoints>(), "hitPointsLeft"));
 		Shoot(ironroid);
-		Assert.True(Field<float>(ironroid.GetComponent<hitPoints>(), "nx") < hitPoints, "the seventh shot hits");
+		Assert.True(Field<float>(ironroid.GetComponent<hitPoints>(), "hitPointsLeft") < hitPoints, "the seventh shot hits");
 		Assert.Empty(Engine.errors);
 	}
 

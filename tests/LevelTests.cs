@@ -34,7 +34,7 @@ public class LevelTests {
 		Play.Run("wait 1\nclick \"Skip Tutorial\"\nwait 0.1");
 	}
 	static float HitPointsLeft(GameObject roid) {
-		return (float)typeof(hitPoints).GetField("nx", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(roid.GetComponent<hitPoints>());
+		return (float)typeof(hitPoints).GetField("hitPointsLeft", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(roid.GetComponent<hitPoints>());
 	}
 	// Turns the ship toward the target (a frame of turning is 5.6 degrees) and thrusts a little, until it is gone.
 	static void FlyInto(GameObject target) {

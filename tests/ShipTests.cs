@@ -52,7 +52,7 @@ public class ShipTests : IDisposable {
 		Material clock = GameObject.Find("shieldClock").renderer.material;
 		Assert.Equal(-0.537f, clock.mainTextureOffset.x, 3);
 		Chase(Roid, () => Shield.getHealth() < 4, 12.5f);
-		Assert.Equal(1, Play.Script<shieldGUIAlertCircle>("shieldGUIAlertCircle").ar);
+		Assert.Equal(1, Play.Script<shieldGUIAlertCircle>("shieldGUIAlertCircle").redAlpha);
 		Assert.True(Play.Script<FadeInAndOut>("shieldGUIAlertCircle").doFade, "the alert circle flashes red");
 		Assert.Equal(-(0.4165f * Shield.getHealth() / 5 + 0.1205f), clock.mainTextureOffset.x, 2);
 		Chase(Roid, () => Play.Script<destroyPlayerShip>("shipobj").killable, 12.5f);
@@ -72,7 +72,7 @@ public class ShipTests : IDisposable {
 		Assert.InRange(health, 1, 1.1f);
 		Play.Run("wait 1");
 		Assert.Equal(health + 0.3f, Shield.getHealth(), 2);
-		Assert.Equal(1, Play.Script<shieldGUIAlertCircle>("shieldGUIAlertCircle").ab);
+		Assert.Equal(1, Play.Script<shieldGUIAlertCircle>("shieldGUIAlertCircle").blueAlpha);
 		Assert.Empty(Engine.errors);
 	}
 
