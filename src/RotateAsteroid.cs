@@ -22,6 +22,6 @@ public class RotateAsteroid : MonoBehaviour
 
 	public virtual void Update()
 	{
-		((Component) this).transform.Rotate((0f - Time.deltaTime) * (float) XAxisRotateSpeed, (0f - Time.deltaTime) * (float) YAxisRotateSpeed, (0f - Time.deltaTime) * (float) ZAxisRotateSpeed);
+		transform.Rotate((0f - Time.deltaTime) * XAxisRotateSpeed, (0f - Time.deltaTime) * YAxisRotateSpeed, (0f - Time.deltaTime) * ZAxisRotateSpeed);
 	}
 }

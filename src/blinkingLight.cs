@@ -24,9 +24,9 @@ public class blinkingLight : MonoBehaviour
 	{
 		// Light goes dark first, then back to full after secondsLit, and stays lit as long.
 		blinking = true;
-		RuntimeServices.SetProperty(((Component) this).gameObject.GetComponent(typeof(Light)), "intensity", 0);
+		RuntimeServices.SetProperty(gameObject.GetComponent(typeof(Light)), "intensity", 0);
 		yield return new WaitForSeconds(secondsLit);
-		RuntimeServices.SetProperty(((Component) this).gameObject.GetComponent(typeof(Light)), "intensity", 1);
+		RuntimeServices.SetProperty(gameObject.GetComponent(typeof(Light)), "intensity", 1);
 		yield return new WaitForSeconds(secondsLit);
 		blinking = false;
 	}

@@ -12,7 +12,7 @@ public class bloomFadeOut : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bloom = ((Component) this).gameObject.GetComponent(typeof(BloomAndFlares));
+		bloom = gameObject.GetComponent(typeof(BloomAndFlares));
 	}
 
 	/// <summary>
@@ -23,7 +23,7 @@ public class bloomFadeOut : MonoBehaviour
 	{
 		if (fade)
 		{
-			RuntimeServices.SetProperty(bloom, "bloomThreshhold", RuntimeServices.InvokeBinaryOperator("op_Addition", (object) (object) UnityRuntimeServices.GetProperty(bloom, "bloomThreshhold"), (object) 0.01f));
+			RuntimeServices.SetProperty(bloom, "bloomThreshhold", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(bloom, "bloomThreshhold"), 0.01f));
 		}
 	}
 

@@ -14,7 +14,7 @@ public class hideRoid : UnityEngine.MonoBehaviour {
             clockList[index].renderer.enabled = false;
             clockList[index].animation.Stop();
             clockList[index].animation.Rewind();
-            clockList[index].renderer.material.mainTextureOffset = new UnityEngine.Vector2((float)0, (float)0);
+            clockList[index].renderer.material.mainTextureOffset = new UnityEngine.Vector2(0, 0);
         }
     }
     /// <summary>
