@@ -17,13 +17,12 @@ public class fadeAwayForeground : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		if (!(((Component) this).guiTexture.color.a <= 0f))
+		if (!(guiTexture.color.a <= 0f))
 		{
-			float num = ((Component) this).guiTexture.color.a - this.fadeConstant * Time.deltaTime;
-			Color color = ((Component) this).guiTexture.color;
-			float num2 = num;
-			color.a = num2;
-			Color color2 = (((Component) this).guiTexture.color = color);
+			float alpha = guiTexture.color.a - this.fadeConstant * Time.deltaTime;
+			Color color = guiTexture.color;
+			color.a = alpha;
+			guiTexture.color = color;
 		}
 	}
 }
