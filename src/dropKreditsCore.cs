@@ -21,7 +21,7 @@ public class dropKreditsCore : MonoBehaviour
 	{
 		// The crystal type comes from the controller. This spawns it at this object's position and
 		// rotation.
-		object value = UnityRuntimeServices.Invoke(controller, "getRandomCore", new object[0], typeof(MonoBehaviour));
-		UnityEngine.Object @object = UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(value, typeof(UnityEngine.Object)), transform.position, transform.rotation);
+		object core = UnityRuntimeServices.Invoke(controller, "getRandomCore", new object[0], typeof(MonoBehaviour));
+		UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(core, typeof(UnityEngine.Object)), transform.position, transform.rotation);
 	}
 }

@@ -18,8 +18,8 @@ public class dropKreditsCrystal : MonoBehaviour
 		if (gameObject != null)
 		{
 			// The controller picks the crystal prefab, and it appears where this object stands.
-			object value = UnityRuntimeServices.Invoke(controller, "getRandomCrystal", new object[0], typeof(MonoBehaviour));
-			UnityEngine.Object @object = UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(value, typeof(UnityEngine.Object)), transform.position, transform.rotation);
+			object crystal = UnityRuntimeServices.Invoke(controller, "getRandomCrystal", new object[0], typeof(MonoBehaviour));
+			UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Coerce(crystal, typeof(UnityEngine.Object)), transform.position, transform.rotation);
 		}
 	}
 }

@@ -7,8 +7,8 @@ public class gameStartupMetricsSignal : MonoBehaviour
 {
 	public new void Start()
 	{
-		object obj = GameObject.Find("StartupMetricsManager").GetComponent("startupMetricsManager");
-		UnityScript.Lang.UnityRuntimeServices.Invoke(obj, "UpdateStartupMetrics", new object[]
+		object metricsManager = GameObject.Find("StartupMetricsManager").GetComponent("startupMetricsManager");
+		UnityScript.Lang.UnityRuntimeServices.Invoke(metricsManager, "UpdateStartupMetrics", new object[]
 		{
 			1
 		}, typeof(MonoBehaviour));
