@@ -18,13 +18,13 @@ public class ammoGUI : MonoBehaviour {
 		// initial update.
 		if(gameObject.name == "missileAmmo"){
 			offsets = firstOffsets;
-			updateAmmo((int)controller.getAmmo(0));
+			updateAmmo(controller.getAmmo(0));
 		}else if (gameObject.name == "mineAmmo" || gameObject.name == "bombAmmo"){
 			offsets = secondOffsets;
 			if(gameObject.name == "mineAmmo")
-				updateAmmo((int)controller.getAmmo(1));
+				updateAmmo(controller.getAmmo(1));
 			else
-				updateAmmo((int)controller.getAmmo(2));
+				updateAmmo(controller.getAmmo(2));
 		}else{
 			offsets = thirdOffsets;
 		}

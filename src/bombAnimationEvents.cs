@@ -13,7 +13,7 @@ public class bombAnimationEvents : MonoBehaviour
 	private float mainVolume = 1;
 	
 	public virtual void Start () {
-		mainVolume = (float)((volumeStartMenu)GameObject.Find("volumeStartMenu").GetComponent("volumeStartMenu")).getMainVolume();
+		mainVolume = ((volumeStartMenu)GameObject.Find("volumeStartMenu").GetComponent("volumeStartMenu")).getMainVolume();
 	}
 	
 	public virtual void proximityBeep () {

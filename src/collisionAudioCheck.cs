@@ -37,7 +37,7 @@ public class collisionAudioCheck : MonoBehaviour
 			}
 			maxVolume = 10;
 			mainVolume = ((ControllerAsteroids3d)controller).getMainVolume();
-			AudioSource.PlayClipAtPoint((AudioClip)((ControllerAsteroids3d)controller).getCrashSound(), ((GameObject)me).transform.position, RuntimeServices.UnboxSingle(mainVolume) * RuntimeServices.UnboxSingle(volume) / maxVolume);
+			AudioSource.PlayClipAtPoint(((ControllerAsteroids3d)controller).getCrashSound(), ((GameObject)me).transform.position, RuntimeServices.UnboxSingle(mainVolume) * RuntimeServices.UnboxSingle(volume) / maxVolume);
 		}
 	}
 }

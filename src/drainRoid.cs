@@ -20,7 +20,7 @@ public class drainRoid : MonoBehaviour
 		controller = GameObject.Find("Controller").GetComponent("ControllerAsteroids3d");
 		// The force field may be absent from the scene; then forceField stays null and the drain
 		// calls below are skipped, while the beam still follows the ship.
-		if ((bool)GameObject.Find("Force field"))
+		if (GameObject.Find("Force field"))
 		{
 			forceField = GameObject.Find("Force field").GetComponent("forceField");
 		}
