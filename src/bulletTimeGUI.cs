@@ -28,7 +28,7 @@ public class bulletTimeGUI : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		float alpha;
+		float imageNumber;
 		Texture2D lifeImage;
 		float transparency = 0.8f;
 		
@@ -40,7 +40,7 @@ public class bulletTimeGUI : MonoBehaviour
 		if(allowedToDraw)
 		{
 			//Life image
-			alpha = Mathf.Clamp(BTLength/10, 0, BTLengthImages.Length);
+			imageNumber = Mathf.Clamp(BTLength/10, 0, BTLengthImages.Length);
 			
 			// Scales the GUI so layout coordinates assume a screen nativeVerticalResolution pixels
 			// tall; x positions take the screen's width in that space.
@@ -53,7 +53,7 @@ public class bulletTimeGUI : MonoBehaviour
 			//Print life
 			if((player as Object) && BTLength > 0)
 			{
-				lifeImage = BTLengthImages[(int)(alpha-1)];
+				lifeImage = BTLengthImages[(int)(imageNumber-1)];
 				
 				DrawImageBottomAligned(new Vector2(Screen.width * nativeVerticalResolution / Screen.height - BTLengthOffset.x, BTLengthOffset.y), lifeImage);
 			}
@@ -65,7 +65,7 @@ public class bulletTimeGUI : MonoBehaviour
 	{
 		// Y is measured up from the bottom of the scaled height. Example: a 50 px image with pos.y
 		// 10 lands at 450-50-10 = 390.
-		GUI.Label(new Rect(pos.x, nativeVerticalResolution - image.height - pos.y, image.width, image.height), image as Texture);
+		GUI.Label(new Rect(pos.x, nativeVerticalResolution - image.height - pos.y, image.width, image.height), image);
 	}
 	
 	public virtual void  drawTextBottomAligned(Vector2 pos, string text, Vector2 textSize)
