@@ -15,8 +15,8 @@ public class bulletTime : MonoBehaviour {
 	private AudioSource[] audioList;
 	
 	
-	public virtual void setBulletTime (object @bool) {
-		isBulletTime = (bool)@bool;
+	public virtual void setBulletTime (object on) {
+		isBulletTime = (bool)on;
 	}
 	
 	public virtual bool getBulletTime () {
@@ -48,7 +48,6 @@ public class bulletTime : MonoBehaviour {
 
 	public virtual void Update () {
 		
-		bool pausedFlag = true;
 		
 		paused = (bool)controller.Invoke("getPaused",new System.Object[0]);
 		
@@ -74,7 +73,7 @@ public class bulletTime : MonoBehaviour {
 		}
 		else{
 			
-			if (Time.timeScale < 1 && paused != pausedFlag) {
+			if (Time.timeScale < 1 && !paused) {
 				Time.timeScale += 0.05f;
 				controller.Invoke("setTimeOnGUI",new System.Object[] {BTLength});
 			}

@@ -75,9 +75,9 @@ public class destroyPlayerShip : MonoBehaviour
 	/// Killing depends only on this switch, so the ship cannot die until some caller sets it to
 	/// true.
 	/// </summary>
-	public virtual void flipKillSwitch(bool @bool)
+	public virtual void flipKillSwitch(bool canKill)
 	{
-		killable = @bool;
+		killable = canKill;
 	}
 
 	public virtual void Main()
