@@ -73,7 +73,7 @@ public class countAsteroids : MonoBehaviour
 			current = enumerator.Current;
 			if (RuntimeServices.EqualityOperator(RuntimeServices.Invoke(current, "GetInstanceID", new object[0]), asteroidFromArray.GetInstanceID()))
 			{
-				((System.Collections.CollectionBase)asteroidArray).RemoveAt(index);
+				asteroidArray.RemoveAt(index);
 			}
 			else
 			{
@@ -107,21 +107,21 @@ public class countAsteroids : MonoBehaviour
 	/// </summary>
 	public virtual object checkClosest()
 	{
-		if ((bool)ship)
+		if (ship)
 		{
-			double num = 100000.0;
-			double num2 = 100000.0;
+			double closestDistance = 100000.0;
+			double distance = 100000.0;
 			object result = null;
 			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(asteroidArray);
 			object current;
 			while (enumerator.MoveNext())
 			{
 				current = enumerator.Current;
-				num2 = Vector3.Distance(ship.transform.position, (Vector3)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(current, "transform"), "position"));
+				distance = Vector3.Distance(ship.transform.position, (Vector3)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(current, "transform"), "position"));
 				UnityRuntimeServices.Update(enumerator, current);
-				if (!(num2 > num))
+				if (!(distance > closestDistance))
 				{
-					num = num2;
+					closestDistance = distance;
 					result = current;
 					UnityRuntimeServices.Update(enumerator, current);
 				}
