@@ -33,33 +33,33 @@ public class enemyBalancing : MonoBehaviour
 	public virtual void ChangedLevel(int whichLevel)
 	{
 		level = whichLevel;
-		object enemies = null;
+		string[] enemies = null;
 		// Each band starts parallel spawn loops with different intervals; a loop stops renewing
 		// itself once the controller level passes its upper level.
 		if (level >= 1 && level <= 2)
 		{
 			enemies = new string[2] { "drainroid", "ironroid" };
-			StartEnemySpawnLoop((string[])enemies, 1, 120, 5);
-			StartEnemySpawnLoop((string[])enemies, 1, 241, 5);
+			StartEnemySpawnLoop(enemies, 1, 120, 5);
+			StartEnemySpawnLoop(enemies, 1, 241, 5);
 		}
 		else if (level >= 3 && level <= 10)
 		{
 			enemies = new string[3] { "drainroid", "ironroid", "disruptorroid" };
-			StartEnemySpawnLoop((string[])enemies, 1, 121, 10);
-			StartEnemySpawnLoop((string[])enemies, 1, 243, 10);
+			StartEnemySpawnLoop(enemies, 1, 121, 10);
+			StartEnemySpawnLoop(enemies, 1, 243, 10);
 		}
 		else if (level >= 11 && level <= 20)
 		{
 			enemies = new string[3] { "drainroid", "disruptorroid", "ironroid" };
-			StartEnemySpawnLoop((string[])enemies, 1, 124, 20);
-			StartEnemySpawnLoop((string[])enemies, 1, 189, 20);
-			StartEnemySpawnLoop((string[])enemies, 9, 601, 20);
+			StartEnemySpawnLoop(enemies, 1, 124, 20);
+			StartEnemySpawnLoop(enemies, 1, 189, 20);
+			StartEnemySpawnLoop(enemies, 9, 601, 20);
 		}
 		else if (level >= 21 && !level21HasBeenCalled)
 		{
 			level21HasBeenCalled = true;
 			enemies = new string[3] { "drainroid", "disruptorroid", "ironroid" };
-			StartEnemySpawnLoop((string[])enemies, 3, checked(120 + level), -1);
+			StartEnemySpawnLoop(enemies, 3, checked(120 + level), -1);
 		}
 	}
 
