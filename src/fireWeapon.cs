@@ -43,7 +43,7 @@ public class fireWeapon : MonoBehaviour
 			}
 			// Keeps stepping until an unlocked slot is found; if no slot 0 to 5 is unlocked this
 			// loop never ends.
-			while (!(RuntimeServices.ToBool(RuntimeServices.Invoke(controller, "getUnlockedWeapon", new object[]{RuntimeServices.UnboxInt32(weapon)}))))
+			while (!(RuntimeServices.ToBool(RuntimeServices.Invoke(controller, "getUnlockedWeapon", new object[]{weapon}))))
 			{
 				if (weapon < 5)
 				{
@@ -66,7 +66,7 @@ public class fireWeapon : MonoBehaviour
 			{
 				weapon = 5;
 			}
-			while (!(RuntimeServices.ToBool(RuntimeServices.Invoke(controller, "getUnlockedWeapon", new object[]{RuntimeServices.UnboxInt32(weapon)}))))
+			while (!(RuntimeServices.ToBool(RuntimeServices.Invoke(controller, "getUnlockedWeapon", new object[]{weapon}))))
 			{
 				if (weapon > 0)
 				{
@@ -104,7 +104,7 @@ public class fireWeapon : MonoBehaviour
 			weapon = 5;
 		}
 		// Sent every frame, even when the selection did not change.
-		UnityRuntimeServices.Invoke(controller, "weaponGUISelectWeapon", new object[]{RuntimeServices.UnboxInt32(weapon)}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(controller, "weaponGUISelectWeapon", new object[]{weapon}, typeof(MonoBehaviour));
 	}
 	
 	/// <summary>
