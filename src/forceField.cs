@@ -70,11 +70,10 @@ public class forceField : MonoBehaviour
 		// The shield and the ignoreCollision object would otherwise collide with each other all
 		// the time.
 		Physics.IgnoreCollision((Collider)RuntimeServices.Coerce(base.gameObject.collider, typeof(Collider)), (Collider)RuntimeServices.Coerce(ignoreCollision.collider, typeof(Collider)));
-		int num = 0;
 		Color color = base.renderer.material.color;
 		// The shield starts fully transparent; it only shows while it is colliding or healing.
-		float num2 = (color.a = num);
-		Color color3 = (base.renderer.material.color = color);
+		color.a = 0;
+		base.renderer.material.color = color;
 		controller = GameObject.Find("Controller");
 		ship = GameObject.Find("shipobj");
 		shieldGUI = GameObject.Find("shieldAndTimeGUI").GetComponent(typeof(shieldAndTimeGUI));
@@ -137,7 +136,6 @@ public class forceField : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (isCollidingCheck && !RuntimeServices.ToBool(RuntimeServices.Invoke(alertCircle, "getShowRed", new object[0])))
 		{
 			UnityRuntimeServices.Invoke(alertCircle, "showRed", new object[1] { true }, typeof(MonoBehaviour));
@@ -159,15 +157,15 @@ public class forceField : MonoBehaviour
 		UnityRuntimeServices.Invoke(RuntimeServices.Invoke(controller, "GetComponent", new object[1] { "ControllerAsteroids3d" }), "healthGUI", new object[1] { health }, typeof(MonoBehaviour));
 		if (!isDead)
 		{
-			float num;
+			float alpha;
 			// During contact, alpha equals the health fraction, so the shield fades as it weakens.
 			// For example, 2.5 of 5 gives alpha 0.5.
-			if (isCollidingCheck == flag)
+			if (isCollidingCheck)
 			{
-				num = health / maxHealth;
+				alpha = health / maxHealth;
 				Color color = base.renderer.material.color;
-				float num3 = (color.a = num);
-				Color color3 = (base.renderer.material.color = color);
+				color.a = alpha;
+				base.renderer.material.color = color;
 				if (!(health <= 0f))
 				{
 					if (notTutorial)
@@ -188,23 +186,21 @@ public class forceField : MonoBehaviour
 				health += gainValue * Time.deltaTime;
 				healing = true;
 				changeColor();
-				float num4 = 0.4f;
-				Color color4 = base.renderer.material.color;
-				float num5 = (color4.a = num4);
-				Color color6 = (base.renderer.material.color = color4);
+				Color color = base.renderer.material.color;
+				color.a = 0.4f;
+				base.renderer.material.color = color;
 			}
 			else if (!(health < maxHealth))
 			{
 				healing = false;
 				health = maxHealth;
-				int num7 = 0;
-				Color color7 = base.renderer.material.color;
-				float num8 = (color7.a = num7);
-				Color color9 = (base.renderer.material.color = color7);
+				Color color = base.renderer.material.color;
+				color.a = 0;
+				base.renderer.material.color = color;
 			}
 			// Contact counts as ended 0.2 seconds after the last collision event, in case
 			// OnCollisionExit never arrives.
-			if (isCollidingCheck == flag && !(Time.time - collisionTime <= 0.2f))
+			if (isCollidingCheck && !(Time.time - collisionTime <= 0.2f))
 			{
 				isColliding(false);
 			}
@@ -216,20 +212,18 @@ public class forceField : MonoBehaviour
 		// This hides the warning that shieldDied turns on if the GUI was disabled during the wait.
 		if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(noShieldWarning, "renderer"), "enabled")) && !showGUI)
 		{
-			bool value = false;
-			object obj = UnityRuntimeServices.GetProperty(noShieldWarning, "renderer");
-			RuntimeServices.SetProperty(obj, "enabled", value);
-			UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1] { new UnityRuntimeServices.MemberValueTypeChange(noShieldWarning, "renderer", obj) });
+			object warningRenderer = UnityRuntimeServices.GetProperty(noShieldWarning, "renderer");
+			RuntimeServices.SetProperty(warningRenderer, "enabled", false);
+			UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1] { new UnityRuntimeServices.MemberValueTypeChange(noShieldWarning, "renderer", warningRenderer) });
 		}
 	}
 
 	public virtual void disableGUI()
 	{
 		showGUI = false;
-		bool value = false;
-		object obj = UnityRuntimeServices.GetProperty(noShieldWarning, "renderer");
-		RuntimeServices.SetProperty(obj, "enabled", value);
-		UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1] { new UnityRuntimeServices.MemberValueTypeChange(noShieldWarning, "renderer", obj) });
+		object warningRenderer = UnityRuntimeServices.GetProperty(noShieldWarning, "renderer");
+		RuntimeServices.SetProperty(warningRenderer, "enabled", false);
+		UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[1] { new UnityRuntimeServices.MemberValueTypeChange(noShieldWarning, "renderer", warningRenderer) });
 	}
 
 	public virtual void enableGUI()
@@ -324,9 +318,9 @@ public class forceField : MonoBehaviour
 		}
 	}
 
-	public virtual void isColliding(bool @bool)
+	public virtual void isColliding(bool colliding)
 	{
-		isCollidingCheck = @bool;
+		isCollidingCheck = colliding;
 	}
 
 	/// <summary>
