@@ -95,9 +95,9 @@ public class dropCollide : MonoBehaviour
 			UnityRuntimeServices.Invoke(metrics, "UpdateCreditsPickedUp", new object[] { amount }, typeof(MonoBehaviour));
 			// The crystal is moved far away instead of destroyed so its pickup sound can finish.
 			// Update destroys it once the audio stops.
-			if ((bool)gameObject)
+			if (gameObject)
 			{
-				UnityEngine.Object @object = UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Invoke(RuntimeServices.Invoke(controller, "GetComponent", new object[] { "ControllerAsteroids3d" }), "getParticleSystem", new object[] { "mineralCollected" }), gameObject.transform.position + new Vector3(5f, 0f, 0f), gameObject.transform.rotation);
+				UnityEngine.Object.Instantiate((UnityEngine.Object)RuntimeServices.Invoke(RuntimeServices.Invoke(controller, "GetComponent", new object[] { "ControllerAsteroids3d" }), "getParticleSystem", new object[] { "mineralCollected" }), gameObject.transform.position + new Vector3(5f, 0f, 0f), gameObject.transform.rotation);
 				if (gameObject.name == "blue mineral(Clone)")
 				{
 					type = "blue";
@@ -141,28 +141,28 @@ public class dropCollide : MonoBehaviour
 			{
 				// PingPong keeps the channel between its base value and 1. For example, a green of
 				// 0.2 swings between 0.2 and 1.0.
-				float a = Mathf.PingPong(timeSinceStart, 1f - green) + green;
+				float newGreen = Mathf.PingPong(timeSinceStart, 1f - green) + green;
 				Color color = renderer.materials[0].color;
-				float num = (color.g = a);
-				Color color2 = (renderer.materials[0].color = color);
-				float b = Mathf.PingPong(timeSinceStart, 1f - blue) + blue;
-				Color color3 = renderer.materials[0].color;
-				float num2 = (color3.b = b);
-				Color color4 = (renderer.materials[0].color = color3);
+				color.g = newGreen;
+				renderer.materials[0].color = color;
+				float newBlue = Mathf.PingPong(timeSinceStart, 1f - blue) + blue;
+				Color blueColor = renderer.materials[0].color;
+				blueColor.b = newBlue;
+				renderer.materials[0].color = blueColor;
 			}
 			else if (gameObject.name == "green mineral(Clone)")
 			{
-				float a2 = Mathf.PingPong(timeSinceStart, 1f - green) + green;
-				Color color5 = renderer.materials[0].color;
-				float num3 = (color5.g = a2);
-				Color color6 = (renderer.materials[0].color = color5);
+				float newGreen = Mathf.PingPong(timeSinceStart, 1f - green) + green;
+				Color color = renderer.materials[0].color;
+				color.g = newGreen;
+				renderer.materials[0].color = color;
 			}
 			else if (gameObject.name == "blue mineral(Clone)")
 			{
-				float a3 = Mathf.PingPong(timeSinceStart, 1f - green) + green;
-				Color color7 = renderer.materials[0].color;
-				float num4 = (color7.g = a3);
-				Color color8 = (renderer.materials[0].color = color7);
+				float newGreen = Mathf.PingPong(timeSinceStart, 1f - green) + green;
+				Color color = renderer.materials[0].color;
+				color.g = newGreen;
+				renderer.materials[0].color = color;
 			}
 		}
 		// Only happens after a pickup, once the sound has ended.
