@@ -26,21 +26,18 @@ public class getCredits : MonoBehaviour
 	public virtual void Start()
 	{
 		backText = GameObject.Find("back");
-		int num = 0;
-		object property = UnityRuntimeServices.GetProperty(backText, "renderer");
-		object property2 = UnityRuntimeServices.GetProperty(property, "material");
-		object property3 = UnityRuntimeServices.GetProperty(property2, "color");
-		RuntimeServices.SetProperty(property3, "a", num);
+		object backRenderer = UnityRuntimeServices.GetProperty(backText, "renderer");
+		object backMaterial = UnityRuntimeServices.GetProperty(backRenderer, "material");
+		object backColor = UnityRuntimeServices.GetProperty(backMaterial, "color");
+		RuntimeServices.SetProperty(backColor, "a", 0);
 		UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[] {
-			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(property2, "color", property3), 
-			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(property, "material", property2), 
-			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(backText, "renderer", property)
+			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(backMaterial, "color", backColor), 
+			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(backRenderer, "material", backMaterial), 
+			new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(backText, "renderer", backRenderer)
 		});
-		int num2 = 0;
 		Color color = textMesh.renderer.material.color;
-		float num3 = num2;
-		color.a = num3;
-		Color color2 = (textMesh.renderer.material.color = color);
+		color.a = 0;
+		textMesh.renderer.material.color = color;
 		highscoreText = UnityRuntimeServices.Invoke(highscore.GetComponent("highScoreController"), "getCredits", new object[0], typeof(MonoBehaviour));
 	}
 
@@ -51,40 +48,34 @@ public class getCredits : MonoBehaviour
 			// Eases alpha towards 1 by a frame-rate-scaled fraction, so it approaches but never
 			// quite reaches the target.
 			alpha = Mathf.Lerp(this.alpha, 1f, 2f * Time.deltaTime);
-			float num = this.alpha;
 			Color color = textMesh.renderer.material.color;
-			float num2 = num;
-			color.a = num2;
-			Color color2 = (textMesh.renderer.material.color = color);
-			float num3 = this.alpha;
-			object property = UnityRuntimeServices.GetProperty(backText, "renderer");
-			object property2 = UnityRuntimeServices.GetProperty(property, "material");
-			object property3 = UnityRuntimeServices.GetProperty(property2, "color");
-			RuntimeServices.SetProperty(property3, "a", num3);
+			color.a = this.alpha;
+			textMesh.renderer.material.color = color;
+			object backRenderer = UnityRuntimeServices.GetProperty(backText, "renderer");
+			object backMaterial = UnityRuntimeServices.GetProperty(backRenderer, "material");
+			object backColor = UnityRuntimeServices.GetProperty(backMaterial, "color");
+			RuntimeServices.SetProperty(backColor, "a", this.alpha);
 			UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[] {
-				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(property2, "color", property3), 
-				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(property, "material", property2), 
-				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(backText, "renderer", property)
+				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(backMaterial, "color", backColor), 
+				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(backRenderer, "material", backMaterial), 
+				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(backText, "renderer", backRenderer)
 			});
 		}
 		// fadeIn and fadeOut clear each other, so only one branch runs per frame.
 		if (this.setFadeOut)
 		{
 			alpha = Mathf.Lerp(this.alpha, 0f, 2f * Time.deltaTime);
-			float num4 = this.alpha;
-			Color color3 = textMesh.renderer.material.color;
-			float num5 = num4;
-			color3.a = num5;
-			Color color4 = (textMesh.renderer.material.color = color3);
-			float num6 = this.alpha;
-			object property4 = UnityRuntimeServices.GetProperty(backText, "renderer");
-			object property5 = UnityRuntimeServices.GetProperty(property4, "material");
-			object property6 = UnityRuntimeServices.GetProperty(property5, "color");
-			RuntimeServices.SetProperty(property6, "a", num6);
+			Color color = textMesh.renderer.material.color;
+			color.a = this.alpha;
+			textMesh.renderer.material.color = color;
+			object backRenderer = UnityRuntimeServices.GetProperty(backText, "renderer");
+			object backMaterial = UnityRuntimeServices.GetProperty(backRenderer, "material");
+			object backColor = UnityRuntimeServices.GetProperty(backMaterial, "color");
+			RuntimeServices.SetProperty(backColor, "a", this.alpha);
 			UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[] {
-				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(property5, "color", property6), 
-				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(property4, "material", property5), 
-				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(backText, "renderer", property4)
+				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(backMaterial, "color", backColor), 
+				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(backRenderer, "material", backMaterial), 
+				new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(backText, "renderer", backRenderer)
 			});
 		}
 	}
