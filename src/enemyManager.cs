@@ -25,7 +25,7 @@ public class enemyManager : MonoBehaviour
 			contentColor.g = 0f;
 			contentColor.r = 1f;
 			GUI.contentColor = contentColor;
-			GUI.Label(new Rect((float)(Screen.width / 2) - this.textSize.x / 2f, (float)(Screen.height / 2 - 115), this.textSize.x, this.textSize.y), "WARNING: INCOMING ROCKS!!");
+			GUI.Label(new Rect(Screen.width / 2 - this.textSize.x / 2f, Screen.height / 2 - 115, this.textSize.x, this.textSize.y), "WARNING: INCOMING ROCKS!!");
 		}
 	}
 	public void Test()
@@ -39,38 +39,38 @@ public class enemyManager : MonoBehaviour
 	}
 	public void spawnRandomEnemy()
 	{
-		object obj = this.getSpawnPoint();
+		this.getSpawnPoint();
 		object enemy = this.getEnemy(UnityEngine.Random.Range(0, 2));
 		this.spawnAtRandomPositionWithRandomMovement((GameObject)enemy);
 	}
 	public object getEnemy(int whichEnemy)
 	{
-		object obj = null;
+		object enemy = null;
 		switch (whichEnemy)
 		{
 		case 0:
-			obj = this.controller.getResource("drainroid");
+			enemy = this.controller.getResource("drainroid");
 			break;
 		case 1:
-			obj = this.controller.getResource("ironroid");
+			enemy = this.controller.getResource("ironroid");
 			break;
 		case 2:
-			obj = this.controller.getResource("disruptorroid");
+			enemy = this.controller.getResource("disruptorroid");
 			break;
 		case 3:
-			obj = this.controller.getResource("hunter");
+			enemy = this.controller.getResource("hunter");
 			break;
 		default:
-			obj = null;
+			enemy = null;
 			break;
 		}
-		return obj;
+		return enemy;
 	}
 	public object getSpawnPoint()
 	{
-		int num = UnityEngine.Random.Range(0, 4);
+		int side = UnityEngine.Random.Range(0, 4);
 		object result;
-		switch (num)
+		switch (side)
 		{
 		case 0:
 			result = this.getLeftSpawnPoint();
@@ -92,27 +92,27 @@ public class enemyManager : MonoBehaviour
 	}
 	public Vector3 getLeftSpawnPoint()
 	{
-		Vector3 vector = GameObject.Find("spawnPointTopLeft").transform.position + new Vector3(0f, 0f, -5f);
-		Vector3 vector2 = GameObject.Find("spawnPointBottomLeft").transform.position + new Vector3(0f, 0f, 5f);
-		return this.generateRandomPoint(vector, vector2);
+		Vector3 positionA = GameObject.Find("spawnPointTopLeft").transform.position + new Vector3(0f, 0f, -5f);
+		Vector3 positionB = GameObject.Find("spawnPointBottomLeft").transform.position + new Vector3(0f, 0f, 5f);
+		return this.generateRandomPoint(positionA, positionB);
 	}
 	public Vector3 getRightSpawnPoint()
 	{
-		Vector3 vector = GameObject.Find("spawnPointTopRight").transform.position + new Vector3(0f, 0f, -5f);
-		Vector3 vector2 = GameObject.Find("spawnPointBottomRight").transform.position + new Vector3(0f, 0f, 5f);
-		return this.generateRandomPoint(vector, vector2);
+		Vector3 positionA = GameObject.Find("spawnPointTopRight").transform.position + new Vector3(0f, 0f, -5f);
+		Vector3 positionB = GameObject.Find("spawnPointBottomRight").transform.position + new Vector3(0f, 0f, 5f);
+		return this.generateRandomPoint(positionA, positionB);
 	}
 	public Vector3 getTopSpawnPoint()
 	{
-		Vector3 vector = GameObject.Find("spawnPointTopLeft").transform.position + new Vector3(5f, 0f, 0f);
-		Vector3 vector2 = GameObject.Find("spawnPointTopRight").transform.position + new Vector3(-5f, 0f, 0f);
-		return this.generateRandomPoint(vector, vector2);
+		Vector3 positionA = GameObject.Find("spawnPointTopLeft").transform.position + new Vector3(5f, 0f, 0f);
+		Vector3 positionB = GameObject.Find("spawnPointTopRight").transform.position + new Vector3(-5f, 0f, 0f);
+		return this.generateRandomPoint(positionA, positionB);
 	}
 	public Vector3 getBottomSpawnPoint()
 	{
-		Vector3 vector = GameObject.Find("spawnPointBottomLeft").transform.position + new Vector3(5f, 0f, 0f);
-		Vector3 vector2 = GameObject.Find("spawnPointBottomRight").transform.position + new Vector3(-5f, 0f, 0f);
-		return this.generateRandomPoint(vector, vector2);
+		Vector3 positionA = GameObject.Find("spawnPointBottomLeft").transform.position + new Vector3(5f, 0f, 0f);
+		Vector3 positionB = GameObject.Find("spawnPointBottomRight").transform.position + new Vector3(-5f, 0f, 0f);
+		return this.generateRandomPoint(positionA, positionB);
 	}
 	public Vector3 generateRandomPoint(object positionA, object positionB)
 	{
@@ -132,61 +132,61 @@ public class enemyManager : MonoBehaviour
 	}
 	public void spawnAtRandomPositionWithRandomMovement(GameObject enemy)
 	{
-		Vector3 vector = (Vector3)this.getSpawnPoint();
-		enemy = (GameObject)UnityEngine.Object.Instantiate(enemy, vector, UnityEngine.Random.rotation);
+		Vector3 spawnPoint = (Vector3)this.getSpawnPoint();
+		enemy = (GameObject)UnityEngine.Object.Instantiate(enemy, spawnPoint, UnityEngine.Random.rotation);
 		object wrapSceneCoordinates = UnityScript.Lang.UnityRuntimeServices.Invoke(enemy.GetComponent(typeof(wrapScene)), "getWrapSceneCoordinates", new object[0], typeof(MonoBehaviour));
-		object slice = Boo.Lang.Runtime.RuntimeServices.GetSlice(wrapSceneCoordinates, string.Empty, new object[]
+		object left = Boo.Lang.Runtime.RuntimeServices.GetSlice(wrapSceneCoordinates, string.Empty, new object[]
 		{
 			0
 		});
-		object slice2 = Boo.Lang.Runtime.RuntimeServices.GetSlice(wrapSceneCoordinates, string.Empty, new object[]
+		object right = Boo.Lang.Runtime.RuntimeServices.GetSlice(wrapSceneCoordinates, string.Empty, new object[]
 		{
 			1
 		});
-		object slice3 = Boo.Lang.Runtime.RuntimeServices.GetSlice(wrapSceneCoordinates, string.Empty, new object[]
+		object top = Boo.Lang.Runtime.RuntimeServices.GetSlice(wrapSceneCoordinates, string.Empty, new object[]
 		{
 			2
 		});
-		object slice4 = Boo.Lang.Runtime.RuntimeServices.GetSlice(wrapSceneCoordinates, string.Empty, new object[]
+		object bottom = Boo.Lang.Runtime.RuntimeServices.GetSlice(wrapSceneCoordinates, string.Empty, new object[]
 		{
 			3
 		});
-		Vector3 vector2 = new Vector3(0f, 0f, 0f);
+		Vector3 lookTarget = new Vector3(0f, 0f, 0f);
 		Vector3 position = enemy.transform.position;
-		if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", position.x, Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", slice, 5))))
+		if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", position.x, Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", left, 5))))
 		{
-			vector2 = this.getRightSpawnPoint();
+			lookTarget = this.getRightSpawnPoint();
 		}
 		else
 		{
-			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThan", position.x, Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", slice2, 5))))
+			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThan", position.x, Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", right, 5))))
 			{
-				vector2 = this.getLeftSpawnPoint();
+				lookTarget = this.getLeftSpawnPoint();
 			}
 			else
 			{
-				if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThan", position.z, Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", slice3, 5))))
+				if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThan", position.z, Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", top, 5))))
 				{
-					vector2 = this.getBottomSpawnPoint();
+					lookTarget = this.getBottomSpawnPoint();
 				}
 				else
 				{
-					if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", position.z, Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", slice4, 5))))
+					if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", position.z, Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", bottom, 5))))
 					{
-						vector2 = this.getTopSpawnPoint();
+						lookTarget = this.getTopSpawnPoint();
 					}
 				}
 			}
 		}
-		Transform transform = new GameObject("refPoint").transform;
-		transform.position = vector2;
-		enemy.transform.LookAt(transform);
+		Transform refPoint = new GameObject("refPoint").transform;
+		refPoint.position = lookTarget;
+		enemy.transform.LookAt(refPoint);
 		UnityScript.Lang.UnityRuntimeServices.Invoke(enemy.GetComponent(typeof(recieveRndMovement)), "startMovement", new object[]
 		{
 			enemy.transform.forward,
 			this.roidStartspeedMultiplier
 		}, typeof(MonoBehaviour));
-		UnityEngine.Object.Destroy(transform.gameObject);
+		UnityEngine.Object.Destroy(refPoint.gameObject);
 		UnityScript.Lang.UnityRuntimeServices.Invoke(this.controller.GetComponent("ControllerAsteroids3d"), "addAnActiveAsteroid", new object[]
 		{
 			enemy
@@ -201,17 +201,17 @@ public class enemyManager : MonoBehaviour
 			for (int spawned = 0; spawned < howMany; spawned++)
 			{
 				this.showWarning = true;
-				float num = 0f;
+				float fade = 0f;
 				for (int i = 0; i < 4; i++)
 				{
-					while (num < 1f)
+					while (fade < 1f)
 					{
-						num += 0.1f;
+						fade += 0.1f;
 						yield return new WaitForSeconds(0.01f);
 					}
-					while (num > 0f)
+					while (fade > 0f)
 					{
-						num -= 0.1f;
+						fade -= 0.1f;
 						yield return new WaitForSeconds(0.01f);
 					}
 				}
