@@ -111,8 +111,8 @@ public class ControllerAsteroids3d:MonoBehaviour {
 			metricsManager.SetUserId(userId);
 		}
 	}
-	public virtual void enemyCallTractorBeam(bool @bool) { tractorBeam.enemyCallTractor(@bool); }
-	public virtual void playerCallTractorBeam(bool @bool) { tractorBeam.playerCallTractor(@bool); }
+	public virtual void enemyCallTractorBeam(bool isCalling) { tractorBeam.enemyCallTractor(isCalling); }
+	public virtual void playerCallTractorBeam(bool isCalling) { tractorBeam.playerCallTractor(isCalling); }
 	public virtual Vector3 getPositionOfPlayerShip() {
 		GameObject ship = GameObject.Find("shipobj");
 		return ship.transform.position;
@@ -122,7 +122,7 @@ public class ControllerAsteroids3d:MonoBehaviour {
 	public virtual void showMessageBox(object message, object time, object picture) { messageGUI.showMessage((string)message, (int)time, (Texture)picture); }
 	public virtual void submitScore(int score, string name) { highScoreController.StartCoroutine(highScoreController.submitScore(score, name)); }
 	public virtual object getPaused() { return (controlShip.getPaused()); }
-	public virtual void setBulletTime(object @bool) { bulletTime.setBulletTime(@bool); }
+	public virtual void setBulletTime(object on) { bulletTime.setBulletTime(on); }
 	public virtual bool getBulletTime() { return (bulletTime.getBulletTime()); }
 	public virtual float getBTLength() { return (bulletTime.getBTLength()); }
 	public virtual void setTimeOnGUI(float time) { shieldAndTimeGUI.setTimeAmount(time); }
@@ -374,7 +374,7 @@ public class ControllerAsteroids3d:MonoBehaviour {
 	public virtual object getSound(string name) { return (((soundController)this.soundController.GetComponent("soundController")).returnSound(name)); }
 	public virtual AudioClip getCrashSound() { return (this.resourceHolder.getCrashSound()); }
 	public virtual UnityEngine.Object getResource(string name) { return (this.resourceHolder.getResource(name)); }
-	public virtual void showTime(bool @bool, int whichWeapon) { this.weaponGUI.setShowTime(@bool, whichWeapon); }
+	public virtual void showTime(bool show, int whichWeapon) { this.weaponGUI.setShowTime(show, whichWeapon); }
 	/// <summary>
 	/// which must be a valid index into weaponController.time.
 	/// </summary>
