@@ -11,8 +11,8 @@ public class StartMenuKongregate : MonoBehaviour
 	/// </summary>
 	public virtual void UserIsLoggedInMessage(string username)
 	{
-		object component = GameObject.Find("GUIMessageHandler").GetComponent("GUIMessageHandler");
-		UnityRuntimeServices.Invoke(component, "showMessage", new object[3]
+		object messageHandler = GameObject.Find("GUIMessageHandler").GetComponent("GUIMessageHandler");
+		UnityRuntimeServices.Invoke(messageHandler, "showMessage", new object[3]
 		{
 			RuntimeServices.op_Addition(RuntimeServices.op_Addition("You're logged in, ", username), ". Perfect, you can now submit your score :)"),
 			5,
